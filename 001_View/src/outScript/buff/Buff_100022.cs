@@ -1,0 +1,95 @@
+using LSharp.buff;
+using UnityEngine;
+using common;
+using config;
+using com.proto;
+using com.zaldevex.battle;
+using core;
+namespace outScript.buff
+{
+    /// <summary>
+    /// 中毒
+    /// </summary>
+   public class Buff_100022 :IBuffCreator {
+       #region IBuffCreator Impementation
+       /// <summary>
+       /// Poison: applies the server delta as plain damage after a move and when hurt.
+       /// </summary>
+       private class RealObj : LBuffBase, LSharp.buff.IBuff {
+           public RealObj() {
+               _showFlag = false;
+               _buffEffectName = "buff02_jxjg";
+           }
+           #region IBuff implementation
+           public void AfterAttack (bool myTurn, common.battle_buff data){
+           }
+           public void AfterMove (bool myTurn, common.battle_buff data){
+               // After a move, a null buff_delta_hero is also skipped, since its ap is read below.
+               if(null != data && null != data.buff_delta_hero) {
+                   _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 0.5f));
+                   _hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);
+                   _showFlag = true;
+                   // The delta's ap is passed to setFlag rather than added to _showNum as the
+                   // haste buffs do.
+                   setFlag(data.buff_delta_hero.current_property.ap);
+
+               }
+           }
+           public bool CanCastSkill () {
+               return true;
+           }
+           public bool CanMove () {
+               return true;
+           }
+           public void OnAdd (BuffComponent buffComponent, core.BattleUnit hero, Buff buffConfig, bool isMyTurn, battle_buff data, bool isReconnect){
+               _onAdd(buffComponent, hero, buffConfig, data, isReconnect);
+           }
+           /// <summary>
+           /// Unlike AfterMove, this path checks only data, not data.buff_delta_hero, before
+           /// reading its ap.
+           /// </summary>
+           public void OnHurt (battle_buff data){
+               if(null != data) {
+                   // The effect spawns at the unit's position and lasts 0.5 seconds.
+                   _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 0.5f));
+                   _hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);
+                   _showFlag = true;
+                   setFlag(data.buff_delta_hero.current_property.ap);
+               }
+           }
+           public void OnRemove (){
+               _onRemove();
+           }
+           /// <summary>
+           /// Turn begin and turn end do nothing, so this buff does not remove itself from turn
+           /// events.
+           /// </summary>
+           public void OnTurnBegin (bool myTurn, battle_buff data){
+           }
+           public void OnTurnEnd (bool myTurn, battle_buff data){
+           }
+           public int CurrBuffTurn () {
+               return _currBuffTurn();
+           }   
+           public int RemainBuffTurn () {
+               return _remainBuffTurn();
+           }
+           public void ShowInfo (LSharp.buff.MyLSharpString outStr){
+               _ShowInfo(outStr);
+           }
+           public object GetData(string key)
+           {
+                return false;
+           }
+           #endregion
+           public void OnData(battle_buff data)
+           {
+           }
+       }
+       #endregion IBuffCreator Impementation
+       public LSharp.buff.IBuff create()
+       {
+           return new RealObj();
+       }
+   }
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+
+namespace outScript.buff
+{
+/// <summary>
+/// Factory for this buff; each create() returns a fresh RealObj.
+/// </summary>
+public class Buff_300005 : IBuffCreator
+{
+	public LSharp.buff.IBuff create()
+	{
+		return new RealObj();
+	}
+	class RealObj : LBuffBase, LSharp.buff.IBuff
+	{
+		public RealObj()
+		{
+			_buffEffectName = "buff29_lszc";
+		}
+
+        public void AfterAttack(bool myTurn, common.battle_buff data)
+        {
+            
+        }
+
+        public void AfterMove(bool myTurn, common.battle_buff data)
+        {
+           
+        }
+
+        public bool CanCastSkill()
+        {
+            return true;
+        }
+
+        public bool CanMove()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// _onAdd sets _hero, so it has to come before the coroutine is started on it.
+        /// </summary>
+        public void OnAdd(core.BuffComponent buffComponent, core.BattleUnit hero, config.Buff buffConfig, bool isMyTurn, common.battle_buff data, bool isReconnect)
+        {
+            _onAdd(buffComponent, hero, buffConfig, data, isReconnect);
+            _hero.StartCoroutine(_addBuffEffectToFollow(isMyTurn, _hero.transform));
+        }
+
+        public void OnHurt(common.battle_buff data)
+        {
+           
+        }
+
+        public void OnRemove()
+        {
+            _onRemove();
+        }
+
+        /// <summary>
+        /// Empty, so the base _onTurnBegin is never called for this buff, unlike the buffs that
+        /// forward to it.
+        /// </summary>
+        public void OnTurnBegin(bool myTurn, common.battle_buff data)
+        {
+        }
+
+        public void OnTurnEnd(bool myTurn, common.battle_buff data)
+        {
+            
+        }
+
+        public int CurrBuffTurn()
+        {
+            return _currBuffTurn();
+        }
+
+        public int RemainBuffTurn()
+        {
+            return _remainBuffTurn();
+        }
+
+        public void ShowInfo(LSharp.buff.MyLSharpString outStr)
+        {
+            _ShowInfo(outStr);
+        }
+
+        /// <summary>
+        /// Every key gives the boxed value false.
+        /// </summary>
+        public object GetData(string key)
+        {
+            return false;
+        }
+
+        public void OnData(common.battle_buff data)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+}
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+
+namespace outScript.buff
+{
+/// <summary>
+/// Factory for this buff; each create() returns a fresh RealObj.
+/// </summary>
+public class Buff_300010 : IBuffCreator
+{
+	public LSharp.buff.IBuff create()
+	{
+		return new RealObj();
+	}
+	class RealObj : LBuffBase, LSharp.buff.IBuff
+	{
+		public RealObj()
+		{
+			_buffEffectName = "buff33_sjglm";
+		}
+
+        public void AfterAttack(bool myTurn, common.battle_buff data)
+        {
+            
+        }
+
+        public void AfterMove(bool myTurn, common.battle_buff data)
+        {
+            
+        }
+
+        public bool CanCastSkill()
+        {
+            return true;
+        }
+
+        public bool CanMove()
+        {
+            return true;
+        }
+
+        public void OnAdd(core.BuffComponent buffComponent, core.BattleUnit hero, config.Buff buffConfig, bool isMyTurn, common.battle_buff data, bool isReconnect)
+        {
+            
+            _onAdd(buffComponent, hero, buffConfig, data, isReconnect);
+            _hero.StartCoroutine(_addBuffEffectToFollow(isMyTurn, _hero.transform));
+        }
+
+        public void OnHurt(common.battle_buff data)
+        {
+            // Both the event and its hero delta must be present; otherwise nothing is applied.
+            if (data != null && data.buff_delta_hero != null)
+			{
+                // Damage is always shown as PuTong, whatever type the event carries.
+                _hero.OnHurt(data.buff_delta_hero, null, common.DamageType.PuTong);
+			}
+			
+        }
+
+        public void OnRemove()
+        {
+            _onRemove();
+        }
+
+        public void OnTurnBegin(bool myTurn, common.battle_buff data)
+        {
+            _onTurnBegin(myTurn, data);
+        }
+
+        public void OnTurnEnd(bool myTurn, common.battle_buff data)
+        {
+            
+        }
+
+        public int CurrBuffTurn()
+        {
+            return _currBuffTurn();
+        }
+
+        public int RemainBuffTurn()
+        {
+            return _remainBuffTurn();
+        }
+
+        public void ShowInfo(LSharp.buff.MyLSharpString outStr)
+        {
+            _ShowInfo(outStr);
+        }
+
+        public object GetData(string key)
+        {
+            return false;
+        }
+
+        public void OnData(common.battle_buff data)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
+}
+}
