@@ -442,9 +442,9 @@ public sealed partial class gen_serializer_proj : TypeModel {
 		// the Camp members in C# does not change the bytes, but adding a member without a case
 		// here makes writing it throw.
 		switch (tmp1) {
-			case common.Camp.Camp_Right: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-			case common.Camp.Camp_Left: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-			case common.Camp.Camp_Neutral: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+			case common.Camp.NONE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+			case common.Camp.RED: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+			case common.Camp.BLUE: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
 			// A cur_camp value outside the three listed members throws rather than writing an
 			// unknown number.
 			default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp1); break;
@@ -480,13 +480,13 @@ public sealed partial class gen_serializer_proj : TypeModel {
 		// Game_Mode is mapped explicitly to wire numbers 0 to 6; any other value, including a cast
 		// integer, throws.
 		switch (tmp5) {
-			case common.Game_Mode.Mode_Pve: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-			case common.Game_Mode.Mode_Pvp: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-			case common.Game_Mode.Mode_Gvg: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-			case common.Game_Mode.Mode_Energy: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-			case common.Game_Mode.Mode_Crusade: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-			case common.Game_Mode.Mode_MetalWar: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-			case common.Game_Mode.Mode_Adloto: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+			case common.Game_Mode.GAME_MODE_NONE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+			case common.Game_Mode.GAME_MODEL_AI_SIMPLE: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+			case common.Game_Mode.GAME_MODEL_RELAXED: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+			case common.Game_Mode.GAME_MODEL_LADDER: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+			case common.Game_Mode.GAME_MODEL_FRIEND: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+			case common.Game_Mode.GAME_MODEL_ARENA: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+			case common.Game_Mode.GAMe_MODEL_AI_DIFFCULT: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
 			default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp5); break;
 		}
 		string tmp6;
@@ -523,9 +523,9 @@ public sealed partial class gen_serializer_proj : TypeModel {
 					common.Camp tmp2 = default(common.Camp);
 					tmp1 = reader.ReadInt32();
 					switch (tmp1) {
-						case (int)common.Camp.Camp_Right: tmp2 = common.Camp.Camp_Right; break;
-						case (int)common.Camp.Camp_Left: tmp2 = common.Camp.Camp_Left; break;
-						case (int)common.Camp.Camp_Neutral: tmp2 = common.Camp.Camp_Neutral; break;
+						case (int)common.Camp.NONE: tmp2 = common.Camp.NONE; break;
+						case (int)common.Camp.RED: tmp2 = common.Camp.RED; break;
+						case (int)common.Camp.BLUE: tmp2 = common.Camp.BLUE; break;
 						// A wire value that matches no Camp member throws instead of storing an
 						// undefined enum value.
 						default: reader.ThrowEnumException(typeof(common.Camp), tmp1); break;
@@ -565,13 +565,13 @@ public sealed partial class gen_serializer_proj : TypeModel {
 					common.Game_Mode tmp2 = default(common.Game_Mode);
 					tmp1 = reader.ReadInt32();
 					switch (tmp1) {
-						case (int)common.Game_Mode.Mode_Pve: tmp2 = common.Game_Mode.Mode_Pve; break;
-						case (int)common.Game_Mode.Mode_Pvp: tmp2 = common.Game_Mode.Mode_Pvp; break;
-						case (int)common.Game_Mode.Mode_Gvg: tmp2 = common.Game_Mode.Mode_Gvg; break;
-						case (int)common.Game_Mode.Mode_Energy: tmp2 = common.Game_Mode.Mode_Energy; break;
-						case (int)common.Game_Mode.Mode_Crusade: tmp2 = common.Game_Mode.Mode_Crusade; break;
-						case (int)common.Game_Mode.Mode_MetalWar: tmp2 = common.Game_Mode.Mode_MetalWar; break;
-						case (int)common.Game_Mode.Mode_Adloto: tmp2 = common.Game_Mode.Mode_Adloto; break;
+						case (int)common.Game_Mode.GAME_MODE_NONE: tmp2 = common.Game_Mode.GAME_MODE_NONE; break;
+						case (int)common.Game_Mode.GAME_MODEL_AI_SIMPLE: tmp2 = common.Game_Mode.GAME_MODEL_AI_SIMPLE; break;
+						case (int)common.Game_Mode.GAME_MODEL_RELAXED: tmp2 = common.Game_Mode.GAME_MODEL_RELAXED; break;
+						case (int)common.Game_Mode.GAME_MODEL_LADDER: tmp2 = common.Game_Mode.GAME_MODEL_LADDER; break;
+						case (int)common.Game_Mode.GAME_MODEL_FRIEND: tmp2 = common.Game_Mode.GAME_MODEL_FRIEND; break;
+						case (int)common.Game_Mode.GAME_MODEL_ARENA: tmp2 = common.Game_Mode.GAME_MODEL_ARENA; break;
+						case (int)common.Game_Mode.GAMe_MODEL_AI_DIFFCULT: tmp2 = common.Game_Mode.GAMe_MODEL_AI_DIFFCULT; break;
 						// Unknown Game_Mode numbers are rejected on read, so a peer sending a mode
 						// this build does not know fails the whole message.
 						default: reader.ThrowEnumException(typeof(common.Game_Mode), tmp1); break;

@@ -146,7 +146,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
       TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.battle_server_status_req), obj.GetType());
     };
     long battleId = obj.battle_id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt64(battleId, writer);
     // Unknown fields captured on read are written after the known ones, so a read and write round
     // trip keeps them.
@@ -277,7 +277,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
     // channel is always written, including value 0. Only 0 to 3 are valid. Any other value throws
     // before a payload byte is written, leaving only the field header in the output.
     common.game_channel channel = obj.channel;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch ((int)channel) {
       case 0:
         ProtoWriter.WriteInt32(0, writer);
@@ -391,7 +391,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
     // which is 0 for a new object.
     int currentDiamond = obj.current_diamond;
     if (currentDiamond != 0)  {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(currentDiamond, writer);
     };
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -446,7 +446,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
     };
     // shop_index is always written. A value of 0 is still sent explicitly as field 1.
     int shopIndex = obj.shop_index;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(shopIndex, writer);
     ProtoWriter.AppendExtensionData(obj, writer);
   }
@@ -499,7 +499,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
     // A hero_uid of 0 is treated as absent and omitted, so 0 cannot be sent as a real id.
     long heroUid = obj.hero_uid;
     if (heroUid != 0)  {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt64(heroUid, writer);
     };
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -566,7 +566,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
     };
     // player_id is always sent, including 0, matching the request messages above.
     long playerId = obj.player_id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt64(playerId, writer);
     ProtoWriter.AppendExtensionData(obj, writer);
   }
@@ -778,10 +778,10 @@ public sealed partial class gen_serializer_proj : TypeModel {
     // chest_id and chest_uid are both written unconditionally, in field order 1 then 2, even when
     // they are 0.
     int chestId = obj.chest_id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(chestId, writer);
     long chestUid = obj.chest_uid;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt64(chestUid, writer);
     // Extension data always goes last, after every known field.
     ProtoWriter.AppendExtensionData(obj, writer);

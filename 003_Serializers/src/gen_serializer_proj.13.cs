@@ -99,13 +99,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                     switch(tmp13)
                     {
                         case (1):
-                            tmp15 = slg_message.friend_online_status.friend_online_status_offline;
+                            tmp15 = slg_message.friend_online_status.OFFLINE_STATUS;
                             break;
                         case (2):
-                            tmp15 = slg_message.friend_online_status.friend_online_status_online;
+                            tmp15 = slg_message.friend_online_status.ONLINE_STATUS;
                             break;
                         case (3):
-                            tmp15 = slg_message.friend_online_status.friend_online_status_in_fight;
+                            tmp15 = slg_message.friend_online_status.CHALLENGE_STATUS;
                             break;
                         default:
                             source.ThrowEnumException(typeof(slg_message.friend_online_status), tmp13);
@@ -199,13 +199,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(value)
         {
-            case (slg_message.friend_online_status.friend_online_status_offline):
+            case (slg_message.friend_online_status.OFFLINE_STATUS):
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case (slg_message.friend_online_status.friend_online_status_online):
+            case (slg_message.friend_online_status.ONLINE_STATUS):
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case (slg_message.friend_online_status.friend_online_status_in_fight):
+            case (slg_message.friend_online_status.CHALLENGE_STATUS):
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
             default:
@@ -225,13 +225,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         switch(tmp0)
         {
             case (1):
-                tmp13 = slg_message.friend_online_status.friend_online_status_offline;
+                tmp13 = slg_message.friend_online_status.OFFLINE_STATUS;
                 break;
             case (2):
-                tmp13 = slg_message.friend_online_status.friend_online_status_online;
+                tmp13 = slg_message.friend_online_status.ONLINE_STATUS;
                 break;
             case (3):
-                tmp13 = slg_message.friend_online_status.friend_online_status_in_fight;
+                tmp13 = slg_message.friend_online_status.CHALLENGE_STATUS;
                 break;
             default:
                 source.ThrowEnumException(typeof(slg_message.friend_online_status), tmp0);
@@ -264,13 +264,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         // emitted, and an out-of-range one throws.
         switch(tmp1)
         {
-            case (slg_message.friend_online_status.friend_online_status_offline):
+            case (slg_message.friend_online_status.OFFLINE_STATUS):
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case (slg_message.friend_online_status.friend_online_status_online):
+            case (slg_message.friend_online_status.ONLINE_STATUS):
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case (slg_message.friend_online_status.friend_online_status_in_fight):
+            case (slg_message.friend_online_status.CHALLENGE_STATUS):
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
             default:
@@ -315,13 +315,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                     switch(tmp3)
                     {
                         case (1):
-                            tmp10 = slg_message.friend_online_status.friend_online_status_offline;
+                            tmp10 = slg_message.friend_online_status.OFFLINE_STATUS;
                             break;
                         case (2):
-                            tmp10 = slg_message.friend_online_status.friend_online_status_online;
+                            tmp10 = slg_message.friend_online_status.ONLINE_STATUS;
                             break;
                         case (3):
-                            tmp10 = slg_message.friend_online_status.friend_online_status_in_fight;
+                            tmp10 = slg_message.friend_online_status.CHALLENGE_STATUS;
                             break;
                         default:
                             source.ThrowEnumException(typeof(slg_message.friend_online_status), tmp3);
@@ -364,16 +364,16 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(tmp0)
         {
-            case (slg_message.ladder_type.ladder_cup_people):
+            case (slg_message.ladder_type.PRESONAL_GLOBAL):
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case (slg_message.ladder_type.ladder_cup_cannon):
+            case (slg_message.ladder_type.PERSONAL_LOCAL):
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case (slg_message.ladder_type.ladder_cup_all):
+            case (slg_message.ladder_type.TEAM_GOLBAL):
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case (slg_message.ladder_type.ladder_cannon):
+            case (slg_message.ladder_type.TEAM_LOCAL):
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             default:
@@ -399,20 +399,20 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                         value = tmp0;
                     }
                     int tmp1 = source.ReadInt32();
-                    // Code 4 decodes to ladder_cannon. Any code outside 1..4, including 0, throws.
+                    // Code 4 decodes to TEAM_LOCAL. Any code outside 1..4, including 0, throws.
                     switch(tmp1)
                     {
                         case (1):
-                            tmp12 = slg_message.ladder_type.ladder_cup_people;
+                            tmp12 = slg_message.ladder_type.PRESONAL_GLOBAL;
                             break;
                         case (2):
-                            tmp12 = slg_message.ladder_type.ladder_cup_cannon;
+                            tmp12 = slg_message.ladder_type.PERSONAL_LOCAL;
                             break;
                         case (3):
-                            tmp12 = slg_message.ladder_type.ladder_cup_all;
+                            tmp12 = slg_message.ladder_type.TEAM_GOLBAL;
                             break;
                         case (4):
-                            tmp12 = slg_message.ladder_type.ladder_cannon;
+                            tmp12 = slg_message.ladder_type.TEAM_LOCAL;
                             break;
                         default:
                             source.ThrowEnumException(typeof(slg_message.ladder_type), tmp1);

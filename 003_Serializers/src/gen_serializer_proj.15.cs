@@ -121,7 +121,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::slg_message.invite_response.detail value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         // The reverse of the read mapping: success is sent as 0 and fail as 1. A value outside the
         // declared members throws instead of sending a number the peer would reject.
         switch (value)
@@ -162,18 +162,18 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     }
 
     /// <summary>
-    /// item_opt_code has no wire value 0. add is sent as 1 and dec as 2, so a default-initialized
+    /// item_opt_code has no wire value 0. OPT is sent as 1 and FETCH_REWARD as 2, so a default-initialized
     /// field whose underlying value is 0 throws here rather than being sent.
     /// </summary>
     private static void Write(global::slg_message.item_opt_code value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::slg_message.item_opt_code.add:
+            case global::slg_message.item_opt_code.OPT:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::slg_message.item_opt_code.dec:
+            case global::slg_message.item_opt_code.FETCH_REWARD:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -193,10 +193,10 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 1:
-                result = global::slg_message.item_opt_code.add;
+                result = global::slg_message.item_opt_code.OPT;
                 break;
             case 2:
-                result = global::slg_message.item_opt_code.dec;
+                result = global::slg_message.item_opt_code.FETCH_REWARD;
                 break;
             default:
                 source.ThrowEnumException(typeof(global::slg_message.item_opt_code), num);
@@ -218,21 +218,21 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         int id = obj.id;
         // id and type are always written, even when they are 0. A reader therefore always sees
         // fields 1 and 2, unlike login_response, which omits zero values.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(id, writer);
         int type = obj.type;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(type, writer);
         global::slg_message.item_opt_code opt_code = obj.opt_code;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
-        // This repeats the item_opt_code mapping inline: add is 1 and dec is 2. Any change to that
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+        // This repeats the item_opt_code mapping inline: OPT is 1 and FETCH_REWARD is 2. Any change to that
         // mapping must be made here and in the standalone Write and Read as well.
         switch (opt_code)
         {
-            case global::slg_message.item_opt_code.add:
+            case global::slg_message.item_opt_code.OPT:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::slg_message.item_opt_code.dec:
+            case global::slg_message.item_opt_code.FETCH_REWARD:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -295,14 +295,14 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                         }
                         int num2 = reader.ReadInt32();
                         // An unknown opt_code number throws, so a request carrying a value outside
-                        // add or dec is never returned.
+                        // OPT or FETCH_REWARD is never returned.
                         switch (num2)
                         {
                             case 1:
-                                optCode = global::slg_message.item_opt_code.add;
+                                optCode = global::slg_message.item_opt_code.OPT;
                                 break;
                             case 2:
-                                optCode = global::slg_message.item_opt_code.dec;
+                                optCode = global::slg_message.item_opt_code.FETCH_REWARD;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(global::slg_message.item_opt_code), num2);
@@ -438,19 +438,19 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::slg_message.ladder_type value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::slg_message.ladder_type.single_read_to_head_agent:
+            case global::slg_message.ladder_type.PRESONAL_GLOBAL:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::slg_message.ladder_type.single_read_to_head_devign:
+            case global::slg_message.ladder_type.PERSONAL_LOCAL:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case global::slg_message.ladder_type.multiple_read_to_head_agent:
+            case global::slg_message.ladder_type.TEAM_GOLBAL:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case global::slg_message.ladder_type.multiple_read_to_head_monster:
+            case global::slg_message.ladder_type.TEAM_LOCAL:
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
             default:
@@ -460,7 +460,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     }
 
     /// <summary>
-    /// Only 1 to 4 are accepted. For example, 3 maps to multiple_read_to_head_agent, and 5 throws.
+    /// Only 1 to 4 are accepted. For example, 3 maps to TEAM_GOLBAL, and 5 throws.
     /// </summary>
     private static global::slg_message.ladder_type Read(global::slg_message.ladder_type value, ProtoBuf.ProtoReader source)
     {
@@ -469,16 +469,16 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 1:
-                result = global::slg_message.ladder_type.single_read_to_head_agent;
+                result = global::slg_message.ladder_type.PRESONAL_GLOBAL;
                 break;
             case 2:
-                result = global::slg_message.ladder_type.single_read_to_head_devign;
+                result = global::slg_message.ladder_type.PERSONAL_LOCAL;
                 break;
             case 3:
-                result = global::slg_message.ladder_type.multiple_read_to_head_agent;
+                result = global::slg_message.ladder_type.TEAM_GOLBAL;
                 break;
             case 4:
-                result = global::slg_message.ladder_type.multiple_read_to_head_monster;
+                result = global::slg_message.ladder_type.TEAM_LOCAL;
                 break;
             default:
                 source.ThrowEnumException(typeof(global::slg_message.ladder_type), num);
@@ -495,7 +495,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         if (obj.GetType() != typeof(global::slg_message.login_request))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::slg_message.login_request), obj.GetType());
         long player_id = obj.player_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(player_id, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -568,13 +568,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         long battleId = obj.battleId;
         if (battleId != 0L)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(battleId, writer);
         }
         long banLeftTime = obj.banLeftTime;
         if (banLeftTime != 0L)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(banLeftTime, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -682,18 +682,18 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         if (obj.GetType() != typeof(global::slg_message.mail_opt_request))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::slg_message.mail_opt_request), obj.GetType());
         long uid = obj.uid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(uid, writer);
         global::slg_message.mail_opt_type opt = obj.opt;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
-        // mail_opt_type is sent as read = 1 and aggree = 2. No wire 0 exists, so an unset opt
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+        // mail_opt_type is sent as READ = 1 and FETCH_REWARD = 2. No wire 0 exists, so an unset opt
         // throws on write.
         switch (opt)
         {
-            case global::slg_message.mail_opt_type.read:
+            case global::slg_message.mail_opt_type.READ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::slg_message.mail_opt_type.aggree:
+            case global::slg_message.mail_opt_type.FETCH_REWARD:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -741,10 +741,10 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                         switch (num3)
                         {
                             case 1:
-                                index = global::slg_message.mail_opt_type.read;
+                                index = global::slg_message.mail_opt_type.READ;
                                 break;
                             case 2:
-                                index = global::slg_message.mail_opt_type.aggree;
+                                index = global::slg_message.mail_opt_type.FETCH_REWARD;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(global::slg_message.mail_opt_type), num3);
@@ -870,13 +870,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::slg_message.mail_opt_type value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::slg_message.mail_opt_type.read:
+            case global::slg_message.mail_opt_type.READ:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::slg_message.mail_opt_type.aggree:
+            case global::slg_message.mail_opt_type.FETCH_REWARD:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -895,10 +895,10 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 1:
-                result = global::slg_message.mail_opt_type.read;
+                result = global::slg_message.mail_opt_type.READ;
                 break;
             case 2:
-                result = global::slg_message.mail_opt_type.aggree;
+                result = global::slg_message.mail_opt_type.FETCH_REWARD;
                 break;
             default:
                 source.ThrowEnumException(typeof(global::slg_message.mail_opt_type), num);
@@ -1000,38 +1000,38 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         if (obj.GetType() != typeof(global::slg_message.match_request))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::slg_message.match_request), obj.GetType());
         int map_id = obj.map_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(map_id, writer);
         common.Game_Mode game_mode = obj.game_mode;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         // The default case is listed first, but C# selects it only when no member matches. The
-        // wire numbers follow declaration position rather than the team sizes in the names. For
-        // example, version_5vs5 is sent as 4 and race_mode as 5. single is 0, so a default
+        // wire numbers follow declaration position. For
+        // example, GAME_MODEL_FRIEND is sent as 4 and GAME_MODEL_ARENA as 5. GAME_MODE_NONE is 0, so a default
         // Game_Mode is sent and not rejected.
         switch (game_mode)
         {
             default:
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, game_mode);
                 break;
-            case common.Game_Mode.single:
+            case common.Game_Mode.GAME_MODE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case common.Game_Mode.version_1vs1:
+            case common.Game_Mode.GAME_MODEL_AI_SIMPLE:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case common.Game_Mode.version_2vs2:
+            case common.Game_Mode.GAME_MODEL_RELAXED:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case common.Game_Mode.version_3vs3:
+            case common.Game_Mode.GAME_MODEL_LADDER:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case common.Game_Mode.version_5vs5:
+            case common.Game_Mode.GAME_MODEL_FRIEND:
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
-            case common.Game_Mode.race_mode:
+            case common.Game_Mode.GAME_MODEL_ARENA:
                 ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                 break;
-            case common.Game_Mode.arena:
+            case common.Game_Mode.GAMe_MODEL_AI_DIFFCULT:
                 ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                 break;
         }

@@ -38,25 +38,25 @@ public sealed partial class gen_serializer_proj : TypeModel
 					switch (num_0)
 					{
 						case 0:
-							val = common.Game_Mode.pve_mode;
+							val = common.Game_Mode.GAME_MODE_NONE;
 							break;
 						case 1:
-							val = common.Game_Mode.pvp_mode;
+							val = common.Game_Mode.GAME_MODEL_AI_SIMPLE;
 							break;
 						case 2:
-							val = common.Game_Mode.online_mode;
+							val = common.Game_Mode.GAME_MODEL_RELAXED;
 							break;
 						case 3:
-							val = common.Game_Mode.real_time_pvp_mode;
+							val = common.Game_Mode.GAME_MODEL_LADDER;
 							break;
 						case 4:
-							val = common.Game_Mode.guide_mode;
+							val = common.Game_Mode.GAME_MODEL_FRIEND;
 							break;
 						case 5:
-							val = common.Game_Mode.charge_test_mode;
+							val = common.Game_Mode.GAME_MODEL_ARENA;
 							break;
 						case 6:
-							val = common.Game_Mode.guild_worldboss;
+							val = common.Game_Mode.GAMe_MODEL_AI_DIFFCULT;
 							break;
 						default:
 							source.ThrowEnumException(typeof(common.Game_Mode), num_0);
@@ -181,7 +181,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 			int mapId = (int)instance.map_id;
 			// map_id is written even when it is 0, unlike the default-skipped ints in
 			// next_turn_push, so the receiver always gets an explicit value.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(mapId, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -213,20 +213,20 @@ public sealed partial class gen_serializer_proj : TypeModel
 	/// </summary>
 	private static void Write(slg_message.message_push_type value, ProtoWriter dest)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (((slg_message.message_push_type)value))
 		{
-			case slg_message.message_push_type.add_spectator:
-				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.add_spectator)), dest);
+			case slg_message.message_push_type.Normal_Message:
+				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Normal_Message)), dest);
 				break;
-			case slg_message.message_push_type.player_off_line:
-				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.player_off_line)), dest);
+			case slg_message.message_push_type.Emergecy_Message:
+				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Emergecy_Message)), dest);
 				break;
-			case slg_message.message_push_type.player_re_online:
-				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.player_re_online)), dest);
+			case slg_message.message_push_type.Server_Close:
+				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Server_Close)), dest);
 				break;
-			case slg_message.message_push_type.red_commit:
-				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.red_commit)), dest);
+			case slg_message.message_push_type.Champion_Change:
+				ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Champion_Change)), dest);
 				break;
 			default:
 				ProtoWriter.ThrowEnumException(dest, (object)value);
@@ -244,16 +244,16 @@ public sealed partial class gen_serializer_proj : TypeModel
 		switch (num)
 		{
 			case 1:
-				returnValue = slg_message.message_push_type.add_spectator;
+				returnValue = slg_message.message_push_type.Normal_Message;
 				break;
 			case 2:
-				returnValue = slg_message.message_push_type.player_off_line;
+				returnValue = slg_message.message_push_type.Emergecy_Message;
 				break;
 			case 3:
-				returnValue = slg_message.message_push_type.player_re_online;
+				returnValue = slg_message.message_push_type.Server_Close;
 				break;
 			case 4:
-				returnValue = slg_message.message_push_type.red_commit;
+				returnValue = slg_message.message_push_type.Champion_Change;
 				break;
 			default:
 				source.ThrowEnumException(typeof(slg_message.message_push_type), num);
@@ -266,7 +266,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 		if (instance.GetType() != typeof(slg_message.next_turn_notify)) TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.next_turn_notify), instance.GetType());
 		{
 			long battleId = (long)instance.battle_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// battle_id is a 64-bit varint. Reading it with ReadInt32 would mis-decode ids above
 			// the int range, so both sides must stay on Int64.
 			ProtoWriter.WriteInt64(battleId, dest);
@@ -298,7 +298,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 		if (instance.GetType() != typeof(slg_message.next_turn_notify_ai)) TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.next_turn_notify_ai), instance.GetType());
 		{
 			long battleId = (long)instance.battle_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(battleId, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -330,7 +330,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 			// current_energy is written even when 0. Later scalar fields skip their default, which
 			// means a reader cannot tell an explicit 0 from an absent value for those.
 			int currentEnergy = (int)instance.current_energy;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(currentEnergy, dest);
 		}
 		{
@@ -396,7 +396,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 			// instance already had.
 			if (timeout != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(timeout, dest);
 			}
 		}
@@ -428,7 +428,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 			int redScore = (int)instance.redScore;
 			if (redScore != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(redScore, dest);
 			}
 		}
@@ -436,7 +436,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 			int blueScore = (int)instance.blueScore;
 			if (blueScore != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(blueScore, dest);
 			}
 		}
@@ -561,22 +561,22 @@ public sealed partial class gen_serializer_proj : TypeModel
 		if (instance.GetType() != typeof(slg_message.notice_push)) TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.notice_push), instance.GetType());
 		{
 			slg_message.message_push_type pushType = (slg_message.message_push_type)instance.type;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// This switch matches Write(message_push_type), but it is inlined after writing the
 			// field-1 header. Enum changes must be applied in both places.
 			switch (((slg_message.message_push_type)pushType))
 			{
-				case slg_message.message_push_type.add_spectator:
-					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.add_spectator)), dest);
+				case slg_message.message_push_type.Normal_Message:
+					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Normal_Message)), dest);
 					break;
-				case slg_message.message_push_type.player_off_line:
-					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.player_off_line)), dest);
+				case slg_message.message_push_type.Emergecy_Message:
+					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Emergecy_Message)), dest);
 					break;
-				case slg_message.message_push_type.player_re_online:
-					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.player_re_online)), dest);
+				case slg_message.message_push_type.Server_Close:
+					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Server_Close)), dest);
 					break;
-				case slg_message.message_push_type.red_commit:
-					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.red_commit)), dest);
+				case slg_message.message_push_type.Champion_Change:
+					ProtoWriter.WriteInt32(((int)(slg_message.message_push_type.Champion_Change)), dest);
 					break;
 				default:
 					ProtoWriter.ThrowEnumException(dest, (object)pushType);
@@ -613,16 +613,16 @@ public sealed partial class gen_serializer_proj : TypeModel
 					switch (num)
 					{
 						case 1:
-							value = slg_message.message_push_type.add_spectator;
+							value = slg_message.message_push_type.Normal_Message;
 							break;
 						case 2:
-							value = slg_message.message_push_type.player_off_line;
+							value = slg_message.message_push_type.Emergecy_Message;
 							break;
 						case 3:
-							value = slg_message.message_push_type.player_re_online;
+							value = slg_message.message_push_type.Server_Close;
 							break;
 						case 4:
-							value = slg_message.message_push_type.red_commit;
+							value = slg_message.message_push_type.Champion_Change;
 							break;
 						default:
 							source.ThrowEnumException(typeof(slg_message.message_push_type), num);
@@ -657,7 +657,7 @@ public sealed partial class gen_serializer_proj : TypeModel
 		{
 			int mapId = (int)instance.map_id;
 			// map_id is always written, including 0.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(mapId, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);

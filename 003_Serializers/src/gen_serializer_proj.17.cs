@@ -122,35 +122,35 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel {
         if (type != typeof(slg_message.opt_data))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.opt_data), type);
         slg_message.opt_data.opt_type opt = obj.opt;
-        // opt is always written, including normal_op, which goes out as 0, so the field is present
+        // opt is always written, including MOVE, which goes out as 0, so the field is present
         // even at its default.
         ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         // The wire numbers are spelled out case by case rather than taken from the enum's
         // underlying values. Reordering or renumbering the enum does not change the encoding, but
         // a new member needs a case here and in both Read methods.
         switch (opt) {
-            case slg_message.opt_data.opt_type.normal_op:
+            case slg_message.opt_data.opt_type.MOVE:
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case slg_message.opt_data.opt_type.out_skill:
+            case slg_message.opt_data.opt_type.SKILL:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case slg_message.opt_data.opt_type.siege:
+            case slg_message.opt_data.opt_type.FAIL:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case slg_message.opt_data.opt_type.auto_march:
+            case slg_message.opt_data.opt_type.RESERVE:
                 ProtoWriter.WriteInt32(3, dest);
                 break;
-            case slg_message.opt_data.opt_type.collect:
+            case slg_message.opt_data.opt_type.AIENDROUND:
                 ProtoWriter.WriteInt32(4, dest);
                 break;
-            case slg_message.opt_data.opt_type.attack:
+            case slg_message.opt_data.opt_type.ADDENERGY:
                 ProtoWriter.WriteInt32(5, dest);
                 break;
-            case slg_message.opt_data.opt_type.change_direction:
+            case slg_message.opt_data.opt_type.ADSKILL:
                 ProtoWriter.WriteInt32(6, dest);
                 break;
-            case slg_message.opt_data.opt_type.back:
+            case slg_message.opt_data.opt_type.REVIVE:
                 ProtoWriter.WriteInt32(7, dest);
                 break;
             // A value outside the eight named members throws instead of being written as a raw
@@ -202,28 +202,28 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel {
                     slg_message.opt_data.opt_type opt = default(slg_message.opt_data.opt_type);
                     switch (raw) {
                         case 0:
-                            opt = slg_message.opt_data.opt_type.normal_op;
+                            opt = slg_message.opt_data.opt_type.MOVE;
                             break;
                         case 1:
-                            opt = slg_message.opt_data.opt_type.out_skill;
+                            opt = slg_message.opt_data.opt_type.SKILL;
                             break;
                         case 2:
-                            opt = slg_message.opt_data.opt_type.siege;
+                            opt = slg_message.opt_data.opt_type.FAIL;
                             break;
                         case 3:
-                            opt = slg_message.opt_data.opt_type.auto_march;
+                            opt = slg_message.opt_data.opt_type.RESERVE;
                             break;
                         case 4:
-                            opt = slg_message.opt_data.opt_type.collect;
+                            opt = slg_message.opt_data.opt_type.AIENDROUND;
                             break;
                         case 5:
-                            opt = slg_message.opt_data.opt_type.attack;
+                            opt = slg_message.opt_data.opt_type.ADDENERGY;
                             break;
                         case 6:
-                            opt = slg_message.opt_data.opt_type.change_direction;
+                            opt = slg_message.opt_data.opt_type.ADSKILL;
                             break;
                         case 7:
-                            opt = slg_message.opt_data.opt_type.back;
+                            opt = slg_message.opt_data.opt_type.REVIVE;
                             break;
                         // Unlike unknown fields, an unknown enum number is not preserved. It
                         // throws, so a sender using a newer enum member makes the whole message
@@ -283,28 +283,28 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel {
     private static void Write(slg_message.opt_data.opt_type obj, ProtoBuf.ProtoWriter dest) {
         ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (obj) {
-            case slg_message.opt_data.opt_type.normal_op:
+            case slg_message.opt_data.opt_type.MOVE:
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case slg_message.opt_data.opt_type.out_skill:
+            case slg_message.opt_data.opt_type.SKILL:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case slg_message.opt_data.opt_type.siege:
+            case slg_message.opt_data.opt_type.FAIL:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case slg_message.opt_data.opt_type.auto_march:
+            case slg_message.opt_data.opt_type.RESERVE:
                 ProtoWriter.WriteInt32(3, dest);
                 break;
-            case slg_message.opt_data.opt_type.collect:
+            case slg_message.opt_data.opt_type.AIENDROUND:
                 ProtoWriter.WriteInt32(4, dest);
                 break;
-            case slg_message.opt_data.opt_type.attack:
+            case slg_message.opt_data.opt_type.ADDENERGY:
                 ProtoWriter.WriteInt32(5, dest);
                 break;
-            case slg_message.opt_data.opt_type.change_direction:
+            case slg_message.opt_data.opt_type.ADSKILL:
                 ProtoWriter.WriteInt32(6, dest);
                 break;
-            case slg_message.opt_data.opt_type.back:
+            case slg_message.opt_data.opt_type.REVIVE:
                 ProtoWriter.WriteInt32(7, dest);
                 break;
             default:
@@ -319,14 +319,14 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel {
     private static slg_message.opt_data.opt_type Read(slg_message.opt_data.opt_type obj, ProtoBuf.ProtoReader source) {
         int value = source.ReadInt32();
         switch (value) {
-            case 0: return slg_message.opt_data.opt_type.normal_op;
-            case 1: return slg_message.opt_data.opt_type.out_skill;
-            case 2: return slg_message.opt_data.opt_type.siege;
-            case 3: return slg_message.opt_data.opt_type.auto_march;
-            case 4: return slg_message.opt_data.opt_type.collect;
-            case 5: return slg_message.opt_data.opt_type.attack;
-            case 6: return slg_message.opt_data.opt_type.change_direction;
-            case 7: return slg_message.opt_data.opt_type.back;
+            case 0: return slg_message.opt_data.opt_type.MOVE;
+            case 1: return slg_message.opt_data.opt_type.SKILL;
+            case 2: return slg_message.opt_data.opt_type.FAIL;
+            case 3: return slg_message.opt_data.opt_type.RESERVE;
+            case 4: return slg_message.opt_data.opt_type.AIENDROUND;
+            case 5: return slg_message.opt_data.opt_type.ADDENERGY;
+            case 6: return slg_message.opt_data.opt_type.ADSKILL;
+            case 7: return slg_message.opt_data.opt_type.REVIVE;
             default: source.ThrowEnumException(typeof(slg_message.opt_data.opt_type), value); return default(slg_message.opt_data.opt_type);
         }
     }
@@ -459,22 +459,22 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel {
         if (type != typeof(slg_message.player_leave))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.player_leave), type);
         long playerUid = obj.player_uid;
-        // player_uid and desc are always written. desc is written even for drop, which is wire
+        // player_uid and desc are always written. desc is written even for LEAVE, which is wire
         // value 0.
         ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt64(playerUid, dest);
         slg_message.desc_code desc = obj.desc;
         ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-        // The wire values are drop=0, ban=1 and busy=2. Any other value throws, and the reader
+        // The wire values are LEAVE=0, OFFLINE=1 and ONLINE=2. Any other value throws, and the reader
         // below uses the same table.
         switch (desc) {
-            case slg_message.desc_code.drop:
+            case slg_message.desc_code.LEAVE:
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case slg_message.desc_code.ban:
+            case slg_message.desc_code.OFFLINE:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case slg_message.desc_code.busy:
+            case slg_message.desc_code.ONLINE:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -506,13 +506,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel {
                     slg_message.desc_code desc = default(slg_message.desc_code);
                     switch (raw) {
                         case 0:
-                            desc = slg_message.desc_code.drop;
+                            desc = slg_message.desc_code.LEAVE;
                             break;
                         case 1:
-                            desc = slg_message.desc_code.ban;
+                            desc = slg_message.desc_code.OFFLINE;
                             break;
                         case 2:
-                            desc = slg_message.desc_code.busy;
+                            desc = slg_message.desc_code.ONLINE;
                             break;
                         // An out-of-range desc aborts the read. It is not stored as a raw value.
                         default:

@@ -10,7 +10,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
         long var1 = obj.player_id;
         // player_id is written even when it is zero, unlike the optional scalars elsewhere, so the
         // field header is always on the wire.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var1, dest);
         // Unknown fields captured on read are re-emitted after the known ones, so a message passed
         // through this model keeps data it does not understand.
@@ -134,7 +134,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
         long var4 = obj.ShopStamp;
         // A zero ShopStamp is left out, so zero and absent are the same on the wire.
         if(var4 != 0) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(var4, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -211,12 +211,12 @@ public sealed partial class gen_serializer_proj : TypeModel {
         // left_replace and task_stamp are left out when zero, so zero cannot be told apart from
         // absent.
         if(var5 != 0) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(var5, dest);
         }
         long var6 = obj.task_stamp;
         if(var6 != 0) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(var6, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -292,11 +292,11 @@ public sealed partial class gen_serializer_proj : TypeModel {
         }
         common.area_code var3 = obj.area;
         // area has no presence check, so field 3 is always written.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         common.area_code var4 = var3;
         // Each named area_code maps to a fixed wire number from 1 to 6; any other value makes the
         // writer throw instead of writing an undefined number.
-        if(var4 == common.area_code.ANDRIOD_2) ProtoBuf.ProtoWriter.WriteInt32(1, dest); else if(var4 == common.area_code.IOS_2) ProtoBuf.ProtoWriter.WriteInt32(2, dest); else if(var4 == common.area_code.ANDRIOD_MORE) ProtoBuf.ProtoWriter.WriteInt32(3, dest); else if(var4 == common.area_code.IOS_MORE) ProtoBuf.ProtoWriter.WriteInt32(4, dest); else if(var4 == common.area_code.ANDRIOD_3) ProtoBuf.ProtoWriter.WriteInt32(5, dest); else if(var4 == common.area_code.IOS_3) ProtoBuf.ProtoWriter.WriteInt32(6, dest); else ProtoBuf.ProtoWriter.ThrowEnumException(dest, var4);
+        if(var4 == common.area_code.CN) ProtoBuf.ProtoWriter.WriteInt32(1, dest); else if(var4 == common.area_code.USA) ProtoBuf.ProtoWriter.WriteInt32(2, dest); else if(var4 == common.area_code.UK) ProtoBuf.ProtoWriter.WriteInt32(3, dest); else if(var4 == common.area_code.HK) ProtoBuf.ProtoWriter.WriteInt32(4, dest); else if(var4 == common.area_code.TW) ProtoBuf.ProtoWriter.WriteInt32(5, dest); else if(var4 == common.area_code.JPN) ProtoBuf.ProtoWriter.WriteInt32(6, dest); else ProtoBuf.ProtoWriter.ThrowEnumException(dest, var4);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     private static slg_message.register_request Read(slg_message.register_request obj, ProtoBuf.ProtoReader source) {
@@ -320,7 +320,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
                 int var3 = source.ReadInt32();
                 // The reverse mapping accepts only wire values 1 to 6; anything else throws, so an
                 // unknown area is never turned into an undefined enum value.
-                if(var3 == 1) var1 = common.area_code.ANDRIOD_2; else if(var3 == 2) var1 = common.area_code.IOS_2; else if(var3 == 3) var1 = common.area_code.ANDRIOD_MORE; else if(var3 == 4) var1 = common.area_code.IOS_MORE; else if(var3 == 5) var1 = common.area_code.ANDRIOD_3; else if(var3 == 6) var1 = common.area_code.IOS_3; else source.ThrowEnumException(typeof(common.area_code), var3);
+                if(var3 == 1) var1 = common.area_code.CN; else if(var3 == 2) var1 = common.area_code.USA; else if(var3 == 3) var1 = common.area_code.UK; else if(var3 == 4) var1 = common.area_code.HK; else if(var3 == 5) var1 = common.area_code.TW; else if(var3 == 6) var1 = common.area_code.JPN; else source.ThrowEnumException(typeof(common.area_code), var3);
                 obj.area = var1;
                 break;
             default:
@@ -366,7 +366,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
         if(obj.GetType() != typeof(slg_message.replace_task_request)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.replace_task_request), obj.GetType());
         long var1 = obj.uid;
         // uid is always written, zero included.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var1, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -445,7 +445,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
         }
         long var2 = obj.stamp;
         // stamp is always written, zero included, while cmd and data are left out only when null.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var2, dest);
         byte[] var3 = obj.data;
         // A null data array is left out; an empty non-null array is still written as a zero-length
@@ -488,7 +488,7 @@ public sealed partial class gen_serializer_proj : TypeModel {
         if(obj.GetType() != typeof(slg_message.replay_request)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.replay_request), obj.GetType());
         long var1 = obj.replay_uid;
         // replay_uid is always written, zero included.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(var1, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }

@@ -65,9 +65,9 @@ public sealed partial class gen_serializer_proj : TypeModel
                     // matching Write switch.
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.my_camp = common.Camp.LEFT; break;
-                        case 1: obj.my_camp = common.Camp.RIGHT; break;
-                        case 2: obj.my_camp = common.Camp.SPECTATOR; break;
+                        case 0: obj.my_camp = common.Camp.NONE; break;
+                        case 1: obj.my_camp = common.Camp.RED; break;
+                        case 2: obj.my_camp = common.Camp.BLUE; break;
                         // A wire value outside 0..2 throws instead of storing an undefined Camp.
                         // One unmapped value from a peer therefore fails the whole battle read.
                         default: reader.ThrowEnumException(typeof(common.Camp), i); break;
@@ -77,9 +77,9 @@ public sealed partial class gen_serializer_proj : TypeModel
                     if (obj == null) { ProtoReader.NoteObject(obj = new common.battle(), reader); }
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.current_turn = common.Camp.LEFT; break;
-                        case 1: obj.current_turn = common.Camp.RIGHT; break;
-                        case 2: obj.current_turn = common.Camp.SPECTATOR; break;
+                        case 0: obj.current_turn = common.Camp.NONE; break;
+                        case 1: obj.current_turn = common.Camp.RED; break;
+                        case 2: obj.current_turn = common.Camp.BLUE; break;
                         default: reader.ThrowEnumException(typeof(common.Camp), i); break;
                     }
                     break;
@@ -87,9 +87,9 @@ public sealed partial class gen_serializer_proj : TypeModel
                     if (obj == null) { ProtoReader.NoteObject(obj = new common.battle(), reader); }
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.model = common.battle.battle_model.UNKNOW; break;
-                        case 1: obj.model = common.battle.battle_model.COMBAT; break;
-                        case 2: obj.model = common.battle.battle_model.REPLAY; break;
+                        case 0: obj.model = common.battle.battle_model.DUEL_MODEL; break;
+                        case 1: obj.model = common.battle.battle_model.HOLD_MODEL; break;
+                        case 2: obj.model = common.battle.battle_model.DESTORY_MODEL; break;
                         default: reader.ThrowEnumException(typeof(common.battle.battle_model), i); break;
                     }
                     break;
@@ -112,13 +112,13 @@ public sealed partial class gen_serializer_proj : TypeModel
                     if (obj == null) { ProtoReader.NoteObject(obj = new common.battle(), reader); }
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.game_mode = common.Game_Mode.NORMAL; break;
-                        case 1: obj.game_mode = common.Game_Mode.NOVICE; break;
-                        case 2: obj.game_mode = common.Game_Mode.GUIDE; break;
-                        case 3: obj.game_mode = common.Game_Mode.ARENA; break;
-                        case 4: obj.game_mode = common.Game_Mode.WORLD_BOSS; break;
-                        case 5: obj.game_mode = common.Game_Mode.CLOUD_MATCH; break;
-                        case 6: obj.game_mode = common.Game_Mode.MORNING_EVENING; break;
+                        case 0: obj.game_mode = common.Game_Mode.GAME_MODE_NONE; break;
+                        case 1: obj.game_mode = common.Game_Mode.GAME_MODEL_AI_SIMPLE; break;
+                        case 2: obj.game_mode = common.Game_Mode.GAME_MODEL_RELAXED; break;
+                        case 3: obj.game_mode = common.Game_Mode.GAME_MODEL_LADDER; break;
+                        case 4: obj.game_mode = common.Game_Mode.GAME_MODEL_FRIEND; break;
+                        case 5: obj.game_mode = common.Game_Mode.GAME_MODEL_ARENA; break;
+                        case 6: obj.game_mode = common.Game_Mode.GAMe_MODEL_AI_DIFFCULT; break;
                         default: reader.ThrowEnumException(typeof(common.Game_Mode), i); break;
                     }
                     break;
@@ -167,14 +167,14 @@ public sealed partial class gen_serializer_proj : TypeModel
             ProtoWriter.EndSubItem(token_max_property, writer);
         }
         common.battle_assist_unit.AssistChangeType val_obj_changeType = obj.changeType;
-        // changeType is written on every call, even for NONE, so each assist unit carries field 4.
-        // For example, NONE costs two bytes: header 0x20 ((4 << 3) | 0) and value 0x00.
+        // changeType is written on every call, even for ASISTADD, so each assist unit carries field 4.
+        // For example, ASISTADD costs two bytes: header 0x20 ((4 << 3) | 0) and value 0x00.
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         switch (val_obj_changeType)
         {
-            case common.battle_assist_unit.AssistChangeType.NONE: ProtoWriter.WriteInt32(0, writer); break;
-            case common.battle_assist_unit.AssistChangeType.SET: ProtoWriter.WriteInt32(1, writer); break;
-            case common.battle_assist_unit.AssistChangeType.ADD: ProtoWriter.WriteInt32(2, writer); break;
+            case common.battle_assist_unit.AssistChangeType.ASISTADD: ProtoWriter.WriteInt32(0, writer); break;
+            case common.battle_assist_unit.AssistChangeType.ASISTREMOVE: ProtoWriter.WriteInt32(1, writer); break;
+            case common.battle_assist_unit.AssistChangeType.ASISTUPDATE: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, val_obj_changeType); break;
         }
         var val_obj_leftTurn = obj.leftTurn;
@@ -224,9 +224,9 @@ public sealed partial class gen_serializer_proj : TypeModel
                     if (obj == null) { ProtoReader.NoteObject(obj = new common.battle_assist_unit(), reader); }
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.changeType = common.battle_assist_unit.AssistChangeType.NONE; break;
-                        case 1: obj.changeType = common.battle_assist_unit.AssistChangeType.SET; break;
-                        case 2: obj.changeType = common.battle_assist_unit.AssistChangeType.ADD; break;
+                        case 0: obj.changeType = common.battle_assist_unit.AssistChangeType.ASISTADD; break;
+                        case 1: obj.changeType = common.battle_assist_unit.AssistChangeType.ASISTREMOVE; break;
+                        case 2: obj.changeType = common.battle_assist_unit.AssistChangeType.ASISTUPDATE; break;
                         default: reader.ThrowEnumException(typeof(common.battle_assist_unit.AssistChangeType), i); break;
                     }
                     break;
@@ -253,9 +253,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (obj)
         {
-            case common.battle_assist_unit.AssistChangeType.NONE: ProtoWriter.WriteInt32(0, writer); break;
-            case common.battle_assist_unit.AssistChangeType.SET: ProtoWriter.WriteInt32(1, writer); break;
-            case common.battle_assist_unit.AssistChangeType.ADD: ProtoWriter.WriteInt32(2, writer); break;
+            case common.battle_assist_unit.AssistChangeType.ASISTADD: ProtoWriter.WriteInt32(0, writer); break;
+            case common.battle_assist_unit.AssistChangeType.ASISTREMOVE: ProtoWriter.WriteInt32(1, writer); break;
+            case common.battle_assist_unit.AssistChangeType.ASISTUPDATE: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -269,9 +269,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         int i;
         switch (i = reader.ReadInt32())
         {
-            case 0: obj = common.battle_assist_unit.AssistChangeType.NONE; break;
-            case 1: obj = common.battle_assist_unit.AssistChangeType.SET; break;
-            case 2: obj = common.battle_assist_unit.AssistChangeType.ADD; break;
+            case 0: obj = common.battle_assist_unit.AssistChangeType.ASISTADD; break;
+            case 1: obj = common.battle_assist_unit.AssistChangeType.ASISTREMOVE; break;
+            case 2: obj = common.battle_assist_unit.AssistChangeType.ASISTUPDATE; break;
             default: reader.ThrowEnumException(typeof(common.battle_assist_unit.AssistChangeType), i); break;
         }
         return obj;
@@ -303,9 +303,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         switch (val_obj_changeType)
         {
-            case common.battle_aura_unit.AuraChangeType.NONE: ProtoWriter.WriteInt32(0, writer); break;
-            case common.battle_aura_unit.AuraChangeType.SET: ProtoWriter.WriteInt32(1, writer); break;
-            case common.battle_aura_unit.AuraChangeType.ADD: ProtoWriter.WriteInt32(2, writer); break;
+            case common.battle_aura_unit.AuraChangeType.ASISTADD: ProtoWriter.WriteInt32(0, writer); break;
+            case common.battle_aura_unit.AuraChangeType.ASISTREMOVE: ProtoWriter.WriteInt32(1, writer); break;
+            case common.battle_aura_unit.AuraChangeType.ASISTUPDATE: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, val_obj_changeType); break;
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -341,9 +341,9 @@ public sealed partial class gen_serializer_proj : TypeModel
                     if (obj == null) { ProtoReader.NoteObject(obj = new common.battle_aura_unit(), reader); }
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.changeType = common.battle_aura_unit.AuraChangeType.NONE; break;
-                        case 1: obj.changeType = common.battle_aura_unit.AuraChangeType.SET; break;
-                        case 2: obj.changeType = common.battle_aura_unit.AuraChangeType.ADD; break;
+                        case 0: obj.changeType = common.battle_aura_unit.AuraChangeType.ASISTADD; break;
+                        case 1: obj.changeType = common.battle_aura_unit.AuraChangeType.ASISTREMOVE; break;
+                        case 2: obj.changeType = common.battle_aura_unit.AuraChangeType.ASISTUPDATE; break;
                         default: reader.ThrowEnumException(typeof(common.battle_aura_unit.AuraChangeType), i); break;
                     }
                     break;
@@ -361,9 +361,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (obj)
         {
-            case common.battle_aura_unit.AuraChangeType.NONE: ProtoWriter.WriteInt32(0, writer); break;
-            case common.battle_aura_unit.AuraChangeType.SET: ProtoWriter.WriteInt32(1, writer); break;
-            case common.battle_aura_unit.AuraChangeType.ADD: ProtoWriter.WriteInt32(2, writer); break;
+            case common.battle_aura_unit.AuraChangeType.ASISTADD: ProtoWriter.WriteInt32(0, writer); break;
+            case common.battle_aura_unit.AuraChangeType.ASISTREMOVE: ProtoWriter.WriteInt32(1, writer); break;
+            case common.battle_aura_unit.AuraChangeType.ASISTUPDATE: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -372,9 +372,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         int i;
         switch (i = reader.ReadInt32())
         {
-            case 0: obj = common.battle_aura_unit.AuraChangeType.NONE; break;
-            case 1: obj = common.battle_aura_unit.AuraChangeType.SET; break;
-            case 2: obj = common.battle_aura_unit.AuraChangeType.ADD; break;
+            case 0: obj = common.battle_aura_unit.AuraChangeType.ASISTADD; break;
+            case 1: obj = common.battle_aura_unit.AuraChangeType.ASISTREMOVE; break;
+            case 2: obj = common.battle_aura_unit.AuraChangeType.ASISTUPDATE; break;
             default: reader.ThrowEnumException(typeof(common.battle_aura_unit.AuraChangeType), i); break;
         }
         return obj;
@@ -394,9 +394,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         switch (val_obj_changeType)
         {
-            case common.battle_buff.ChangeType.NONE: ProtoWriter.WriteInt32(0, writer); break;
-            case common.battle_buff.ChangeType.SET: ProtoWriter.WriteInt32(1, writer); break;
-            case common.battle_buff.ChangeType.ADD: ProtoWriter.WriteInt32(2, writer); break;
+            case common.battle_buff.ChangeType.ADD: ProtoWriter.WriteInt32(0, writer); break;
+            case common.battle_buff.ChangeType.REMOVE: ProtoWriter.WriteInt32(1, writer); break;
+            case common.battle_buff.ChangeType.UPDATE: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, val_obj_changeType); break;
         }
         var val_obj_buff_id = obj.buff_id;
@@ -454,9 +454,9 @@ public sealed partial class gen_serializer_proj : TypeModel
                     if (obj == null) { ProtoReader.NoteObject(obj = new common.battle_buff(), reader); }
                     switch (i = reader.ReadInt32())
                     {
-                        case 0: obj.changeType = common.battle_buff.ChangeType.NONE; break;
-                        case 1: obj.changeType = common.battle_buff.ChangeType.SET; break;
-                        case 2: obj.changeType = common.battle_buff.ChangeType.ADD; break;
+                        case 0: obj.changeType = common.battle_buff.ChangeType.ADD; break;
+                        case 1: obj.changeType = common.battle_buff.ChangeType.REMOVE; break;
+                        case 2: obj.changeType = common.battle_buff.ChangeType.UPDATE; break;
                         default: reader.ThrowEnumException(typeof(common.battle_buff.ChangeType), i); break;
                     }
                     break;
@@ -505,9 +505,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (obj)
         {
-            case common.battle_buff.ChangeType.NONE: ProtoWriter.WriteInt32(0, writer); break;
-            case common.battle_buff.ChangeType.SET: ProtoWriter.WriteInt32(1, writer); break;
-            case common.battle_buff.ChangeType.ADD: ProtoWriter.WriteInt32(2, writer); break;
+            case common.battle_buff.ChangeType.ADD: ProtoWriter.WriteInt32(0, writer); break;
+            case common.battle_buff.ChangeType.REMOVE: ProtoWriter.WriteInt32(1, writer); break;
+            case common.battle_buff.ChangeType.UPDATE: ProtoWriter.WriteInt32(2, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -516,9 +516,9 @@ public sealed partial class gen_serializer_proj : TypeModel
         int i;
         switch (i = reader.ReadInt32())
         {
-            case 0: obj = common.battle_buff.ChangeType.NONE; break;
-            case 1: obj = common.battle_buff.ChangeType.SET; break;
-            case 2: obj = common.battle_buff.ChangeType.ADD; break;
+            case 0: obj = common.battle_buff.ChangeType.ADD; break;
+            case 1: obj = common.battle_buff.ChangeType.REMOVE; break;
+            case 2: obj = common.battle_buff.ChangeType.UPDATE; break;
             default: reader.ThrowEnumException(typeof(common.battle_buff.ChangeType), i); break;
         }
         return obj;

@@ -11,7 +11,7 @@ public sealed partial class gen_serializer_proj : TypeModel
     /// slg_message.auth_request. If a non-null value is not the type its key names, the cast throws
     /// InvalidCastException and nothing reaches dest.
     /// </summary>
-    protected internal void Serialize(int key, object value, ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoWriter dest)
     {
         // There is no default branch. A key outside 0 to 205, including a negative one, matches no
         // case. The method then returns without writing anything and without raising an error, so

@@ -10,7 +10,7 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
     /// InvalidCastException. Keys for enums go through the numbered helpers instead, because
     /// unboxing a null object straight to an enum would throw NullReferenceException.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
         => key switch
         {
             0 => Read((common.account_info)value, source),

@@ -132,7 +132,7 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
     private static void Write(global::common.battle_team obj, global::ProtoBuf.ProtoWriter writer)
     {
         if (obj.GetType() != typeof(global::common.battle_team)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.battle_team), obj.GetType());
-        // The camp is written on every call, including none, which goes out as 0. Only the values
+        // The camp is written on every call, including NONE, which goes out as 0. Only the values
         // listed below can be encoded; anything else makes ThrowEnumException stop the write.
         global::common.Camp camp = obj.camp;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -141,13 +141,13 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, camp);
                 break;
-            case global::common.Camp.none:
+            case global::common.Camp.NONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case global::common.Camp.red:
+            case global::common.Camp.RED:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::common.Camp.blue:
+            case global::common.Camp.BLUE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
         }
@@ -259,7 +259,7 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                 case 1:
                     if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::common.battle_team(), reader);
                     // The wire value is mapped explicitly rather than cast. The codes are fixed at
-                    // none 0, red 1 and blue 2, so renumbering the C# enum would not change the
+                    // NONE 0, RED 1 and BLUE 2, so renumbering the C# enum would not change the
                     // format.
                     int campValue = reader.ReadInt32();
                     switch (campValue)
@@ -268,13 +268,13 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                             reader.ThrowEnumException(typeof(global::common.Camp), campValue);
                             break;
                         case 0:
-                            camp = global::common.Camp.none;
+                            camp = global::common.Camp.NONE;
                             break;
                         case 1:
-                            camp = global::common.Camp.red;
+                            camp = global::common.Camp.RED;
                             break;
                         case 2:
-                            camp = global::common.Camp.blue;
+                            camp = global::common.Camp.BLUE;
                             break;
                     }
                     obj.camp = camp;
@@ -362,9 +362,9 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt64(uid, writer);
         global::common.battle_unit.unit_type unitType = obj.my_type;
-        // The type is only written when it is not none, so none travels as an absent field 2. The
+        // The type is only written when it is not Hero, so Hero travels as an absent field 2. The
         // reader then leaves my_type at its current value, which is the default on a new unit.
-        if (unitType != global::common.battle_unit.unit_type.none)
+        if (unitType != global::common.battle_unit.unit_type.Hero)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             switch (unitType)
@@ -372,25 +372,25 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, unitType);
                     break;
-                case global::common.battle_unit.unit_type.none:
+                case global::common.battle_unit.unit_type.Hero:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::common.battle_unit.unit_type.hero:
+                case global::common.battle_unit.unit_type.Block:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::common.battle_unit.unit_type.monster:
+                case global::common.battle_unit.unit_type.Monster:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case global::common.battle_unit.unit_type.boss:
+                case global::common.battle_unit.unit_type.Mine:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
-                case global::common.battle_unit.unit_type.assist:
+                case global::common.battle_unit.unit_type.Tower:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
-                case global::common.battle_unit.unit_type.aura:
+                case global::common.battle_unit.unit_type.Apple:
                     global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
-                case global::common.battle_unit.unit_type.obstacle:
+                case global::common.battle_unit.unit_type.Unknown:
                     global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
             }
@@ -412,8 +412,8 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
 
     private static global::common.battle_unit Read(global::common.battle_unit obj, global::ProtoBuf.ProtoReader reader)
     {
-        // The same mapping as the enum Read below, inlined. Codes 0 to 6 stand for none through
-        // obstacle; any other code throws instead of producing an undefined enum value.
+        // The same mapping as the enum Read below, inlined. Codes 0 to 6 stand for Hero through
+        // Unknown; any other code throws instead of producing an undefined enum value.
         global::common.battle_unit.unit_type unitType = default;
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
@@ -438,25 +438,25 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                             reader.ThrowEnumException(typeof(global::common.battle_unit.unit_type), typeValue);
                             break;
                         case 0:
-                            unitType = global::common.battle_unit.unit_type.none;
+                            unitType = global::common.battle_unit.unit_type.Hero;
                             break;
                         case 1:
-                            unitType = global::common.battle_unit.unit_type.hero;
+                            unitType = global::common.battle_unit.unit_type.Block;
                             break;
                         case 2:
-                            unitType = global::common.battle_unit.unit_type.monster;
+                            unitType = global::common.battle_unit.unit_type.Monster;
                             break;
                         case 3:
-                            unitType = global::common.battle_unit.unit_type.boss;
+                            unitType = global::common.battle_unit.unit_type.Mine;
                             break;
                         case 4:
-                            unitType = global::common.battle_unit.unit_type.assist;
+                            unitType = global::common.battle_unit.unit_type.Tower;
                             break;
                         case 5:
-                            unitType = global::common.battle_unit.unit_type.aura;
+                            unitType = global::common.battle_unit.unit_type.Apple;
                             break;
                         case 6:
-                            unitType = global::common.battle_unit.unit_type.obstacle;
+                            unitType = global::common.battle_unit.unit_type.Unknown;
                             break;
                     }
                     obj.my_type = unitType;
@@ -486,25 +486,25 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 break;
-            case global::common.battle_unit.unit_type.none:
+            case global::common.battle_unit.unit_type.Hero:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case global::common.battle_unit.unit_type.hero:
+            case global::common.battle_unit.unit_type.Block:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::common.battle_unit.unit_type.monster:
+            case global::common.battle_unit.unit_type.Monster:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case global::common.battle_unit.unit_type.boss:
+            case global::common.battle_unit.unit_type.Mine:
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case global::common.battle_unit.unit_type.assist:
+            case global::common.battle_unit.unit_type.Tower:
                 global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
-            case global::common.battle_unit.unit_type.aura:
+            case global::common.battle_unit.unit_type.Apple:
                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                 break;
-            case global::common.battle_unit.unit_type.obstacle:
+            case global::common.battle_unit.unit_type.Unknown:
                 global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                 break;
         }
@@ -522,25 +522,25 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                 reader.ThrowEnumException(typeof(global::common.battle_unit.unit_type), number);
                 break;
             case 0:
-                result = global::common.battle_unit.unit_type.none;
+                result = global::common.battle_unit.unit_type.Hero;
                 break;
             case 1:
-                result = global::common.battle_unit.unit_type.hero;
+                result = global::common.battle_unit.unit_type.Block;
                 break;
             case 2:
-                result = global::common.battle_unit.unit_type.monster;
+                result = global::common.battle_unit.unit_type.Monster;
                 break;
             case 3:
-                result = global::common.battle_unit.unit_type.boss;
+                result = global::common.battle_unit.unit_type.Mine;
                 break;
             case 4:
-                result = global::common.battle_unit.unit_type.assist;
+                result = global::common.battle_unit.unit_type.Tower;
                 break;
             case 5:
-                result = global::common.battle_unit.unit_type.aura;
+                result = global::common.battle_unit.unit_type.Apple;
                 break;
             case 6:
-                result = global::common.battle_unit.unit_type.obstacle;
+                result = global::common.battle_unit.unit_type.Unknown;
                 break;
         }
         return result;
@@ -555,13 +555,13 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 break;
-            case global::common.battle.battle_model.normal:
+            case global::common.battle.battle_model.DUEL_MODEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case global::common.battle.battle_model.pvp:
+            case global::common.battle.battle_model.HOLD_MODEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::common.battle.battle_model.replay:
+            case global::common.battle.battle_model.DESTORY_MODEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
         }
@@ -579,13 +579,13 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                 reader.ThrowEnumException(typeof(global::common.battle.battle_model), number);
                 break;
             case 0:
-                result = global::common.battle.battle_model.normal;
+                result = global::common.battle.battle_model.DUEL_MODEL;
                 break;
             case 1:
-                result = global::common.battle.battle_model.pvp;
+                result = global::common.battle.battle_model.HOLD_MODEL;
                 break;
             case 2:
-                result = global::common.battle.battle_model.replay;
+                result = global::common.battle.battle_model.DESTORY_MODEL;
                 break;
         }
         return result;
@@ -598,13 +598,13 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 break;
-            case global::common.Camp.none:
+            case global::common.Camp.NONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case global::common.Camp.red:
+            case global::common.Camp.RED:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::common.Camp.blue:
+            case global::common.Camp.BLUE:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
         }
@@ -612,7 +612,7 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
 
     private static global::common.Camp Read(global::common.Camp value, global::ProtoBuf.ProtoReader reader)
     {
-        // The codes none 0, red 1 and blue 2 must stay in step with both Write(Camp) and the
+        // The codes NONE 0, RED 1 and BLUE 2 must stay in step with both Write(Camp) and the
         // inline switch in the battle_team reader.
         int number = reader.ReadInt32();
         global::common.Camp result = default;
@@ -622,13 +622,13 @@ public sealed partial class gen_serializer_proj : global::ProtoBuf.Meta.TypeMode
                 reader.ThrowEnumException(typeof(global::common.Camp), number);
                 break;
             case 0:
-                result = global::common.Camp.none;
+                result = global::common.Camp.NONE;
                 break;
             case 1:
-                result = global::common.Camp.red;
+                result = global::common.Camp.RED;
                 break;
             case 2:
-                result = global::common.Camp.blue;
+                result = global::common.Camp.BLUE;
                 break;
         }
         return result;

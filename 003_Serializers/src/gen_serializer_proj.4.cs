@@ -73,7 +73,7 @@ using scg = global::System.Collections.Generic;
           if(source.WireType == pb::WireType.String)
           {
             token = ProtoBuf.ProtoReader.StartSubItem(source);
-            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) list.Add(source.ReadInt32());
+            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) list.Add(source.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
           else
@@ -145,11 +145,11 @@ using scg = global::System.Collections.Generic;
         { int num = instance.itemid;
             // itemid and count are always written, even when zero. A count of 0 still costs two
             // bytes: a one-byte header for field 1 and a one-byte value of 0.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         { int num = instance.count;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         // Extension data kept from an earlier read is written after the known fields.
@@ -210,11 +210,11 @@ using scg = global::System.Collections.Generic;
         { int num = instance.gold;
             // Gold and diamond are always written, unlike the default-skipping fields of
             // effectResult.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         { int num = instance.diamond;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -279,7 +279,7 @@ using scg = global::System.Collections.Generic;
             // -5 takes ten bytes plus a one-byte header.
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
@@ -294,21 +294,21 @@ using scg = global::System.Collections.Generic;
         { int num = instance.deltaAp;
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
         { int num = instance.deltaCp;
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
         { int num = instance.stepUse;
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
@@ -324,7 +324,7 @@ using scg = global::System.Collections.Generic;
         { int num = instance.step;
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
@@ -345,7 +345,7 @@ using scg = global::System.Collections.Generic;
         { int num = instance.buffID;
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
@@ -354,7 +354,7 @@ using scg = global::System.Collections.Generic;
             // take ten bytes.
             if(num != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(num, dest);
             }
         }
@@ -514,7 +514,7 @@ using scg = global::System.Collections.Generic;
         { long num = instance.heroID;
             if(num != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(num, dest);
             }
         }
@@ -523,22 +523,22 @@ using scg = global::System.Collections.Generic;
             // object holds it.
             if(num != default(global::common.Camp))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
-                // Each Camp member maps to an explicit wire number: Attacker 0, Defender 1, All 2.
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                // Each Camp member maps to an explicit wire number: NONE 0, RED 1, BLUE 2.
                 // Reordering or renumbering the enum in code does not change the encoding. Any
                 // other value throws instead of being written.
                 switch(num){
                  default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, num); break;
-                 case global::common.Camp.Attacker: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                 case global::common.Camp.Defender: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                 case global::common.Camp.All: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                 case global::common.Camp.NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                 case global::common.Camp.RED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                 case global::common.Camp.BLUE: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
                 }
             }
         }
         { int num = instance.buffID;
             if(num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
@@ -547,7 +547,7 @@ using scg = global::System.Collections.Generic;
             // object already holds it.
             if(flag)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(flag, dest);
             }
         }
@@ -584,9 +584,9 @@ using scg = global::System.Collections.Generic;
           global::common.Camp obj2 = default(global::common.Camp);
           switch(obj)
           {
-           case 0: obj2 = global::common.Camp.Attacker; break;
-           case 1: obj2 = global::common.Camp.Defender; break;
-           case 2: obj2 = global::common.Camp.All; break;
+           case 0: obj2 = global::common.Camp.NONE; break;
+           case 1: obj2 = global::common.Camp.RED; break;
+           case 2: obj2 = global::common.Camp.BLUE; break;
            default: source.ThrowEnumException(typeof(global::common.Camp), obj); break;
           }
           instance.team = obj2;
@@ -636,11 +636,11 @@ using scg = global::System.Collections.Generic;
         }
         { int num = instance.ID;
             // ID and equipnum are always written, even when zero.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         { int num = instance.equipnum;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -692,7 +692,7 @@ using scg = global::System.Collections.Generic;
       return instance;
     }
     /// <summary>
-    /// Writes an error_code. err_code is always written, including Success, which goes out as 0.
+    /// Writes an error_code. err_code is always written, including SUCCESS, which goes out as 0.
     /// </summary>
     private static void Write(global::common.error_code instance, global::ProtoBuf.ProtoWriter dest)
     {
@@ -701,13 +701,13 @@ using scg = global::System.Collections.Generic;
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.error_code), instance.GetType());
         }
         { global::common.error_code.code num = instance.err_code;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-            // The wire numbers are fixed here: Success is 0 and Failed is 1. Any other enum value
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            // The wire numbers are fixed here: SUCCESS is 0 and FAILED is 1. Any other enum value
             // throws.
             switch(num){
              default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, num); break;
-             case global::common.error_code.code.Success: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-             case global::common.error_code.code.Failed: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+             case global::common.error_code.code.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+             case global::common.error_code.code.FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
             }
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -730,8 +730,8 @@ using scg = global::System.Collections.Generic;
           global::common.error_code.code obj2 = default(global::common.error_code.code);
           switch(obj)
           {
-           case 0: obj2 = global::common.error_code.code.Success; break;
-           case 1: obj2 = global::common.error_code.code.Failed; break;
+           case 0: obj2 = global::common.error_code.code.SUCCESS; break;
+           case 1: obj2 = global::common.error_code.code.FAILED; break;
            default: source.ThrowEnumException(typeof(global::common.error_code.code), obj); break;
           }
           instance.err_code = obj2;
@@ -760,11 +760,11 @@ using scg = global::System.Collections.Generic;
     /// </summary>
     private static void Write(global::common.error_code.code instance, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch(instance){
          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance); break;
-         case global::common.error_code.code.Success: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-         case global::common.error_code.code.Failed: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+         case global::common.error_code.code.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+         case global::common.error_code.code.FAILED: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
         }
     }
     /// <summary>
@@ -778,8 +778,8 @@ using scg = global::System.Collections.Generic;
         global::common.error_code.code obj2 = default(global::common.error_code.code);
         switch(obj)
         {
-           case 0: obj2 = global::common.error_code.code.Success; break;
-           case 1: obj2 = global::common.error_code.code.Failed; break;
+           case 0: obj2 = global::common.error_code.code.SUCCESS; break;
+           case 1: obj2 = global::common.error_code.code.FAILED; break;
            default: source.ThrowEnumException(typeof(global::common.error_code.code), obj); break;
         }
         result = obj2;
@@ -795,7 +795,7 @@ using scg = global::System.Collections.Generic;
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.extra_skill), instance.GetType());
         }
         { int num = instance.ID;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -847,7 +847,7 @@ using scg = global::System.Collections.Generic;
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.forge), instance.GetType());
         }
         { int num = instance.ID;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -900,16 +900,16 @@ using scg = global::System.Collections.Generic;
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.furnace), instance.GetType());
         }
         { int num = instance.forge_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
         }
         { long num = instance.start_time;
             // start_time is written as a 64-bit varint. A negative value takes ten bytes.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(num, dest);
         }
         { bool flag = instance.open;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(flag, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -970,19 +970,19 @@ using scg = global::System.Collections.Generic;
       return instance;
     }
     /// <summary>
-    /// Writes a bare game_channel as field 1 with explicit wire numbers. CHANNEL_CHINA_ANDROID is
-    /// 0, CHANNEL_CHINA_IOS is 1, CHANNEL_OTHER_IOS is 2 and CHANNEL_OTHER_ANDROID is 3. Any other
+    /// Writes a bare game_channel as field 1 with explicit wire numbers. Default is
+    /// 0, APPLE is 1, GOOGLE_PLAYER is 2 and FACEBOOK is 3. Any other
     /// value throws.
     /// </summary>
     private static void Write(global::common.game_channel instance, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch(instance){
          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance); break;
-         case global::common.game_channel.CHANNEL_CHINA_ANDROID: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-         case global::common.game_channel.CHANNEL_CHINA_IOS: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-         case global::common.game_channel.CHANNEL_OTHER_IOS: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-         case global::common.game_channel.CHANNEL_OTHER_ANDROID: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+         case global::common.game_channel.Default: global::ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+         case global::common.game_channel.APPLE: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+         case global::common.game_channel.GOOGLE_PLAYER: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+         case global::common.game_channel.FACEBOOK: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
         }
     }
     /// <summary>
@@ -996,10 +996,10 @@ using scg = global::System.Collections.Generic;
         global::common.game_channel obj2 = default(global::common.game_channel);
         switch(obj)
         {
-           case 0: obj2 = global::common.game_channel.CHANNEL_CHINA_ANDROID; break;
-           case 1: obj2 = global::common.game_channel.CHANNEL_CHINA_IOS; break;
-           case 2: obj2 = global::common.game_channel.CHANNEL_OTHER_IOS; break;
-           case 3: obj2 = global::common.game_channel.CHANNEL_OTHER_ANDROID; break;
+           case 0: obj2 = global::common.game_channel.Default; break;
+           case 1: obj2 = global::common.game_channel.APPLE; break;
+           case 2: obj2 = global::common.game_channel.GOOGLE_PLAYER; break;
+           case 3: obj2 = global::common.game_channel.FACEBOOK; break;
            default: source.ThrowEnumException(typeof(global::common.game_channel), obj); break;
         }
         result = obj2;

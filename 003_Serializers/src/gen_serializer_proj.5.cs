@@ -12,25 +12,25 @@ public sealed partial class gen_serializer_proj : TypeModel {
     private static void Write(global::common.Game_Mode value, ProtoWriter writer) {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value) {
-        case global::common.Game_Mode.GM_CHALLENGE:
+        case global::common.Game_Mode.GAME_MODE_NONE:
             ProtoWriter.WriteInt32(0, writer);
             break;
-        case global::common.Game_Mode.GM_PVE:
+        case global::common.Game_Mode.GAME_MODEL_AI_SIMPLE:
             ProtoWriter.WriteInt32(1, writer);
             break;
-        case global::common.Game_Mode.GM_PVP:
+        case global::common.Game_Mode.GAME_MODEL_RELAXED:
             ProtoWriter.WriteInt32(2, writer);
             break;
-        case global::common.Game_Mode.MG_ARENA1:
+        case global::common.Game_Mode.GAME_MODEL_LADDER:
             ProtoWriter.WriteInt32(3, writer);
             break;
-        case global::common.Game_Mode.MG_ARENA2:
+        case global::common.Game_Mode.GAME_MODEL_FRIEND:
             ProtoWriter.WriteInt32(4, writer);
             break;
-        case global::common.Game_Mode.MG_ARENA3:
+        case global::common.Game_Mode.GAME_MODEL_ARENA:
             ProtoWriter.WriteInt32(5, writer);
             break;
-        case global::common.Game_Mode.MG_ARENA4:
+        case global::common.Game_Mode.GAMe_MODEL_AI_DIFFCULT:
             ProtoWriter.WriteInt32(6, writer);
             break;
         default:
@@ -46,19 +46,19 @@ public sealed partial class gen_serializer_proj : TypeModel {
         global::common.Game_Mode result = default(global::common.Game_Mode);
         int number = reader.ReadInt32();
         switch (number) {
-        case 0: result = global::common.Game_Mode.GM_CHALLENGE;
+        case 0: result = global::common.Game_Mode.GAME_MODE_NONE;
         break;
-        case 1: result = global::common.Game_Mode.GM_PVE;
+        case 1: result = global::common.Game_Mode.GAME_MODEL_AI_SIMPLE;
         break;
-        case 2: result = global::common.Game_Mode.GM_PVP;
+        case 2: result = global::common.Game_Mode.GAME_MODEL_RELAXED;
         break;
-        case 3: result = global::common.Game_Mode.MG_ARENA1;
+        case 3: result = global::common.Game_Mode.GAME_MODEL_LADDER;
         break;
-        case 4: result = global::common.Game_Mode.MG_ARENA2;
+        case 4: result = global::common.Game_Mode.GAME_MODEL_FRIEND;
         break;
-        case 5: result = global::common.Game_Mode.MG_ARENA3;
+        case 5: result = global::common.Game_Mode.GAME_MODEL_ARENA;
         break;
-        case 6: result = global::common.Game_Mode.MG_ARENA4;
+        case 6: result = global::common.Game_Mode.GAMe_MODEL_AI_DIFFCULT;
         break;
         default: reader.ThrowEnumException(typeof(global::common.Game_Mode), number);
         break;
@@ -401,10 +401,10 @@ public sealed partial class gen_serializer_proj : TypeModel {
         // so a mail whose type is neither member cannot be serialized and throws. This mapping
         // must stay in step with the one in Read and with the standalone mail_type writer.
         switch (type) {
-        case global::common.mail_type.MAIL_GET:
+        case global::common.mail_type.Normal:
             ProtoWriter.WriteInt32(1, writer);
             break;
-        case global::common.mail_type.MAIL_MVP:
+        case global::common.mail_type.System:
             ProtoWriter.WriteInt32(2, writer);
             break;
         default:
@@ -493,9 +493,9 @@ public sealed partial class gen_serializer_proj : TypeModel {
             global::System.Int32 number;
             number = reader.ReadInt32();
             switch (number) {
-            case 1: mailType = global::common.mail_type.MAIL_GET;
+            case 1: mailType = global::common.mail_type.Normal;
             break;
-            case 2: mailType = global::common.mail_type.MAIL_MVP;
+            case 2: mailType = global::common.mail_type.System;
             break;
             default: reader.ThrowEnumException(typeof(global::common.mail_type), number);
             break;
@@ -598,10 +598,10 @@ public sealed partial class gen_serializer_proj : TypeModel {
     private static void Write(global::common.mail_type value, ProtoWriter writer) {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value) {
-        case global::common.mail_type.MAIL_GET:
+        case global::common.mail_type.Normal:
             ProtoWriter.WriteInt32(1, writer);
             break;
-        case global::common.mail_type.MAIL_MVP:
+        case global::common.mail_type.System:
             ProtoWriter.WriteInt32(2, writer);
             break;
         default:
@@ -616,9 +616,9 @@ public sealed partial class gen_serializer_proj : TypeModel {
         global::common.mail_type result = default(global::common.mail_type);
         int number = reader.ReadInt32();
         switch (number) {
-        case 1: result = global::common.mail_type.MAIL_GET;
+        case 1: result = global::common.mail_type.Normal;
         break;
-        case 2: result = global::common.mail_type.MAIL_MVP;
+        case 2: result = global::common.mail_type.System;
         break;
         default: reader.ThrowEnumException(typeof(global::common.mail_type), number);
         break;

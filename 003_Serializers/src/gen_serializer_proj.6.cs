@@ -7,21 +7,21 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         if (((object)value).GetType() != typeof(common.net_proto)) ThrowUnexpectedSubtype(typeof(common.net_proto), ((object)value).GetType());
         {
             common.net_proto.proto_type __typed_pTypevalue = (common.net_proto.proto_type)value.ptype;
-            // ptype is always written, even for PT_UNKNOWN (0), so the header is never omitted for
+            // ptype is always written, even for HEARTBEAT (0), so the header is never omitted for
             // this field.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch(__typed_pTypevalue)
             {
                 // Enum-to-wire codes are spelled out one by one, so the wire format does not
                 // depend on the C# enum's underlying values.
-                case common.net_proto.proto_type.PT_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case common.net_proto.proto_type.PT_RES: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case common.net_proto.proto_type.PT_REQ: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case common.net_proto.proto_type.PT_SYNC: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case common.net_proto.proto_type.PT_QUEUE: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case common.net_proto.proto_type.PT_NEW_HERO_FREE: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case common.net_proto.proto_type.PT_INVITE: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case common.net_proto.proto_type.PT_PUSH_NOTE: ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+                case common.net_proto.proto_type.HEARTBEAT: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case common.net_proto.proto_type.REQUEST: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case common.net_proto.proto_type.RESPONSE: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case common.net_proto.proto_type.PUSH: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case common.net_proto.proto_type.NOTIFY: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case common.net_proto.proto_type.ERRROR: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case common.net_proto.proto_type.DISCONNECTED: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case common.net_proto.proto_type.CONNECTED: ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
                 // Writing an undefined proto_type value throws instead of sending a code the peer
                 // cannot map.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, __typed_pTypevalue); break;
@@ -40,7 +40,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         {
             // version is always written, including 0, unlike reqID, which is skipped when 0.
             int __typed_versionvalue = (int)value.version;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_versionvalue, dest);
         }
         {
@@ -48,7 +48,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
             // A reqID of 0 is not sent, so a reader cannot tell 0 from absent.
             if (__typed_reqIDvalue != 0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt32(__typed_reqIDvalue, dest);
             }
         }
@@ -100,14 +100,14 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                         __typed_pTyperaw = source.ReadInt32();
                         switch(__typed_pTyperaw)
                         {
-                            case 0: __typed_pTypevalue = common.net_proto.proto_type.PT_UNKNOWN; break;
-                            case 1: __typed_pTypevalue = common.net_proto.proto_type.PT_RES; break;
-                            case 2: __typed_pTypevalue = common.net_proto.proto_type.PT_REQ; break;
-                            case 3: __typed_pTypevalue = common.net_proto.proto_type.PT_SYNC; break;
-                            case 4: __typed_pTypevalue = common.net_proto.proto_type.PT_QUEUE; break;
-                            case 5: __typed_pTypevalue = common.net_proto.proto_type.PT_NEW_HERO_FREE; break;
-                            case 6: __typed_pTypevalue = common.net_proto.proto_type.PT_INVITE; break;
-                            case 7: __typed_pTypevalue = common.net_proto.proto_type.PT_PUSH_NOTE; break;
+                            case 0: __typed_pTypevalue = common.net_proto.proto_type.HEARTBEAT; break;
+                            case 1: __typed_pTypevalue = common.net_proto.proto_type.REQUEST; break;
+                            case 2: __typed_pTypevalue = common.net_proto.proto_type.RESPONSE; break;
+                            case 3: __typed_pTypevalue = common.net_proto.proto_type.PUSH; break;
+                            case 4: __typed_pTypevalue = common.net_proto.proto_type.NOTIFY; break;
+                            case 5: __typed_pTypevalue = common.net_proto.proto_type.ERRROR; break;
+                            case 6: __typed_pTypevalue = common.net_proto.proto_type.DISCONNECTED; break;
+                            case 7: __typed_pTypevalue = common.net_proto.proto_type.CONNECTED; break;
                             // An unmapped code throws. The assignment below is reached only for
                             // codes 0 to 7.
                             default: source.ThrowEnumException(typeof(common.net_proto.proto_type), __typed_pTyperaw); break;
@@ -176,17 +176,17 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(common.net_proto.proto_type value, ProtoBuf.ProtoWriter dest)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(value)
         {
-            case common.net_proto.proto_type.PT_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-            case common.net_proto.proto_type.PT_RES: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-            case common.net_proto.proto_type.PT_REQ: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-            case common.net_proto.proto_type.PT_SYNC: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-            case common.net_proto.proto_type.PT_QUEUE: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-            case common.net_proto.proto_type.PT_NEW_HERO_FREE: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-            case common.net_proto.proto_type.PT_INVITE: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-            case common.net_proto.proto_type.PT_PUSH_NOTE: ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
+            case common.net_proto.proto_type.HEARTBEAT: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+            case common.net_proto.proto_type.REQUEST: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+            case common.net_proto.proto_type.RESPONSE: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+            case common.net_proto.proto_type.PUSH: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+            case common.net_proto.proto_type.NOTIFY: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+            case common.net_proto.proto_type.ERRROR: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+            case common.net_proto.proto_type.DISCONNECTED: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+            case common.net_proto.proto_type.CONNECTED: ProtoBuf.ProtoWriter.WriteInt32(7, dest); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, value); break;
         }
     }
@@ -198,14 +198,14 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         num = source.ReadInt32();
         switch(num)
         {
-            case 0: return common.net_proto.proto_type.PT_UNKNOWN;
-            case 1: return common.net_proto.proto_type.PT_RES;
-            case 2: return common.net_proto.proto_type.PT_REQ;
-            case 3: return common.net_proto.proto_type.PT_SYNC;
-            case 4: return common.net_proto.proto_type.PT_QUEUE;
-            case 5: return common.net_proto.proto_type.PT_NEW_HERO_FREE;
-            case 6: return common.net_proto.proto_type.PT_INVITE;
-            case 7: return common.net_proto.proto_type.PT_PUSH_NOTE;
+            case 0: return common.net_proto.proto_type.HEARTBEAT;
+            case 1: return common.net_proto.proto_type.REQUEST;
+            case 2: return common.net_proto.proto_type.RESPONSE;
+            case 3: return common.net_proto.proto_type.PUSH;
+            case 4: return common.net_proto.proto_type.NOTIFY;
+            case 5: return common.net_proto.proto_type.ERRROR;
+            case 6: return common.net_proto.proto_type.DISCONNECTED;
+            case 7: return common.net_proto.proto_type.CONNECTED;
             default: source.ThrowEnumException(typeof(common.net_proto.proto_type), num); break;
         }
         // This is reached only if ThrowEnumException returns. For codes 0 to 7 the switch has
@@ -229,12 +229,12 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
             // begTime and duration are always written, including 0, as plain varint int64s.
             // Negative values take ten bytes on the wire.
             long __typed_begTimevalue = (long)value.begTime;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(__typed_begTimevalue, dest);
         }
         {
             long __typed_durationvalue = (long)value.duration;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(__typed_durationvalue, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
@@ -281,7 +281,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         {
             // hero_uid is always sent, while assist_creater at field 9 is skipped when 0.
             long __typed_hero_uidvalue = (long)value.hero_uid;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(__typed_hero_uidvalue, dest);
         }
         {
@@ -325,19 +325,19 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         }
         {
             common.Camp __typed_delta_campvalue = (common.Camp)value.delta_camp;
-            // Camp_None is the value left unwritten, although its wire code is 1, not 0. So a
-            // missing field 5 on read keeps whatever delta_camp already held. Camp_Self is always
+            // RED is the value left unwritten, although its wire code is 1, not 0. So a
+            // missing field 5 on read keeps whatever delta_camp already held. NONE is always
             // written, as code 0.
-            if (__typed_delta_campvalue != common.Camp.Camp_None)
+            if (__typed_delta_campvalue != common.Camp.RED)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
                 // These wire codes are fixed by the message format: Self=0, None=1, Other=2.
                 // Renumbering the C# enum must not change them.
                 switch(__typed_delta_campvalue)
                 {
-                    case common.Camp.Camp_Self: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                    case common.Camp.Camp_None: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                    case common.Camp.Camp_Other: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                    case common.Camp.NONE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                    case common.Camp.RED: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                    case common.Camp.BLUE: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, __typed_delta_campvalue); break;
                 }
             }
@@ -347,7 +347,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
             // delta_data of 0 is not sent, so it reads back as the object's prior value.
             if (__typed_delta_datavalue != 0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt32(__typed_delta_datavalue, dest);
             }
         }
@@ -377,7 +377,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
             long __typed_assist_creatorvalue = (long)value.assist_creater;
             if (__typed_assist_creatorvalue != 0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(__typed_assist_creatorvalue, dest);
             }
         }
@@ -454,9 +454,9 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                             // This mirrors the writer's fixed codes. Any value other than 0, 1 or
                             // 2 throws, so a newer peer's added camp breaks the whole read rather
                             // than being kept as an unknown value.
-                            case 0: __typed_delta_campvalue = common.Camp.Camp_Self; break;
-                            case 1: __typed_delta_campvalue = common.Camp.Camp_None; break;
-                            case 2: __typed_delta_campvalue = common.Camp.Camp_Other; break;
+                            case 0: __typed_delta_campvalue = common.Camp.NONE; break;
+                            case 1: __typed_delta_campvalue = common.Camp.RED; break;
+                            case 2: __typed_delta_campvalue = common.Camp.BLUE; break;
                             default: source.ThrowEnumException(typeof(common.Camp), __typed_delta_campraw); break;
                         }
                         value.delta_camp = (common.Camp)__typed_delta_campvalue;
@@ -510,68 +510,68 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         if (((object)value).GetType() != typeof(common.other_see_me)) ThrowUnexpectedSubtype(typeof(common.other_see_me), ((object)value).GetType());
         {
             long __typed_game_timevalue = (long)value.game_time;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(__typed_game_timevalue, dest);
         }
         {
             // Int32 fields are written as plain varints. A negative counter expands to ten bytes.
             int __typed_collect_cardvalue = (int)value.collect_card;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_collect_cardvalue, dest);
         }
         {
             int __typed_game_totalvalue = (int)value.game_total;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_game_totalvalue, dest);
         }
         {
             int __typed_finish_achievevalue = (int)value.finish_achieve;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_finish_achievevalue, dest);
         }
         {
             int __typed_collect_equipvalue = (int)value.collect_equip;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_collect_equipvalue, dest);
         }
         {
             int __typed_finish_challengevalue = (int)value.finish_challenge;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_finish_challengevalue, dest);
         }
         {
             int __typed_ladder_winvalue = (int)value.ladder_win;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_ladder_winvalue, dest);
         }
         {
             int __typed_max_cupvalue = (int)value.max_cup;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_max_cupvalue, dest);
         }
         {
             int __typed_ladder_mvpvalue = (int)value.ladder_mvp;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_ladder_mvpvalue, dest);
         }
         {
             int __typed_ladder_herovalue = (int)value.ladder_hero;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_ladder_herovalue, dest);
         }
         {
             int __typed_casual_winvalue = (int)value.casual_win;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_casual_winvalue, dest);
         }
         {
             int __typed_casual_mvpvalue = (int)value.casual_mvp;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_casual_mvpvalue, dest);
         }
         {
             int __typed_casual_herovalue = (int)value.casual_hero;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_casual_herovalue, dest);
         }
         {
@@ -598,7 +598,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
             // avatar is always written, even when 0, as field 16. Field numbers from 16 upward
             // need a two-byte header.
             int __typed_avatarvalue = (int)value.avatar;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(__typed_avatarvalue, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);

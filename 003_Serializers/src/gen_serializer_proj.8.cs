@@ -208,7 +208,7 @@ public sealed partial class gen_serializer_proj : TypeModel
     {
       foreach (long item in select_heros)
       {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(item, dest);
       }
     }
@@ -217,7 +217,7 @@ public sealed partial class gen_serializer_proj : TypeModel
     {
       foreach (int item2 in select_skills)
       {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(item2, dest);
       }
     }
@@ -255,7 +255,7 @@ public sealed partial class gen_serializer_proj : TypeModel
           {
             // HasSubValue turns false at the end of the packed block, so an empty block adds
             // nothing.
-            if (!ProtoReader.HasSubValue(WireType.Varint, source)) { break; }
+            if (!ProtoReader.HasSubValue(WireType.Variant, source)) { break; }
             list.Add(source.ReadInt64());
           }
           ProtoReader.EndSubItem(token, source);
@@ -283,7 +283,7 @@ public sealed partial class gen_serializer_proj : TypeModel
           SubItemToken token2 = ProtoReader.StartSubItem(source);
           while (true)
           {
-            if (!ProtoReader.HasSubValue(WireType.Varint, source)) { break; }
+            if (!ProtoReader.HasSubValue(WireType.Variant, source)) { break; }
             list2.Add(source.ReadInt32());
           }
           ProtoReader.EndSubItem(token2, source);
@@ -318,7 +318,7 @@ public sealed partial class gen_serializer_proj : TypeModel
     }
     long uid = instance.uid;
     // The tag byte is 0x08. For example, uid 300 encodes as 08 AC 02.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt64(uid, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -435,16 +435,16 @@ public sealed partial class gen_serializer_proj : TypeModel
     // All four fields are always written, zero included, so a reader sees each of them on every
     // item. A negative int32 takes ten bytes as a varint because it is sign-extended to 64 bits.
     int shop_id = instance.shop_id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(shop_id, dest);
     int goods_type = instance.goods_type;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(goods_type, dest);
     int goods_id = instance.goods_id;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt32(goods_id, dest);
     int buy_num = instance.buy_num;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
     ProtoWriter.WriteInt32(buy_num, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -532,36 +532,36 @@ public sealed partial class gen_serializer_proj : TypeModel
     }
     // shop_id, goods_type, goods_id and price are always written, even when zero.
     int shop_id = instance.shop_id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(shop_id, dest);
     int goods_type = instance.goods_type;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(goods_type, dest);
     int goods_id = instance.goods_id;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt32(goods_id, dest);
     int price = instance.price;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
     ProtoWriter.WriteInt32(price, dest);
     int discount = instance.discount;
     // discount, start_time and end_time are skipped when zero. A reader then leaves them at the
     // value the constructor set, so zero and absent cannot be told apart.
     if (discount != 0)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
       ProtoWriter.WriteInt32(discount, dest);
     }
     long start_time = instance.start_time;
     if (start_time != 0L)
     {
       // The tag byte for field 6 as a varint is 6 << 3 = 0x30, and for field 7 it is 0x38.
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
       ProtoWriter.WriteInt64(start_time, dest);
     }
     long end_time = instance.end_time;
     if (end_time != 0L)
     {
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
       ProtoWriter.WriteInt64(end_time, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
@@ -688,13 +688,13 @@ public sealed partial class gen_serializer_proj : TypeModel
     // All three fields are always written. hero_uid is a 64-bit varint, and itemid and count are
     // 32-bit.
     long hero_uid = instance.hero_uid;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt64(hero_uid, dest);
     int itemid = instance.itemid;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(itemid, dest);
     int count = instance.count;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt32(count, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -766,20 +766,20 @@ public sealed partial class gen_serializer_proj : TypeModel
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.task), ((object)instance).GetType());
     }
     int id = instance.id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(id, dest);
     // progress is omitted when zero, while id, uid and pos are always written, zero included.
     int progress = instance.progress;
     if (progress != 0)
     {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(progress, dest);
     }
     long uid = instance.uid;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt64(uid, dest);
     int pos = instance.pos;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
     ProtoWriter.WriteInt32(pos, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -1008,7 +1008,7 @@ public sealed partial class gen_serializer_proj : TypeModel
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(slg_message.accept_challenge_notify), ((object)instance).GetType());
     }
     long target_id = instance.target_id;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt64(target_id, dest);
     ProtoWriter.AppendExtensionData(instance, dest);
   }

@@ -11,11 +11,11 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         long val = obj.account_uid;
         // account_uid is written even when it is 0. Unlike the adeffectSource fields, there is no
         // default-value skip here.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(val, writer);
 
         val = obj.player_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(val, writer);
 
         // Re-emits fields that Read stored as extension data, so fields this model does not know
@@ -121,7 +121,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         {
         // sequence is always written, including 0.
         int val = obj.sequence;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         if(obj.target != null) {
@@ -196,13 +196,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         // The enum goes through an explicit switch instead of a plain cast. An undefined
         // sourceType throws rather than reaching the wire. It is written even at its default.
         common.adeffectSource.effectSourceType val = obj.sourceType;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case common.adeffectSource.effectSourceType.loc_me: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.loc_me, writer); break;
-            case common.adeffectSource.effectSourceType.loc_another: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.loc_another, writer); break;
-            case common.adeffectSource.effectSourceType.item: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.item, writer); break;
-            case common.adeffectSource.effectSourceType.pet: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.pet, writer); break;
+            case common.adeffectSource.effectSourceType.ES_SKILL: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_SKILL, writer); break;
+            case common.adeffectSource.effectSourceType.ES_OUTSIDESKILL: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_OUTSIDESKILL, writer); break;
+            case common.adeffectSource.effectSourceType.ES_BUFF: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_BUFF, writer); break;
+            case common.adeffectSource.effectSourceType.ES_AURA: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_AURA, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, val); break;
         }
         }
@@ -211,7 +211,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         // Zero is omitted from the output. On read the field is then absent and keeps whatever the
         // newly created object holds.
         if(val != (long)0) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(val, writer);
         }
         }
@@ -220,12 +220,12 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         // Zero is skipped before the switch. A zero team therefore never reaches
         // ThrowEnumException, even if no Camp member is defined as 0.
         if(val != (common.Camp)0) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case common.Camp.Attack: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Attack, writer); break;
-            case common.Camp.Guard: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Guard, writer); break;
-            case common.Camp.Spectator: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Spectator, writer); break;
+            case common.Camp.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.NONE, writer); break;
+            case common.Camp.RED: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.RED, writer); break;
+            case common.Camp.BLUE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.BLUE, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, val); break;
         }
         }
@@ -233,14 +233,14 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         {
         int val = obj.skillSlot;
         if(val != (int)0) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         }
         {
         int val = obj.ID;
         if(val != (int)0) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         }
@@ -267,10 +267,10 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                     tmp1 = reader.ReadInt32();
                     switch (tmp1)
                     {
-                        case (int)common.adeffectSource.effectSourceType.loc_me: tmp0 = common.adeffectSource.effectSourceType.loc_me; break;
-                        case (int)common.adeffectSource.effectSourceType.loc_another: tmp0 = common.adeffectSource.effectSourceType.loc_another; break;
-                        case (int)common.adeffectSource.effectSourceType.item: tmp0 = common.adeffectSource.effectSourceType.item; break;
-                        case (int)common.adeffectSource.effectSourceType.pet: tmp0 = common.adeffectSource.effectSourceType.pet; break;
+                        case (int)common.adeffectSource.effectSourceType.ES_SKILL: tmp0 = common.adeffectSource.effectSourceType.ES_SKILL; break;
+                        case (int)common.adeffectSource.effectSourceType.ES_OUTSIDESKILL: tmp0 = common.adeffectSource.effectSourceType.ES_OUTSIDESKILL; break;
+                        case (int)common.adeffectSource.effectSourceType.ES_BUFF: tmp0 = common.adeffectSource.effectSourceType.ES_BUFF; break;
+                        case (int)common.adeffectSource.effectSourceType.ES_AURA: tmp0 = common.adeffectSource.effectSourceType.ES_AURA; break;
                         default: reader.ThrowEnumException(typeof(common.adeffectSource.effectSourceType), tmp1); break;
                     }
                     common.adeffectSource.effectSourceType sourceType = tmp0;
@@ -285,9 +285,9 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
                     tmp1 = reader.ReadInt32();
                     switch (tmp1)
                     {
-                        case (int)common.Camp.Attack: tmp2 = common.Camp.Attack; break;
-                        case (int)common.Camp.Guard: tmp2 = common.Camp.Guard; break;
-                        case (int)common.Camp.Spectator: tmp2 = common.Camp.Spectator; break;
+                        case (int)common.Camp.NONE: tmp2 = common.Camp.NONE; break;
+                        case (int)common.Camp.RED: tmp2 = common.Camp.RED; break;
+                        case (int)common.Camp.BLUE: tmp2 = common.Camp.BLUE; break;
                         default: reader.ThrowEnumException(typeof(common.Camp), tmp1); break;
                     }
                     common.Camp team = tmp2;
@@ -316,13 +316,13 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     /// rather than a member of a message.
     /// </summary>
     private static void Write(common.adeffectSource.effectSourceType obj, ProtoBuf.ProtoWriter writer) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case common.adeffectSource.effectSourceType.loc_me: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.loc_me, writer); break;
-            case common.adeffectSource.effectSourceType.loc_another: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.loc_another, writer); break;
-            case common.adeffectSource.effectSourceType.item: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.item, writer); break;
-            case common.adeffectSource.effectSourceType.pet: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.pet, writer); break;
+            case common.adeffectSource.effectSourceType.ES_SKILL: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_SKILL, writer); break;
+            case common.adeffectSource.effectSourceType.ES_OUTSIDESKILL: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_OUTSIDESKILL, writer); break;
+            case common.adeffectSource.effectSourceType.ES_BUFF: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_BUFF, writer); break;
+            case common.adeffectSource.effectSourceType.ES_AURA: ProtoBuf.ProtoWriter.WriteInt32((int)common.adeffectSource.effectSourceType.ES_AURA, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -335,10 +335,10 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         int tmp1 = reader.ReadInt32();
         switch (tmp1)
         {
-            case (int)common.adeffectSource.effectSourceType.loc_me: tmp0 = common.adeffectSource.effectSourceType.loc_me; break;
-            case (int)common.adeffectSource.effectSourceType.loc_another: tmp0 = common.adeffectSource.effectSourceType.loc_another; break;
-            case (int)common.adeffectSource.effectSourceType.item: tmp0 = common.adeffectSource.effectSourceType.item; break;
-            case (int)common.adeffectSource.effectSourceType.pet: tmp0 = common.adeffectSource.effectSourceType.pet; break;
+            case (int)common.adeffectSource.effectSourceType.ES_SKILL: tmp0 = common.adeffectSource.effectSourceType.ES_SKILL; break;
+            case (int)common.adeffectSource.effectSourceType.ES_OUTSIDESKILL: tmp0 = common.adeffectSource.effectSourceType.ES_OUTSIDESKILL; break;
+            case (int)common.adeffectSource.effectSourceType.ES_BUFF: tmp0 = common.adeffectSource.effectSourceType.ES_BUFF; break;
+            case (int)common.adeffectSource.effectSourceType.ES_AURA: tmp0 = common.adeffectSource.effectSourceType.ES_AURA; break;
             default: reader.ThrowEnumException(typeof(common.adeffectSource.effectSourceType), tmp1); break;
         }
         return tmp0;
@@ -348,15 +348,15 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
     /// are accepted.
     /// </summary>
     private static void Write(common.area_code obj, ProtoBuf.ProtoWriter writer) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case common.area_code.AreaCode_peaceful: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.AreaCode_peaceful, writer); break;
-            case common.area_code.AreaCode_hot: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.AreaCode_hot, writer); break;
-            case common.area_code.AreaCode_busy: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.AreaCode_busy, writer); break;
-            case common.area_code.AreaCode_extra_busy: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.AreaCode_extra_busy, writer); break;
-            case common.area_code.AreaCode_factional: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.AreaCode_factional, writer); break;
-            case common.area_code.AreaCode_peak: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.AreaCode_peak, writer); break;
+            case common.area_code.CN: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.CN, writer); break;
+            case common.area_code.USA: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.USA, writer); break;
+            case common.area_code.UK: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.UK, writer); break;
+            case common.area_code.HK: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.HK, writer); break;
+            case common.area_code.TW: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.TW, writer); break;
+            case common.area_code.JPN: ProtoBuf.ProtoWriter.WriteInt32((int)common.area_code.JPN, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -369,12 +369,12 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         int tmp1 = reader.ReadInt32();
         switch (tmp1)
         {
-            case (int)common.area_code.AreaCode_peaceful: tmp0 = common.area_code.AreaCode_peaceful; break;
-            case (int)common.area_code.AreaCode_hot: tmp0 = common.area_code.AreaCode_hot; break;
-            case (int)common.area_code.AreaCode_busy: tmp0 = common.area_code.AreaCode_busy; break;
-            case (int)common.area_code.AreaCode_extra_busy: tmp0 = common.area_code.AreaCode_extra_busy; break;
-            case (int)common.area_code.AreaCode_factional: tmp0 = common.area_code.AreaCode_factional; break;
-            case (int)common.area_code.AreaCode_peak: tmp0 = common.area_code.AreaCode_peak; break;
+            case (int)common.area_code.CN: tmp0 = common.area_code.CN; break;
+            case (int)common.area_code.USA: tmp0 = common.area_code.USA; break;
+            case (int)common.area_code.UK: tmp0 = common.area_code.UK; break;
+            case (int)common.area_code.HK: tmp0 = common.area_code.HK; break;
+            case (int)common.area_code.TW: tmp0 = common.area_code.TW; break;
+            case (int)common.area_code.JPN: tmp0 = common.area_code.JPN; break;
             default: reader.ThrowEnumException(typeof(common.area_code), tmp1); break;
         }
         return tmp0;
@@ -383,7 +383,7 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         if((object)obj.GetType() != (object)typeof(common.battle)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.battle), obj.GetType());
         {
         long val = obj.battle_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(val, writer);
         }
         // If map_data is null, field 2 is left out entirely.
@@ -406,14 +406,14 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         }
         {
         // Unlike adeffectSource.team, this field is written even when zero. my_camp must hold
-        // Attack, Guard or Spectator, or the write throws.
+        // NONE, RED or BLUE, or the write throws.
         common.Camp val = obj.my_camp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case common.Camp.Attack: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Attack, writer); break;
-            case common.Camp.Guard: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Guard, writer); break;
-            case common.Camp.Spectator: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Spectator, writer); break;
+            case common.Camp.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.NONE, writer); break;
+            case common.Camp.RED: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.RED, writer); break;
+            case common.Camp.BLUE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.BLUE, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, val); break;
         }
         }
@@ -421,45 +421,45 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         // The same rule applies to current_turn: any value outside the three named Camp members
         // throws.
         common.Camp val = obj.current_turn;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case common.Camp.Attack: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Attack, writer); break;
-            case common.Camp.Guard: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Guard, writer); break;
-            case common.Camp.Spectator: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.Spectator, writer); break;
+            case common.Camp.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.NONE, writer); break;
+            case common.Camp.RED: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.RED, writer); break;
+            case common.Camp.BLUE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Camp.BLUE, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, val); break;
         }
         }
         {
-        // model is always written and must be battle_client, battle_replay or battle_playback.
+        // model is always written and must be DUEL_MODEL, HOLD_MODEL or DESTORY_MODEL.
         common.battle.battle_model val = obj.model;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case common.battle.battle_model.battle_client: ProtoBuf.ProtoWriter.WriteInt32((int)common.battle.battle_model.battle_client, writer); break;
-            case common.battle.battle_model.battle_replay: ProtoBuf.ProtoWriter.WriteInt32((int)common.battle.battle_model.battle_replay, writer); break;
-            case common.battle.battle_model.battle_playback: ProtoBuf.ProtoWriter.WriteInt32((int)common.battle.battle_model.battle_playback, writer); break;
+            case common.battle.battle_model.DUEL_MODEL: ProtoBuf.ProtoWriter.WriteInt32((int)common.battle.battle_model.DUEL_MODEL, writer); break;
+            case common.battle.battle_model.HOLD_MODEL: ProtoBuf.ProtoWriter.WriteInt32((int)common.battle.battle_model.HOLD_MODEL, writer); break;
+            case common.battle.battle_model.DESTORY_MODEL: ProtoBuf.ProtoWriter.WriteInt32((int)common.battle.battle_model.DESTORY_MODEL, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, val); break;
         }
         }
         {
         // fighting is written even when false, so the field is always present on the wire.
         bool val = obj.fighting;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(val, writer);
         }
         {
         // currentTurns and currentTurnLeftTime are omitted when zero, unlike fighting just above.
         int val = obj.currentTurns;
         if(val != (int)0) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         }
         {
         int val = obj.currentTurnLeftTime;
         if(val != (int)0) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         }
@@ -467,16 +467,16 @@ public sealed partial class gen_serializer_proj : ProtoBuf.Meta.TypeModel
         // game_mode is always written, and a value outside the seven listed members throws instead
         // of going out as a raw number.
         common.Game_Mode val = obj.game_mode;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case common.Game_Mode.Normal: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Normal, writer); break;
-            case common.Game_Mode.Tutorial: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Tutorial, writer); break;
-            case common.Game_Mode.Duel: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Duel, writer); break;
-            case common.Game_Mode.Guide: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Guide, writer); break;
-            case common.Game_Mode.Arena: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Arena, writer); break;
-            case common.Game_Mode.Campaign: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Campaign, writer); break;
-            case common.Game_Mode.Duel2: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.Duel2, writer); break;
+            case common.Game_Mode.GAME_MODE_NONE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAME_MODE_NONE, writer); break;
+            case common.Game_Mode.GAME_MODEL_AI_SIMPLE: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAME_MODEL_AI_SIMPLE, writer); break;
+            case common.Game_Mode.GAME_MODEL_RELAXED: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAME_MODEL_RELAXED, writer); break;
+            case common.Game_Mode.GAME_MODEL_LADDER: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAME_MODEL_LADDER, writer); break;
+            case common.Game_Mode.GAME_MODEL_FRIEND: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAME_MODEL_FRIEND, writer); break;
+            case common.Game_Mode.GAME_MODEL_ARENA: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAME_MODEL_ARENA, writer); break;
+            case common.Game_Mode.GAMe_MODEL_AI_DIFFCULT: ProtoBuf.ProtoWriter.WriteInt32((int)common.Game_Mode.GAMe_MODEL_AI_DIFFCULT, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, val); break;
         }
         }

@@ -619,13 +619,13 @@ public sealed partial class gen_serializer_proj : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (obj)
         {
-            case slg_message.desc_code.DESC_NORMAL:
+            case slg_message.desc_code.LEAVE:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case slg_message.desc_code.DESC_DELETED:
+            case slg_message.desc_code.OFFLINE:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case slg_message.desc_code.DESC_SELF:
+            case slg_message.desc_code.ONLINE:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -643,11 +643,11 @@ public sealed partial class gen_serializer_proj : TypeModel
         switch (wireValue)
         {
             case 0:
-                return slg_message.desc_code.DESC_NORMAL;
+                return slg_message.desc_code.LEAVE;
             case 1:
-                return slg_message.desc_code.DESC_DELETED;
+                return slg_message.desc_code.OFFLINE;
             case 2:
-                return slg_message.desc_code.DESC_SELF;
+                return slg_message.desc_code.ONLINE;
             default:
                 reader.ThrowEnumException(typeof(slg_message.desc_code), wireValue);
                 return default;

@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021
-namespace ProtoBuf.Serializers
-{
     using global::System;
     
     using ProtoBuf;
@@ -173,14 +171,14 @@ namespace ProtoBuf.Serializers
             ProtoWriter.WriteInt64(uid, dest);
             slg_message.gm_adjust_type type = value.type;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            // The enum is mapped case by case to fixed wire numbers (ADD=1, SUB=2) instead of
+            // The enum is mapped case by case to fixed wire numbers (ADD_RANK=1, DEDUCT_RANK=2) instead of
             // being cast, so renumbering the C# enum leaves the wire format unchanged.
             switch (type)
             {
-                case slg_message.gm_adjust_type.GM_ADJUST_ADD:
+                case slg_message.gm_adjust_type.ADD_RANK:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_adjust_type.GM_ADJUST_SUB:
+                case slg_message.gm_adjust_type.DEDUCT_RANK:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -226,10 +224,10 @@ namespace ProtoBuf.Serializers
                         switch (rawType)
                         {
                             case 1:
-                                grabbed_slg_message_gm_adjust_rank_req_type = slg_message.gm_adjust_type.GM_ADJUST_ADD;
+                                grabbed_slg_message_gm_adjust_rank_req_type = slg_message.gm_adjust_type.ADD_RANK;
                                 break;
                             case 2:
-                                grabbed_slg_message_gm_adjust_rank_req_type = slg_message.gm_adjust_type.GM_ADJUST_SUB;
+                                grabbed_slg_message_gm_adjust_rank_req_type = slg_message.gm_adjust_type.DEDUCT_RANK;
                                 break;
                             default:
                                 // ThrowEnumException is expected to throw. If it returned, the
@@ -274,10 +272,10 @@ namespace ProtoBuf.Serializers
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case slg_message.gm_adjust_type.GM_ADJUST_ADD:
+                case slg_message.gm_adjust_type.ADD_RANK:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_adjust_type.GM_ADJUST_SUB:
+                case slg_message.gm_adjust_type.DEDUCT_RANK:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -295,9 +293,9 @@ namespace ProtoBuf.Serializers
             switch (num = source.ReadInt32())
             {
                 case 1:
-                    return slg_message.gm_adjust_type.GM_ADJUST_ADD;
+                    return slg_message.gm_adjust_type.ADD_RANK;
                 case 2:
-                    return slg_message.gm_adjust_type.GM_ADJUST_SUB;
+                    return slg_message.gm_adjust_type.DEDUCT_RANK;
                 default:
                     // This return is reached only if ThrowEnumException returns without throwing.
                     source.ThrowEnumException(typeof(slg_message.gm_adjust_type), num);
@@ -365,10 +363,10 @@ namespace ProtoBuf.Serializers
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (type)
             {
-                case slg_message.gm_export_type.GM_EXPORT_ALL:
+                case slg_message.gm_export_type.GM_EXPORT_BATTLE:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_export_type.GM_EXPORT_FORBIDEN:
+                case slg_message.gm_export_type.GM_EXPORT_PLAYERS:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -395,10 +393,10 @@ namespace ProtoBuf.Serializers
                         switch (rawType)
                         {
                             case 1:
-                                grabbed_slg_message_gm_export_req_type = slg_message.gm_export_type.GM_EXPORT_ALL;
+                                grabbed_slg_message_gm_export_req_type = slg_message.gm_export_type.GM_EXPORT_BATTLE;
                                 break;
                             case 2:
-                                grabbed_slg_message_gm_export_req_type = slg_message.gm_export_type.GM_EXPORT_FORBIDEN;
+                                grabbed_slg_message_gm_export_req_type = slg_message.gm_export_type.GM_EXPORT_PLAYERS;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(slg_message.gm_export_type), rawType);
@@ -429,10 +427,10 @@ namespace ProtoBuf.Serializers
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case slg_message.gm_export_type.GM_EXPORT_ALL:
+                case slg_message.gm_export_type.GM_EXPORT_BATTLE:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_export_type.GM_EXPORT_FORBIDEN:
+                case slg_message.gm_export_type.GM_EXPORT_PLAYERS:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -450,9 +448,9 @@ namespace ProtoBuf.Serializers
             switch (num = source.ReadInt32())
             {
                 case 1:
-                    return slg_message.gm_export_type.GM_EXPORT_ALL;
+                    return slg_message.gm_export_type.GM_EXPORT_BATTLE;
                 case 2:
-                    return slg_message.gm_export_type.GM_EXPORT_FORBIDEN;
+                    return slg_message.gm_export_type.GM_EXPORT_PLAYERS;
                 default:
                     source.ThrowEnumException(typeof(slg_message.gm_export_type), num);
                     return default;
@@ -696,10 +694,10 @@ namespace ProtoBuf.Serializers
             {
                 // Refresh types map to wire numbers 1 and 2. Any other value throws after the
                 // header is written.
-                case slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLEARVIP:
+                case slg_message.gm_refresh_type.GM_REFRESH_TASK:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLSTIMER:
+                case slg_message.gm_refresh_type.GM_REFRESH_SHOP:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -736,10 +734,10 @@ namespace ProtoBuf.Serializers
                         switch (rawType)
                         {
                             case 1:
-                                grabbed_slg_message_gm_refresh_req_type = slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLEARVIP;
+                                grabbed_slg_message_gm_refresh_req_type = slg_message.gm_refresh_type.GM_REFRESH_TASK;
                                 break;
                             case 2:
-                                grabbed_slg_message_gm_refresh_req_type = slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLSTIMER;
+                                grabbed_slg_message_gm_refresh_req_type = slg_message.gm_refresh_type.GM_REFRESH_SHOP;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(slg_message.gm_refresh_type), rawType);
@@ -770,10 +768,10 @@ namespace ProtoBuf.Serializers
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (value)
             {
-                case slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLEARVIP:
+                case slg_message.gm_refresh_type.GM_REFRESH_TASK:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLSTIMER:
+                case slg_message.gm_refresh_type.GM_REFRESH_SHOP:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -787,9 +785,9 @@ namespace ProtoBuf.Serializers
             switch (num = source.ReadInt32())
             {
                 case 1:
-                    return slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLEARVIP;
+                    return slg_message.gm_refresh_type.GM_REFRESH_TASK;
                 case 2:
-                    return slg_message.gm_refresh_type.GM_REFRESH_BUILDING_CLSTIMER;
+                    return slg_message.gm_refresh_type.GM_REFRESH_SHOP;
                 default:
                     source.ThrowEnumException(typeof(slg_message.gm_refresh_type), num);
                     return default;
@@ -865,16 +863,16 @@ namespace ProtoBuf.Serializers
             // case here, or writing it will throw.
             switch (type)
             {
-                case slg_message.gm_unlock_type.GM_UNLOCK_ALL:
+                case slg_message.gm_unlock_type.UNLOCK_ALL_HERO:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
-                case slg_message.gm_unlock_type.GM_UNLOCK_BUILDING:
+                case slg_message.gm_unlock_type.UNLOCK_ALL_SKILL:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case slg_message.gm_unlock_type.GM_UNLOCK_SCIENCE:
+                case slg_message.gm_unlock_type.UNLOCK_ALL_EQUIP:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
-                case slg_message.gm_unlock_type.GM_UNLOCK_TASK:
+                case slg_message.gm_unlock_type.UNLOCK_ALL_ACHIEVE:
                     ProtoWriter.WriteInt32(4, dest);
                     break;
                 default:
@@ -886,4 +884,3 @@ namespace ProtoBuf.Serializers
     }
 
     #pragma warning restore CS1591, CS0612, CS3021
-}
