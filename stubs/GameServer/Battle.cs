@@ -1,0 +1,185 @@
+// Stand-in for the game server's matchmaking and battle service: no matchmaking and no combat rules.
+// A match is against an AI copy of the player; a move is accepted as sent, a turn passes, a surrender loses.
+using System.Collections.Generic;
+using System.Linq;
+using common;
+using ProtoBuf;
+using slg_message;
+
+namespace GameServer
+{
+    class Fight
+    {
+        public long id;
+        public Game_Mode mode;
+        public player_info red, blue; // blue.uid < 0: the AI
+        public Camp turn = Camp.RED;
+        public int round = 1;
+        public int ready;
+        public bool started, over;
+    }
+
+    partial class Session
+    {
+        const int Energy = 5;
+
+        static void RegisterBattle()
+        {
+            On<match_request>("Game.MatchingNotify", (s, r) => s.Matching(r));
+            On<match_request>("Game.MatchCancelNotify", (s, r) => s.MatchCancel(r));
+            On<accept_challenge_notify>("Friend.AcceptChallengeNotify", (s, r) => s.AcceptChallenge(r));
+            On<invite_request>("Game.Invite", (s, r) => new invite_response { err_code = Code(true), invite_id = s.store.NewId() });
+            On<invite_accept_notify>("Game.InviteAcceptNotify", (s, r) => null);
+            On<enter_battle_request>("BattleService.EnterBattle", (s, r) => s.EnterBattle(r));
+            On<battle_reconnection_request>("BattleService.BattleReconnection", (s, r) => s.Reconnection(r));
+            On<battle_ready_notify>("BattleService.BattleReadyNotify", (s, r) => s.BattleReady(r));
+            On<battle_opt_request>("BattleService.OptRequest", (s, r) => s.Opt(r));
+            On<next_turn_notify>("BattleService.NextTurnNotify", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
+            On<next_turn_notify_ai>("BattleService.NextTurnNotifyAI", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
+            On<quick_content_notify>("BattleService.QuickContent", (s, r) => s.QuickContent(r));
+        }
+
+        Fight NewFight(Game_Mode mode, player_info red, player_info blue)
+        {
+            Fight fight = new Fight { id = store.NewId(), mode = mode, red = red, blue = blue };
+            store.fights[fight.id] = fight;
+            PushFight(fight, "EnterBattlePush", new enter_battle_push { battle_id = fight.id });
+            return fight;
+        }
+
+        // The AI side: a copy of the player under negative ids.
+        IExtensible Matching(match_request r)
+        {
+            player_info ai = Wire.Clone(_player);
+            ai.uid = -1;
+            ai.nick_name = "AI";
+            ai.heros.ForEach(h => h.UID = -h.UID);
+            foreach (select_team t in ai.select_teams)
+            {
+                for (int i = 0; i < t.select_heros.Count; i++)
+                {
+                    t.select_heros[i] = -t.select_heros[i];
+                }
+            }
+            NewFight(r.game_mode, _player, ai);
+            return null;
+        }
+
+        IExtensible MatchCancel(match_request r)
+        {
+            Push("MatchCancelPush", new match_cancel_push { err_code = Code(true) });
+            return null;
+        }
+
+        IExtensible AcceptChallenge(accept_challenge_notify r)
+        {
+            NewFight(Game_Mode.GAME_MODEL_FRIEND, store.players[r.target_id], _player);
+            return null;
+        }
+
+        void PushFight(Fight fight, string command, IExtensible msg, bool toSelf = true)
+        {
+            foreach (player_info p in new[] { fight.red, fight.blue })
+            {
+                if (p.uid > 0 && (toSelf || p.uid != _player.uid))
+                {
+                    PushTo(p.uid, command, msg);
+                }
+            }
+        }
+
+        // The snapshot as this player sees it: RED heroes on row 0, BLUE on row 7, one column per team slot.
+        IExtensible EnterBattle(enter_battle_request r)
+        {
+            Fight fight = store.fights[r.battle_id];
+            battle data = new battle();
+            data.battle_id = fight.id;
+            data.map_data = new battle_map { map_id = 10002 };
+            data.my_camp = fight.red.uid == _player.uid ? Camp.RED : Camp.BLUE;
+            data.current_turn = fight.turn;
+            data.model = battle.battle_model.DUEL_MODEL;
+            data.fighting = fight.started;
+            data.currentTurns = fight.round;
+            data.currentTurnLeftTime = 60;
+            data.game_mode = fight.mode;
+            data.team_data.Add(Team(Camp.RED, fight.red, 0));
+            data.team_data.Add(Team(Camp.BLUE, fight.blue, 7));
+            return new enter_battle_response { err_code = Code(true), battle_data = data };
+        }
+
+        static battle_team Team(Camp camp, player_info p, int row)
+        {
+            battle_team team = new battle_team { camp = camp, player = p, current_energy = Energy };
+            select_team selected = p.select_teams[p.active_team];
+            team.skill_1 = selected.select_skills.ElementAtOrDefault(0);
+            team.skill_2 = selected.select_skills.ElementAtOrDefault(1);
+            foreach (long uid in selected.select_heros)
+            {
+                battle_hero h = new battle_hero();
+                h.hero_data = p.heros.Find(x => x.UID == uid);
+                h.unit_data = new battle_unit { uid = uid, my_type = battle_unit.unit_type.Hero, index_r = row, index_c = team.battle_heros.Count };
+                h.max_property = new hero_property { hp = 100, ap = 10, energy = 1 };
+                h.current_property = new hero_property { hp = 100, ap = 10, energy = 1 };
+                team.battle_heros.Add(h);
+            }
+            return team;
+        }
+
+        IExtensible Reconnection(battle_reconnection_request r)
+        {
+            Fight fight = store.fights[r.battle_id];
+            return new battle_reconnection_response { current_energy = Energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = 60, game_mode = fight.mode };
+        }
+
+        // ReadyTOFightPush once every player in the fight is ready.
+        IExtensible BattleReady(battle_ready_notify r)
+        {
+            Fight fight = store.fights[r.battle_id];
+            fight.ready += 1;
+            if (fight.ready == (fight.blue.uid > 0 ? 2 : 1))
+            {
+                fight.started = true;
+                PushFight(fight, "ReadyTOFightPush", new ready_to_fight_push());
+            }
+            return null;
+        }
+
+        // Accepted as sent; the other player sees it as BattleOptPush. A surrender (FAIL) ends the fight, lost.
+        IExtensible Opt(battle_opt_request r)
+        {
+            Fight fight = store.fights[r.battle_id];
+            battle_eff_data eff = new battle_eff_data { remainsteps = Energy };
+            if (r.data.opt == opt_data.opt_type.FAIL)
+            {
+                fight.over = true;
+                eff.reward = new battle_reward_push { winner = (fight.red.uid == _player.uid ? fight.blue : fight.red).uid };
+                eff.mvp = new mvp_data();
+            }
+            PushFight(fight, "BattleOptPush", new battle_opt_push { data = r.data, eff_data = eff }, false);
+            return new battle_opt_response { err_code = Code(true), eff_data = eff };
+        }
+
+        // The turn passes to the other camp; on the AI's turn the AI ends it at once (AIENDROUND), and the
+        // client answers with NextTurnNotifyAI.
+        IExtensible NextTurn(Fight fight)
+        {
+            fight.turn = fight.turn == Camp.RED ? Camp.BLUE : Camp.RED;
+            if (fight.turn == Camp.RED)
+            {
+                fight.round += 1;
+            }
+            PushFight(fight, "NextTurnPush", new next_turn_push { current_energy = Energy, timeout = 60 });
+            if (fight.turn == Camp.BLUE && fight.blue.uid < 0)
+            {
+                PushFight(fight, "BattleOptPush", new battle_opt_push { data = new opt_data { opt = opt_data.opt_type.AIENDROUND } });
+            }
+            return null;
+        }
+
+        IExtensible QuickContent(quick_content_notify r)
+        {
+            PushFight(store.fights[r.battle_id], "QuickContentPush", new quick_content_push { content_id = r.content_id }, false);
+            return null;
+        }
+    }
+}

@@ -1,0 +1,91 @@
+// Stand-in for the game server's account and player database: kept in memory, seeded from player.json.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using common;
+
+namespace GameServer
+{
+    class Store
+    {
+        class Seed
+        {
+            public string account { get; set; }
+            public string password { get; set; }
+            public player_info player { get; set; }
+        }
+
+        public class Account
+        {
+            public long uid;
+            public string pwd;
+            public long playerId;
+        }
+
+        readonly player_info _seed;
+        long _nextId;
+        public readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+        public readonly Dictionary<long, player_info> players = new Dictionary<long, player_info>();
+        public readonly Dictionary<long, List<long>> friends = new Dictionary<long, List<long>>();
+        public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
+        public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
+
+        public Store(string path)
+        {
+            JsonSerializerOptions options = new JsonSerializerOptions { PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate };
+            Seed seed = JsonSerializer.Deserialize<Seed>(File.ReadAllText(path), options);
+            _seed = seed.player;
+            _nextId = _seed.uid;
+            Add(seed.account, Md5(seed.password), Wire.Clone(_seed));
+        }
+
+        // The client sends MD5(password) as hex (GameStartPage); the case is not compared.
+        public static string Md5(string text)
+        {
+            return Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(text)));
+        }
+
+        public long NewId()
+        {
+            return ++_nextId;
+        }
+
+        // A new account plays a copy of the seed player under its own ids and name.
+        public Account Register(string account, string pwd)
+        {
+            if (accounts.ContainsKey(account))
+            {
+                return null;
+            }
+            player_info player = Wire.Clone(_seed);
+            player.uid = NewId();
+            player.show_id = player.uid.ToString();
+            player.nick_name = account;
+            foreach (hero h in player.heros)
+            {
+                long uid = NewId();
+                foreach (select_team t in player.select_teams)
+                {
+                    for (int i = 0; i < t.select_heros.Count; i++)
+                    {
+                        t.select_heros[i] = t.select_heros[i] == h.UID ? uid : t.select_heros[i];
+                    }
+                }
+                h.UID = uid;
+            }
+            return Add(account, pwd, player);
+        }
+
+        Account Add(string account, string pwd, player_info player)
+        {
+            players[player.uid] = player;
+            friends[player.uid] = new List<long>();
+            friendRequests[player.uid] = new List<long>();
+            return accounts[account] = new Account { uid = NewId(), pwd = pwd, playerId = player.uid };
+        }
+    }
+}
