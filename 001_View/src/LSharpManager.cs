@@ -1,6 +1,5 @@
 using CLRSharp;
 using Mono.Cecil.Cil;
-using SkillEditor.Script;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -232,6 +231,9 @@ public  class LSharpManager : MonoBehaviour
 
         object obj = null;
 
+        // The scripts are compiled into the program under "outScript." (the iOS prefix), so the
+        // script-dll names built above ("SkillComponent.", "SkillComponent.Scripts.") map onto it.
+        fullname = fullname.Replace("SkillComponent.Scripts.", "SkillComponent.").Replace(common.CommonDefines.Effect.EFFECT_ANDROID_OUTSCRIPT_PRE_NAME, common.CommonDefines.Effect.EFFECT_IOS_OUTSCRIPT_PRE_NAME);
         var type = env.GetType(fullname);
 
         // Requires the script class to have a parameterless constructor.

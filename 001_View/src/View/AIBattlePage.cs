@@ -1,12 +1,6 @@
 using UnityEngine;
-using util.ui;
-using util.function;
-using curLighting;
-using Serializer;
-using GameHashTable;
 using common;
 using slg_message;
-using curLighting.listener;
 
 namespace View
 {
@@ -67,7 +61,7 @@ namespace View
             request.map_id = 0;
             // Easy difficulty is requested as the practice-AI mode; the map id stays 0 in both
             // modes.
-            request.game_mode = Game_Mode.ModePracticeAI;
+            request.game_mode = Game_Mode.GAME_MODEL_AI_SIMPLE;
             // Client state switches to matching before the request is sent.
             util.SingletonObject<Game>.instance.stateObject.changeToMatching();
             util.SingletonObject<Game>.instance.netObject.Notify("Game.MatchingNotify", request);
@@ -85,7 +79,7 @@ namespace View
             request.map_id = 0;
             // Hard difficulty is requested as the rank-AI mode; everything else matches the easy
             // path.
-            request.game_mode = Game_Mode.ModeRankAI;
+            request.game_mode = Game_Mode.GAMe_MODEL_AI_DIFFCULT;
             util.SingletonObject<Game>.instance.stateObject.changeToMatching();
             util.SingletonObject<Game>.instance.netObject.Notify("Game.MatchingNotify", request);
 

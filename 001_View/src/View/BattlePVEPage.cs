@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using core;
 using common;
-using common.battle;
+using static common.battle;
 using config;
 using UnityEngine;
 using View;
@@ -219,16 +219,16 @@ namespace View
             // A model not listed here keeps the scene's default revive and stronghold visibility.
             switch (_battleCtrl.model)
             {
-                case battle_model.Division:
+                case battle_model.DESTORY_MODEL:
                     NGUITools.SetActive(reviveButton.gameObject, true);
                     NGUITools.SetActive(strongholdInfo, false);
                     break;
-                case battle_model.SpecialDivision:
+                case battle_model.HOLD_MODEL:
                     NGUITools.SetActive(reviveButton.gameObject, true);
                     NGUITools.SetActive(strongholdInfo, true);
                     RefreshHoldScoreInfo();
                     break;
-                case battle_model.Normal:
+                case battle_model.DUEL_MODEL:
                     NGUITools.SetActive(reviveButton.gameObject, false);
                     NGUITools.SetActive(strongholdInfo, false);
                     break;
@@ -950,7 +950,7 @@ namespace View
         {
             // Stronghold scores exist only in SpecialDivision battles; other modes leave the
             // labels untouched.
-            if (_battleCtrl.model != battle_model.SpecialDivision)
+            if (_battleCtrl.model != battle_model.HOLD_MODEL)
             {
                 return;
             }
@@ -986,7 +986,7 @@ namespace View
 
             // Targets depend on camp, not on side. The first camp always uses GetFirstHoldScore,
             // whichever team the local player is on.
-            if (_battleCtrl.myTeam.camp == Camp.First)
+            if (_battleCtrl.myTeam.camp == Camp.RED)
             {
                 myStrongholdInfo.text = myScore + "/" + Game.instance.configObject.GetFirstHoldScore();
                 otherStrongholdInfo.text = otherScore + "/" + Game.instance.configObject.GetSecondHoldScore();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Excel;
 using common;
 using config;
 using util;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using chat;
-using model;
 using slg_message;
 using util;
 
@@ -177,13 +176,13 @@ namespace View
         {
             switch (friendState)
             {
-                case friend_online_status.FRIEND_ONLINE_STATUS_IDLE:
+                case friend_online_status.ONLINE_STATUS:
                     Game.instance.mainPageService.ButtonOnClick_FriendChallengeButton(obj);
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_OFFLINE:
+                case friend_online_status.OFFLINE_STATUS:
                     PromptInfoPage.instance.ShowPromptInfo(Localization.Get("TipPage_100017"), Color.red, 1);
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_CHALLENGE:
+                case friend_online_status.CHALLENGE_STATUS:
                     Game.instance.mainPageService.ButtonOnClick_AcceptChallengeButton(obj);
                     break;
             }
@@ -281,17 +280,17 @@ namespace View
             friendState = state;
             switch (friendState)
             {
-                case friend_online_status.FRIEND_ONLINE_STATUS_IDLE:
+                case friend_online_status.ONLINE_STATUS:
                     stateBg.spriteName = stateBg3;
                     battleBG.spriteName = stateBg1;
                     NGUITools.SetActive(waitBattleLabel.gameObject, false);
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_OFFLINE:
+                case friend_online_status.OFFLINE_STATUS:
                     stateBg.spriteName = stateBg4;
                     battleBG.spriteName = stateBg1;
                     NGUITools.SetActive(waitBattleLabel.gameObject, false);
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_CHALLENGE:
+                case friend_online_status.CHALLENGE_STATUS:
                     battleBG.spriteName = stateBg2;
                     break;
             }

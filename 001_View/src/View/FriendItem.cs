@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using model;
 using slg_message;
 using util;
 
@@ -83,15 +82,15 @@ namespace View
         {
             switch (friendState)
             {
-                case friend_online_status.FRIEND_ONLINE_STATUS_IDLE:
+                case friend_online_status.ONLINE_STATUS:
                     // Sets up the chat view before challenging so it can show the waiting state.
                     SocialityPage.instance.SetFriendChat(friendId, nickName.text, icon.spriteName, msgs, friendState);
                     Game.instance.mainPageService.ButtonOnClick_FriendChallengeButton(obj);
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_OFFLINE:
+                case friend_online_status.OFFLINE_STATUS:
                     PromptInfoPage.instance.ShowPromptInfo(Localization.Get("TipPage_100017"), Color.red, 1);
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_CHALLENGE:
+                case friend_online_status.CHALLENGE_STATUS:
                     Game.instance.mainPageService.ButtonOnClick_AcceptChallengeButton(obj);
                     break;
             }
@@ -105,15 +104,15 @@ namespace View
             friendState = state;
             switch (friendState)
             {
-                case friend_online_status.FRIEND_ONLINE_STATUS_IDLE:
+                case friend_online_status.ONLINE_STATUS:
                     stateBg.spriteName = stateBg3;
                     battleBG.spriteName = stateBg1;
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_OFFLINE:
+                case friend_online_status.OFFLINE_STATUS:
                     stateBg.spriteName = stateBg4;
                     battleBG.spriteName = stateBg1;
                     break;
-                case friend_online_status.FRIEND_ONLINE_STATUS_CHALLENGE:
+                case friend_online_status.CHALLENGE_STATUS:
                     stateBg.spriteName = stateBg3;
                     battleBG.spriteName = stateBg2;
                     break;

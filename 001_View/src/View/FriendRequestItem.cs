@@ -1,5 +1,4 @@
 using UnityEngine;
-using model;
 using slg_message;
 using util;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using model;
 using slg_message;
 using util;
 

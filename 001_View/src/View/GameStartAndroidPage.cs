@@ -1,4 +1,3 @@
-using model;
 using UnityEngine;
 using common;
 using slg_message;
@@ -73,7 +72,7 @@ namespace View
             }
 
             // Facebook login sends no username or password, only the SDK's data.
-            StartCoroutine(_LoginRoutine((string)null, (string)null, data, game_channel.GAME_CHANNEL_FACEBOOK));
+            StartCoroutine(_LoginRoutine((string)null, (string)null, data, game_channel.FACEBOOK));
         }
 
         public override void ShowLoginPage(GameObject obj)

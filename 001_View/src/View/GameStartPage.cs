@@ -128,7 +128,7 @@ namespace View
                 errorLabel.text = str;
                 loadingPage.SetActive(true);
                 //MD5加密
-                StartCoroutine(_LoginRoutine(username.value, MD5Code.code(password.value), null, game_channel.GAME_CHANNEL_NONE));
+                StartCoroutine(_LoginRoutine(username.value, MD5Code.code(password.value), null, game_channel.Default));
             }
             else
             {
@@ -201,7 +201,7 @@ namespace View
                 register_request req = new register_request();
                 req.account = registerUsername.value;
                 req.pwd = MD5Code.code(registerPassword.value);
-                req.area = area_code.DEFAULT;
+                req.area = area_code.CN;
                 SingletonObject<Game>.instance.netObject.Request<register_response>("Auth.RegisterAccount", req, _RegisteRes,false);
             }
         }
@@ -215,7 +215,7 @@ namespace View
                 if (!string.IsNullOrEmpty(registerPassword.value))
                 {
                     string pwd = MD5Code.code(registerPassword.value);
-                    SingletonObject<Game>.instance.dataObject.LoginPlayer(registerUsername.value, pwd, null, game_channel.GAME_CHANNEL_NONE, _CheckRes);
+                    SingletonObject<Game>.instance.dataObject.LoginPlayer(registerUsername.value, pwd, null, game_channel.Default, _CheckRes);
                 }
             }
             else
@@ -319,7 +319,7 @@ namespace View
             if (SingletonObject<Game>.instance.netObject.currentState == netState.CONNECTED)
             {
                 guest_account_request req = new guest_account_request();
-                req.area = area_code.DEFAULT;
+                req.area = area_code.CN;
                 SingletonObject<Game>.instance.netObject.Request<guest_account_response>("Auth.GuestRegister", req, _GuestAccountResponse,false);
             }
         }
@@ -341,7 +341,7 @@ namespace View
 
         void GuestConfirm(GameObject obj)
         {
-            SingletonObject<Game>.instance.dataObject.LoginPlayer(guestUsername.text, MD5Code.code(guestPassword.text), null, game_channel.GAME_CHANNEL_NONE, _CheckRes);
+            SingletonObject<Game>.instance.dataObject.LoginPlayer(guestUsername.text, MD5Code.code(guestPassword.text), null, game_channel.Default, _CheckRes);
         }
     }
 }

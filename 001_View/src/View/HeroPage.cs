@@ -1,7 +1,4 @@
-using Assets.scripts.protocol_handler;
 using config;
-using Facebook.Unity;
-using protocol_lib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

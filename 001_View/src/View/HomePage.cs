@@ -306,7 +306,7 @@ namespace View
 
             slg_message.match_request pb = new slg_message.match_request();
             pb.map_id = 0;//没有0地图，后台根据这个字段判断是取消匹配
-            pb.game_mode = common.Game_Mode.Online;
+            pb.game_mode = common.Game_Mode.GAME_MODEL_RELAXED;
             util.SingletonObject<Game>.instance.netObject.Notify("Game.MatchCancelNotify", pb);
         }
 

@@ -153,13 +153,13 @@ namespace View
                 // Mail types other than compensation and announcement get no row.
                 switch (mailData.type)
                 {
-                    case mail_type.MAIL_COMPENSATE: //奖励
+                    case mail_type.Normal: //奖励
                         MailReward mr = SetMailReward(mailData);
                         // Rows are named by uid padded to ten digits, so a name-sorted table lists
                         // mails in uid order.
                         mr.name = mailData.uid.ToString("D10");
                         break;
-                    case mail_type.MAIL_ANNOUNCE://公告
+                    case mail_type.System://公告
                         MailNotice mn = SetMailNotice(mailData);
                         mn.name = mailData.uid.ToString("D10");
                         break;

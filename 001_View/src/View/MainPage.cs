@@ -3,10 +3,7 @@ using UnityEngine.SceneManagement;
 
 using util;
 using net;
-using message;
-using Config;
 using ProtoBuf;
-using Common;
 
 namespace View
 {
@@ -73,7 +70,7 @@ namespace View
 		{
 			slg_message.match_request request = new slg_message.match_request();
 			request.map_id = 0;
-			request.game_mode = common.Game_Mode.GAME_COMMON;
+			request.game_mode = common.Game_Mode.GAME_MODEL_RELAXED;
 			// State is switched to matching before the notify is sent, so any reply is handled in
 			// the matching state.
 			SingletonObject<Game>.instance.stateObject.changeToMatching();
@@ -117,7 +114,7 @@ namespace View
 		{
 			slg_message.match_request request = new slg_message.match_request();
 			request.map_id = 0;
-			request.game_mode = common.Game_Mode.GAME_LADDER;
+			request.game_mode = common.Game_Mode.GAME_MODEL_LADDER;
 			SingletonObject<Game>.instance.stateObject.changeToMatching();
 			SingletonObject<Game>.instance.netObject.Notify("Game.MatchingNotify", request);
 			HomePage.instance.ShowMatchPage();

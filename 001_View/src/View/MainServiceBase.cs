@@ -241,7 +241,7 @@ namespace View
         public virtual void ButtonOnClick_ReadMailButton(GameObject obj)
         {
             var request = new slg_message.mail_opt_request();
-            request.opt = slg_message.mail_opt_type.MAIL_READ;
+            request.opt = slg_message.mail_opt_type.READ;
             // -1 asks the server to mark every mail read, not just one.
             request.uid = -1;
 
@@ -277,7 +277,7 @@ namespace View
 
             var component = obj.transform.parent.GetComponent<MailReward>();
             var request = new slg_message.mail_opt_request();
-            request.opt = slg_message.mail_opt_type.MAIL_FETCH;
+            request.opt = slg_message.mail_opt_type.FETCH_REWARD;
             // The reply carries no mail reference, so the clicked reward is kept on the page for
             // the response handler.
             MailPage.instance.MailReward = component;
@@ -354,11 +354,11 @@ namespace View
 
                 // The reply is stored under the tab that was requested. A ladder type other than
                 // LOCAL or GLOBAL is dropped, but the list is still re-sorted.
-                if (HighLadderPage.instance.personalRanking.LadderType == slg_message.ladder_type.LOCAL)
+                if (HighLadderPage.instance.personalRanking.LadderType == slg_message.ladder_type.PERSONAL_LOCAL)
                 {
                     HighLadderPage.instance.personalRanking.LocalDatas = response.ladders;
                 }
-                else if (HighLadderPage.instance.personalRanking.LadderType == slg_message.ladder_type.GLOBAL)
+                else if (HighLadderPage.instance.personalRanking.LadderType == slg_message.ladder_type.PRESONAL_GLOBAL)
                 {
                     HighLadderPage.instance.personalRanking.GlobalDatas = response.ladders;
                 }
@@ -1073,7 +1073,7 @@ namespace View
                 // raised.
                 switch (shopItem.goods_type)
                 {
-                    case GoodsType.HERO:
+                    case (int)GoodsType.HERO:
                         BuyConsume(shopItem);
                         // The hero is added locally with the uid returned by the server and a
                         // count of 1.
@@ -1082,11 +1082,11 @@ namespace View
                         string str1 = string.Format(Localization.Get("TipPage_100013"), Localization.Get(SingletonObject<Game>.instance.configObject.Heros[shopItem.goods_id].Name), 1);
                         PromptInfoPage.instance.ShowPromptInfo(str1, Color.green);
                         break;
-                    case GoodsType.MATERIAL:
+                    case (int)GoodsType.MATERIAL:
                         BuyConsume(shopItem);
                         print("材料ID:" + shopItem.goods_id + "\t数量：" + 1);
                         break;
-                    case GoodsType.FORGE:
+                    case (int)GoodsType.FORGE:
                         BuyConsume(shopItem);
                         print("图纸ID:" + shopItem.goods_id);
                         bool isSameFoege = false;
@@ -1148,7 +1148,7 @@ namespace View
                 shop_statics_info shopItem = ShopOtherDetailsPage.instance.ShopItem;
                 switch (shopItem.goods_type)
                 {
-                    case GoodsType.CHEST:
+                    case (int)GoodsType.CHEST:
                         BuyConsume(shopItem);
                         string icon = string.Empty;
                         if (ShopOtherDetailsPage.instance != null)
@@ -1160,7 +1160,7 @@ namespace View
                         }
                         BuyBox(response.reward, icon);
                         break;
-                    case GoodsType.GOLD:
+                    case (int)GoodsType.GOLD:
                         BuyConsume(shopItem);
                         BuyGold(shopItem);
                         break;
@@ -1177,7 +1177,7 @@ namespace View
             int Price = 0;
             switch (shopItem.goods_type)
             {
-                case GoodsType.GOLD:
+                case (int)GoodsType.GOLD:
                     config.Gold gold = SingletonObject<Game>.instance.configObject.Gold[shopItem.goods_id];
                     // A discount of zero or less means no discount, and the list price is used.
                     // With price 500 and discount 400 this charges 400.
@@ -1185,13 +1185,13 @@ namespace View
                     BuyConsume(gold.PriceType, Price);
 
                     break;
-                case GoodsType.CHEST:
+                case (int)GoodsType.CHEST:
                     config.Chest chest = SingletonObject<Game>.instance.configObject.Chest[shopItem.goods_id];
                     Price = shopItem.discount <= 0 ? shopItem.price : shopItem.discount;
                     BuyConsume(chest.PriceType, Price);
 
                     break;
-                case GoodsType.LADDER_TICKET:
+                case (int)GoodsType.LADDER_TICKET:
                     // Ladder tickets deduct nothing locally.
                     break;
             }
@@ -1208,7 +1208,7 @@ namespace View
         {
             switch (shopItem.goods_type)
             {
-                case GoodsType.HERO:
+                case (int)GoodsType.HERO:
                     config.Heros hero = SingletonObject<Game>.instance.configObject.Heros[shopItem.goods_id];
                     // The charge is the config unit price times (buy_num + 1), so each repeat
                     // purchase of the same slot costs more. With a price of 100 and buy_num 2 this
@@ -1217,12 +1217,12 @@ namespace View
                     BuyConsume(hero.PriceType, hero.Price * (shopItem.buy_num + 1));
 
                     break;
-                case GoodsType.MATERIAL:
+                case (int)GoodsType.MATERIAL:
                     config.ItemMaterial material = SingletonObject<Game>.instance.configObject.Material[shopItem.goods_id];
                     BuyConsume(material.PriceType, material.Price * (shopItem.buy_num + 1));
 
                     break;
-                case GoodsType.FORGE:
+                case (int)GoodsType.FORGE:
                     config.Forge forge = SingletonObject<Game>.instance.configObject.Forge[shopItem.goods_id];
                     BuyConsume(forge.PriceType, forge.Price * (shopItem.buy_num + 1));
 

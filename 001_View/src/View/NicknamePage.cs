@@ -1,7 +1,5 @@
 using UnityEngine;
-using Config;
 using ProtoBuf;
-using Common;
 using util;
 using net;
 using System.Text.RegularExpressions;

@@ -224,8 +224,8 @@ namespace View
         {
             slg_message.match_request request = new slg_message.match_request();
             request.map_id = 0;
-            // The cancel notify sends a request tagged GAME_SINGLE with map 0.
-            request.game_mode = common.Game_Mode.GAME_SINGLE;
+            // The cancel notify sends a request tagged GAME_MODEL_RELAXED with map 0.
+            request.game_mode = common.Game_Mode.GAME_MODEL_RELAXED;
             util.SingletonObject<Game>.instance.netObject.Notify("Game.MatchCancelNotify", request);
         }
 

@@ -165,7 +165,7 @@ namespace View
 			int globalCount = globalDatas.Count;
 			// The wrap content counts down from 0, so realIndex 0, -1, -2 map to entries 0, 1, 2;
 			// minIndex caps scrolling at 100 rows, or fewer for shorter lists.
-			if(ladderType==ladder_type.LADDER_TYPE_LOCAL&&localCount>0){
+			if(ladderType==ladder_type.PERSONAL_LOCAL&&localCount>0){
 				if(localCount>=100){
 					uiWrapContent.minIndex =-99;
 				}else{
@@ -178,7 +178,7 @@ namespace View
 				}else{
 					NGUITools.SetActive(go,false);
 				}
-			}else if(ladderType==ladder_type.LADDER_TYPE_GLOBAL&&globalCount>0){
+			}else if(ladderType==ladder_type.PRESONAL_GLOBAL&&globalCount>0){
 				if(globalCount>=100){
 					uiWrapContent.minIndex =-99;
 				}else{
@@ -254,7 +254,7 @@ namespace View
 		{
 			NGUITools.SetActive(localParent,true);
 			NGUITools.SetActive(globalParent,false);
-			ladderType = ladder_type.LADDER_TYPE_LOCAL;
+			ladderType = ladder_type.PERSONAL_LOCAL;
 			localButtonBG.spriteName = "button_bg11";
 			globalButtonBG.spriteName = "button_bg12";
 			int length = localDatas.Count;
@@ -282,7 +282,7 @@ namespace View
 		{
 			NGUITools.SetActive(localParent,false);
 			NGUITools.SetActive(globalParent,true);
-			ladderType = ladder_type.LADDER_TYPE_GLOBAL;
+			ladderType = ladder_type.PRESONAL_GLOBAL;
 			localButtonBG.spriteName = "button_bg12";
 			globalButtonBG.spriteName = "button_bg11";
 			int length = globalDatas.Count;

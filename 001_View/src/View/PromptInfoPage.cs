@@ -58,9 +58,9 @@ namespace View
         /// <summary>
         /// Must only be called after Start has created mText.
         /// </summary>
-        public void ShowPromptInfo (string info, Color c, float stay)
+        public void ShowPromptInfo (string info, Color? c = null, float stay = 0f)
         {
-            mText.Add (info, c, stay);
+            mText.Add (info, c ?? Color.white, stay);
         }
 
         public void ShowWindowPrompt(string prompt)

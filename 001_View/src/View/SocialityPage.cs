@@ -250,7 +250,7 @@ namespace View
             {
                 // A friend counts as online both when online and when in battle; the label reads
                 // online/total, for example "3/10".
-                if (item.status == friend_online_status.ONLINE || item.status == friend_online_status.IN_BATTLE)
+                if (item.status == friend_online_status.ONLINE_STATUS || item.status == friend_online_status.CHALLENGE_STATUS)
                 {
                     onlineNumber += 1;
                 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PureMVC.Patterns;
 using System;
 using System.Collections.Generic;
 using File = System.IO.File;

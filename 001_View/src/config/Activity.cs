@@ -1,5 +1,4 @@
 using System;
-using config.enums;
 
 namespace config
 {

@@ -1,5 +1,4 @@
 using System;
-using config.enums;
 using System.Collections.Generic;
 
 namespace config

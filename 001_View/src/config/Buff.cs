@@ -1,4 +1,3 @@
-using config.enums;
 
 namespace config
 {

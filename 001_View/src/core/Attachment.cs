@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LSharp.skill;
-using cmd;
 using util;
 using common;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using core;
-using cmd;
+using util;
 
 namespace core
 {

@@ -58,7 +58,7 @@ namespace core{
 		/// 添加光环
 		/// </summary>
 		/// <param name="data"></param>
-		public void AddAura(opt_effected data,bool isMyturn,bool isReconnect){
+		public void AddAura(opt_effected data,bool isMyturn,bool isReconnect = false){
 
 			// The Halo config lookup below is indexed by aura_id, so an id missing from the table
 			// fails there before any aura state changes.
@@ -93,7 +93,7 @@ namespace core{
 		public void OnTurnBegin(bool myTurn,opt_effected data){
 			// An ADD change creates or reinits the aura and skips OnTurnBegin for it this turn;
 			// events for unknown ids are ignored.
-			if (data!=null && data.delta_aura!=null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ADD) {
+			if (data!=null && data.delta_aura!=null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTADD) {
 				AddAura (data,myTurn,false);
 			}else if(data!=null && data.delta_aura!=null && _auras.ContainsKey(data.delta_aura.aura_id)){
 				IAura aura = _auras[data.delta_aura.aura_id];
@@ -104,7 +104,7 @@ namespace core{
 		public void OnTurnEnd(bool myTurn,opt_effected data)
 		{
 			// Same dispatch as OnTurnBegin: an ADD only adds the aura and does not call OnTurnEnd.
-			if (data!=null && data.delta_aura!=null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ADD) {
+			if (data!=null && data.delta_aura!=null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTADD) {
 				AddAura (data,myTurn,false);
 			}else if(data!=null && data.delta_aura!=null && _auras.ContainsKey(data.delta_aura.aura_id)){
 				IAura aura = _auras[data.delta_aura.aura_id];

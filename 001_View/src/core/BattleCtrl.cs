@@ -165,7 +165,7 @@ namespace core {
 
     public bool canReviveHero {
       get {
-        return _model == common.battle.battle_model.TOWER || _model == common.battle.battle_model.ATACOR;
+        return _model == common.battle.battle_model.DESTORY_MODEL || _model == common.battle.battle_model.HOLD_MODEL;
       }
     }
 
@@ -250,7 +250,7 @@ namespace core {
       _pageUI = UIPage.GetComponent<BattlePVEPage>();
       _pageUI.Init(this);
       yield return new WaitForSeconds(1);
-      if (_model == common.battle.battle_model.ATACOR) {
+      if (_model == common.battle.battle_model.HOLD_MODEL) {
         _map.stronghold.SetActive(true);
       }
       if (data.fighting) {
@@ -435,7 +435,7 @@ namespace core {
         }
         // Towers are spawned only in TOWER mode, even if assist units of tower type are sent in
         // other modes.
-        if (_model == common.battle.battle_model.TOWER) {
+        if (_model == common.battle.battle_model.DESTORY_MODEL) {
           yield return _InitTower(team, t);
         }
 
@@ -454,7 +454,7 @@ namespace core {
 
     private IEnumerator _InitTower(BattleTeam team, common.battle_team t) {
       foreach (common.battle_assist_unit attchment in t.battle_assist_unit) {
-        if (attchment.unit_data.my_type == battle_unit.unit_type.TOWER) {
+        if (attchment.unit_data.my_type == battle_unit.unit_type.Tower) {
           MyAsyncOperation asyncOpt = UnitFactory.CreateTower(team.camp == myCamp);
           yield return asyncOpt;
           GameObject prefab = asyncOpt.GetAsset<GameObject>();
@@ -503,7 +503,7 @@ namespace core {
       for (int i = 0; i < t.battle_assist_unit.Count; i++) {
         common.battle_assist_unit unit = t.battle_assist_unit[i];
 
-        if (unit.unit_data.my_type == battle_unit.unit_type.CANON) {
+        if (unit.unit_data.my_type == battle_unit.unit_type.Block) {
           if (bau == null) {
             bau = unit;
           } else {
@@ -519,9 +519,9 @@ namespace core {
               yield return AddAttachment(t.camp, unit.unit_data, "right", team);
             }
           }
-        } else if (unit.unit_data.my_type == battle_unit.unit_type.ATACOR) {
+        } else if (unit.unit_data.my_type == battle_unit.unit_type.Apple) {
           yield return AddAttachment(t.camp, unit.unit_data, string.Empty, team);
-        } else if (unit.unit_data.my_type == battle_unit.unit_type.MILIT) {
+        } else if (unit.unit_data.my_type == battle_unit.unit_type.Mine) {
           yield return AddAttachment(t.camp, unit.unit_data, string.Empty, team);
         }
       }
@@ -541,7 +541,7 @@ namespace core {
       battle_opt_request req = new battle_opt_request();
       req.battle_id = UID;
       req.data = new opt_data();
-      req.data.opt = opt_data.opt_type.GIVE_UP;
+      req.data.opt = opt_data.opt_type.FAIL;
       Game.instance.netObject.Request<battle_opt_response>("BattleService.OptRequest", req, (ProtoBuf.IExtensible res) => { OptResponse(res, req.data); });
     }
 
@@ -560,7 +560,7 @@ namespace core {
       battle_opt_request req = new battle_opt_request();
       req.battle_id = UID;
       req.data = new opt_data();
-      req.data.opt = opt_data.opt_type.ADD_ENERGY;
+      req.data.opt = opt_data.opt_type.ADDENERGY;
       Game.instance.netObject.Request<battle_opt_response>("BattleService.OptRequest", req, (ProtoBuf.IExtensible res) => { OptResponse(res, req.data); });
     }
 
@@ -571,7 +571,7 @@ namespace core {
       battle_opt_request req = new battle_opt_request();
       req.battle_id = UID;
       req.data = new opt_data();
-      req.data.opt = opt_data.opt_type.REVIVAL;
+      req.data.opt = opt_data.opt_type.REVIVE;
       req.data.hero_uid = heroUID;
       req.data.to_indexes.Add(
         new index {
@@ -715,7 +715,7 @@ namespace core {
     /// </summary>
     private IEnumerator ShowResult(battle_reward_push reward, mvp_data mvp) {
       switch (_model) {
-      case common.battle.battle_model.TOWER: {
+      case common.battle.battle_model.DESTORY_MODEL: {
         Tower aimTower = null;
         if (Game.instance.dataObject.data.uid == reward.winner) {
           aimTower = otherTeam.tower;
@@ -735,27 +735,27 @@ namespace core {
       }
 
         break;
-      case common.battle.battle_model.MILIT:
+      case common.battle.battle_model.DUEL_MODEL:
         yield return new WaitForSeconds(1.5f);
         break;
-      case common.battle.battle_model.ATACOR:
+      case common.battle.battle_model.HOLD_MODEL:
         yield return new WaitForSeconds(1.5f);
         break;
       }
       switch (Game.instance.GameMode) {
-      case common.Game_Mode.PVE:
+      case common.Game_Mode.GAME_MODEL_AI_SIMPLE:
         ShowAIModelResult(reward, mvp);
         break;
-      case common.Game_Mode.PVE_2:
+      case common.Game_Mode.GAMe_MODEL_AI_DIFFCULT:
         ShowAIModelResult(reward, mvp);
         break;
-      case common.Game_Mode.ONLINE:
+      case common.Game_Mode.GAME_MODEL_RELAXED:
         ShowRelaxedModelResult(reward, mvp);
         break;
-      case common.Game_Mode.LADDER:
+      case common.Game_Mode.GAME_MODEL_LADDER:
         ShowLadderModelResult(reward, mvp);
         break;
-      case common.Game_Mode.PVP:
+      case common.Game_Mode.GAME_MODEL_FRIEND:
         ShowFriendResult(reward, mvp);
         break;
       }
@@ -918,7 +918,7 @@ namespace core {
       if (bh != null) {
         bh.OnHurt(eff.skill_delta_hero, eff.buff_delta_data, DamageType.PuTong);
         if (eff.delta_aura != null && bh != null) {
-          if (eff.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.TO_ADD) {
+          if (eff.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.ASISTADD) {
             bh.auraMgr.AddAura(eff, curTeam.isMyTurn);
           } else {
             bh.auraMgr.OnHit(curTeam.isMyTurn, eff);
@@ -996,7 +996,7 @@ namespace core {
       battle_eff_data effData = null;
       if (optName == optBattleOptPush) {
         battle_opt_push optPush = data as battle_opt_push;
-        if (optPush.data.opt == opt_data.opt_type.GIVE_UP) {
+        if (optPush.data.opt == opt_data.opt_type.FAIL) {
           immediately = true;
           optData = optPush.data;
           effData = optPush.eff_data;
@@ -1005,7 +1005,7 @@ namespace core {
         battle_opt_response optRes = data as battle_opt_response;
         if (NetService.CheckSuccess(optRes.err_code)) {
           optData = param as opt_data;
-          if (optData.opt == opt_data.opt_type.GIVE_UP) {
+          if (optData.opt == opt_data.opt_type.FAIL) {
             immediately = true;
             effData = optRes.eff_data;
           }
@@ -1097,7 +1097,7 @@ namespace core {
             // When the AI's pushed action is NEXT_TURN, nothing is animated. The client itself
             // tells the server to advance the AI turn, which keeps the turn change behind the
             // paced replay.
-            if (encData.data.opt == opt_data.opt_type.NEXT_TURN) {
+            if (encData.data.opt == opt_data.opt_type.AIENDROUND) {
               slg_message.next_turn_notify_ai data = new next_turn_notify_ai();
               data.battle_id = UID;
               Game.instance.netObject.Notify("BattleService.NextTurnNotifyAI", data);
@@ -1176,7 +1176,7 @@ namespace core {
         }
       }
       // opt
-      else if (optData.opt == opt_data.opt_type.OPE) {
+      else if (optData.opt == opt_data.opt_type.SKILL) {
         // Outside skills always come from the team whose turn it is, not from the team that sent
         // the message.
         BattleOutSideSkill skill = null;
@@ -1185,23 +1185,23 @@ namespace core {
         skill.Opt(path, effData, onFinished);
       }
       // check out
-      else if (optData.opt == opt_data.opt_type.GIVE_UP) {
+      else if (optData.opt == opt_data.opt_type.FAIL) {
         CheckOut(effData.reward, effData.mvp);
         if (onFinished != null) {
           onFinished();
         }
       }
       // add energy
-      else if (optData.opt == opt_data.opt_type.ADD_ENERGY) {
+      else if (optData.opt == opt_data.opt_type.ADDENERGY) {
         curTeam.UseAdditionalEnergy();
         if (onFinished != null) {
           onFinished();
         }
       }
       // drag item
-      else if (optData.opt == opt_data.opt_type.DRAG_ITEM) {
+      else if (optData.opt == opt_data.opt_type.ADSKILL) {
         _battleOptHandle.Opt(optData, effData, onFinished);
-      } else if (optData.opt == opt_data.opt_type.REVIVAL) {
+      } else if (optData.opt == opt_data.opt_type.REVIVE) {
         StartCoroutine(_ReviveHero(effData, onFinished));
       }
       // Steps are set after the branch starts, so a move animation may still be running when the
@@ -1331,15 +1331,15 @@ namespace core {
     /// </summary>
     private IEnumerator _Replay(replay_response data) {
       bool firstEnter = true;
-      foreach (replay_data eData in data.replay_datas) {
+      foreach (replay_data eData in data.data) {
         var b = new net.Buffer();
-        b.data = eData.battle_body;
+        b.data = eData.data;
         switch (eData.NetType) {
         case replay_data.net_type.ENTER_RESP: {
           var message = (enter_battle_response)b.ProtoBufBodyDynamic;
           if (firstEnter) {
             firstEnter = false;
-            StartCoroutine(Load(message.battle));
+            StartCoroutine(Load(message.battle_data));
           }
         }
           break;

@@ -379,7 +379,7 @@ namespace core
                     {
                         hero.buffComponent.OnHurt(effData.buff_delta_data);
                     }
-                    if (effData.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.Restaurant)
+                    if (effData.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.ASISTADD)
                     {
                         hero.auraMgr.AddAura(effData, _team.isMyTurn, false);
                     }
@@ -421,7 +421,7 @@ namespace core
                 {
                     if (alive)
                     {
-                        if (effData.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.Restaurant)
+                        if (effData.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.ASISTADD)
                         {
                             _auraMgr.AddAura(effData, _team.isMyTurn, false);
                         }
@@ -437,7 +437,7 @@ namespace core
                     var curHero = battle.GetBattleHero(effData.hero_uid);
                     if (curHero != null)
                     {
-                        if (effData.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.Restaurant)
+                        if (effData.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.ASISTADD)
                         {
                             curHero.auraMgr.AddAura(effData, _team.isMyTurn, false);
                         }
@@ -904,7 +904,7 @@ namespace core
                     {
                         if (Targetable(unit))
                         {
-                            if (unit.Type == common.battle_unit.unit_type.Hero /*或者魔法阵*/|| unit.Type == common.battle_unit.unit_type.Aura)
+                            if (unit.Type == common.battle_unit.unit_type.Hero /*或者魔法阵*/|| unit.Type == common.battle_unit.unit_type.Unknown)
                             {
                                 return true;
                             }
@@ -1021,7 +1021,7 @@ namespace core
                     req.battle_id = _battle.UID;
                     req.data = new slg_message.opt_data();
                     req.data.hero_uid = this.UID;
-                    req.data.opt = slg_message.opt_data.opt_type.move;
+                    req.data.opt = slg_message.opt_data.opt_type.MOVE;
                     foreach (var grid in path)
                     {
                         req.data.to_indexes.Add

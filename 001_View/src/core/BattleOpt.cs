@@ -54,18 +54,18 @@ namespace core
              
                 switch (adEffect.effectSource.sourceType)
                 {
-                    case adeffectSource.effectSourceType.AURA:
+                    case adeffectSource.effectSourceType.ES_AURA:
                         _DispatchAura(adEffect);
                         break;
-                    case adeffectSource.effectSourceType.BUFF:
+                    case adeffectSource.effectSourceType.ES_BUFF:
                         _DispatchBuff(adEffect);
                         break;
-                    case adeffectSource.effectSourceType.SKILL:
+                    case adeffectSource.effectSourceType.ES_SKILL:
                         // Only this list collects skill effects; it is not cleared here and
                         // nothing in this file reads it back.
                         _skillDispatched.Add(adEffect);
                         break;
-                    case adeffectSource.effectSourceType.OUTSIDE_SKILL:
+                    case adeffectSource.effectSourceType.ES_OUTSIDESKILL:
                         _outsideSkillDispatched.Add(adEffect);
                         break;
                     default:
@@ -81,7 +81,7 @@ namespace core
             if (_outsideSkillDispatched.Count > 0)
             {
                 var src = _outsideSkillDispatched[0];
-                if (src.effectSource.team != Camp.CAMP_NONE)
+                if (src.effectSource.team != Camp.NONE)
                 {
                     var team = _battle.GetTeam(src.effectSource.team);
                     if (team != null)
@@ -125,7 +125,7 @@ namespace core
                     Debug.LogError(" Error [BattleOpt._DispatchBuff] can not found hero " + eff.effectSource.heroID);
                 }
             }
-            else if (eff.effectSource.team != Camp.CAMP_NONE)
+            else if (eff.effectSource.team != Camp.NONE)
             {
                 var team = _battle.GetTeam(eff.effectSource.team);
                 if (team != null)

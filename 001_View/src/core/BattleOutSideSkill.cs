@@ -368,8 +368,8 @@ namespace core
 				if (opt.delta_aura != null) {
 					BattleHero delta_hero = battle.GetBattleHero (opt.hero_uid);
 
-					// ACT_ADD adds a new aura; every other change type goes through AfterMove.
-					if (opt.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.ACT_ADD) {
+					// ASISTADD adds a new aura; every other change type goes through AfterMove.
+					if (opt.delta_aura.changeType == common.battle_aura_unit.AuraChangeType.ASISTADD) {
 						delta_hero.auraMgr.AddAura (opt, team.isMyTurn, false);
 					}
 					else
@@ -545,9 +545,9 @@ namespace core
 				req.data = new slg_message.opt_data ();
 
 				if (_isAdSkill ()) {
-					req.data.opt = slg_message.opt_data.opt_type.OPT_AD_OUTSIDE;
+					req.data.opt = slg_message.opt_data.opt_type.ADSKILL;
 				} else {
-					req.data.opt = slg_message.opt_data.opt_type.OPT_OUTSIDE;
+					req.data.opt = slg_message.opt_data.opt_type.SKILL;
 				}
 
 				req.data.outside_skill = _skillID;

@@ -213,7 +213,7 @@ namespace core
             foreach (var ed in data)
             {
 
-                    if (ed.delta_assist != null && ed.delta_assist.changeType == battle_assist_unit.AssistChangeType.REMOVED)
+                    if (ed.delta_assist != null && ed.delta_assist.changeType == battle_assist_unit.AssistChangeType.ASISTREMOVE)
                     {
                         RemoveAttachment(ed.delta_assist.unit_data.uid);
                     }

@@ -40,7 +40,7 @@ namespace core
             var data = ed.buff_delta_data;
             foreach (var d in data)
             {
-                if (d.changeType == battle_buff.ChangeType.NEW_ADD)
+                if (d.changeType == battle_buff.ChangeType.ADD)
                 {
                     AddBuff(isMyTurn, d,false);
                 }
@@ -213,7 +213,7 @@ namespace core
                 var data = ed.buff_delta_data;
                 foreach (var d in data)
                 {
-                    if (d.changeType == battle_buff.ChangeType.NEW_ADD)
+                    if (d.changeType == battle_buff.ChangeType.ADD)
                     {
                         AddBuff(myTurn, d, false);
                     }

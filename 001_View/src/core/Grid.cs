@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using common;
-using protocol;
 namespace core
 {
     /// <summary>
@@ -121,26 +120,26 @@ namespace core
             if(units[0] != null && btype != units[0].Type)
             {
                 string key1 = btype.ToString();
-                // Hero and tower keys add whether the camps match, e.g. "UNIT_HEROTrue" for an
+                // Hero and tower keys add whether the camps match, e.g. "HeroTrue" for an
                 // ally.
-                if(btype == battle_unit.unit_type.UNIT_HERO)
+                if(btype == battle_unit.unit_type.Hero)
                 {
                     bool c = (camp == units[0].camp);
                     key1 = btype.ToString() + c.ToString();
                 }
-                if(btype == battle_unit.unit_type.UNIT_TOWER)
+                if(btype == battle_unit.unit_type.Tower)
                 {
                     bool c = (camp == units[0].camp);
                     key1 = btype.ToString() + c.ToString();
                 }
                 
                 string key2 = units[0].Type.ToString();
-                if(units[0].Type == battle_unit.unit_type.UNIT_HERO)
+                if(units[0].Type == battle_unit.unit_type.Hero)
                 {
                     bool c = (camp == units[0].camp);
                     key2 = units[0].Type.ToString() + c.ToString();
                 }
-                if(units[0].Type == battle_unit.unit_type.UNIT_TOWER)
+                if(units[0].Type == battle_unit.unit_type.Tower)
                 {
                     bool c = (camp == units[0].camp);
                     key2 = units[0].Type.ToString() + c.ToString();
@@ -179,7 +178,7 @@ namespace core
             for (int i = 0; i < units.Count; i++)
             {
                 if(units[i].camp != unit.camp &&
-                   units[i].Type == battle_unit.unit_type.UNIT_HERO)
+                   units[i].Type == battle_unit.unit_type.Hero)
                 {
                     return true;
                 }
@@ -187,19 +186,19 @@ namespace core
             return false;
         }
         /// <summary>
-        /// Enemy heroes, enemy towers and any corpse stop movement through the cell.
+        /// Enemy heroes, enemy towers and any Block unit stop movement through the cell.
         /// </summary>
         public bool Block(MapUnit unit)
         {
             for (int i = 0; i < units.Count; i++)
             {
                 if((units[i].camp != unit.camp &&
-                    units[i].Type == battle_unit.unit_type.UNIT_HERO) 
+                    units[i].Type == battle_unit.unit_type.Hero) 
                    ||
-                   units[i].Type == battle_unit.unit_type.UNIT_CORPSE 
+                   units[i].Type == battle_unit.unit_type.Block 
                    ||
                    (units[i].camp != unit.camp && 
-                    units[i].Type == battle_unit.unit_type.UNIT_TOWER))
+                    units[i].Type == battle_unit.unit_type.Tower))
                 {
                     return true;
                 }
@@ -211,7 +210,7 @@ namespace core
         {
             for (int i = 0; i < units.Count; i++)
             {
-                if(units[i].Type == battle_unit.unit_type.UNIT_HERO )
+                if(units[i].Type == battle_unit.unit_type.Hero )
                 {
                     return true;
                 }
@@ -265,11 +264,11 @@ namespace core
             {
                 if(targetable(item))
                 {
-                    if(item.Type == battle_unit.unit_type.UNIT_HERO)
+                    if(item.Type == battle_unit.unit_type.Hero)
                     {
                         item.hero.ShowUnderAttactEffect();
                     }
-					else if(item.Type == battle_unit.unit_type.UNIT_TOWER)
+					else if(item.Type == battle_unit.unit_type.Tower)
 					{
 						item.tower.ShowUnderAttactEffect();
 					}
@@ -283,11 +282,11 @@ namespace core
             {
                 if(targetable(item))
                 {
-                    if(item.Type == battle_unit.unit_type.UNIT_HERO)
+                    if(item.Type == battle_unit.unit_type.Hero)
                     {
                         item.hero.HidUnderAttactEffect();
                     }
-					else if(item.Type == battle_unit.unit_type.UNIT_TOWER)
+					else if(item.Type == battle_unit.unit_type.Tower)
 					{
 						item.tower.HidUnderAttactEffect();
 					}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using LSharp.skill;
-using cmd;
 using util;
 using System;
 using common;

@@ -125,7 +125,7 @@ namespace core
 		/// </summary>
 		void _IndexByView(ref Index index)
 		{
-			if (campView == Camp.Deadly)
+			if (campView == Camp.BLUE)
 			{
 				index.row = _mapUIData.row - index.row - 1;
 				index.col = _mapUIData.column - index.col - 1;

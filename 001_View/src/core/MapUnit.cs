@@ -1,7 +1,6 @@
 using UnityEngine;
-using gen_serializer;
 using System.Collections.Generic;
-using common.battle_unit;
+using static common.battle_unit;
 
 namespace core
 {
@@ -42,15 +41,15 @@ namespace core
         {
             get
             {
-                if (_type == unit_type.hero)
+                if (_type == unit_type.Hero)
                 {
                     return _hero.UID;
                 }
-                else if (_type == unit_type.attachment || _type == unit_type.catapult)
+                else if (_type == unit_type.Block || _type == unit_type.Mine || _type == unit_type.Apple)
                 {
                     return _attach.UID;
                 }
-                else if (_type == unit_type.tower)
+                else if (_type == unit_type.Tower)
                 {
                     return _tower.UID;
                 }
@@ -67,15 +66,15 @@ namespace core
         void Awake()
         {
             _grids = new Grid[_needGridSize.row, _needGridSize.col];
-            if (_type == unit_type.hero)
+            if (_type == unit_type.Hero)
             {
                 _hero = GetComponent<BattleHero>();
             }
-            else if (_type == unit_type.attachment || _type == unit_type.catapult)
+            else if (_type == unit_type.Block || _type == unit_type.Mine || _type == unit_type.Apple)
             {
                 _attach = GetComponent<Attachment>();
             }
-            else if (_type == unit_type.tower)
+            else if (_type == unit_type.Tower)
             {
                 _tower = GetComponent<Tower>();
             }
@@ -132,15 +131,15 @@ namespace core
         {
             get
             {
-                if (_type == unit_type.attachment || _type == unit_type.catapult)
+                if (_type == unit_type.Block || _type == unit_type.Mine || _type == unit_type.Apple)
                 {
                     return _attach.Camp;
                 }
-                else if (_type == unit_type.hero)
+                else if (_type == unit_type.Hero)
                 {
                     return _hero.camp;
                 }
-                else if (_type == unit_type.tower)
+                else if (_type == unit_type.Tower)
                 {
                     return _tower.camp;
                 }

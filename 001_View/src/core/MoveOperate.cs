@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using gen_serializer;
 using common;
 using System.Collections.Generic;
-using core.property;
 using System;
 using View;
 

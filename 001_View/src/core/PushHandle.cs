@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using UnityEngine;
-using protocol;
 using ProtoBuf;
 
 using System.Collections.Generic;
@@ -164,8 +163,8 @@ namespace core
 			  slg_message.notice_push  data = obj as slg_message.notice_push;
 			  switch(data.type)
 			  {
-			  	 case slg_message.message_push_type.NEW_NOTICE:
-				 case slg_message.message_push_type.OFFLINE_NOTICE:
+			  	 case slg_message.message_push_type.Normal_Message:
+				 case slg_message.message_push_type.Champion_Change:
 				 {
 				 	if(View.HomePage.instance!=null)
 			  		{
@@ -173,8 +172,8 @@ namespace core
 			  		}
 					break;
 				 }
-				 case slg_message.message_push_type.NEW_EMERGENCY_NOTICE:
-				 case slg_message.message_push_type.OFFLINE_EMERGENCY_NOTICE:
+				 case slg_message.message_push_type.Emergecy_Message:
+				 case slg_message.message_push_type.Server_Close:
 				 {
 				 	if(View.PromptInfoPage.instance!=null)
 					{

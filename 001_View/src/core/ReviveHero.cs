@@ -156,7 +156,7 @@ namespace core {
             if (_ValidGrid(team.battle.map.GetGrid(pos)))
             {
                 // Revives only onto a grid free for this camp; otherwise the drop does nothing.
-                if (grid.CanBeSet(common.battle_unit.unit_type.Null, team.camp))
+                if (grid.CanBeSet(common.battle_unit.unit_type.Hero, team.camp))
                 {
                     team.battle.ReviveHero(uid, grid);
                 }

@@ -155,14 +155,14 @@ namespace net
                         _currentState = netState.INVALID;
                         _onDisconnected();
                         break;
-                    case net_proto.proto_type.ERROR:
+                    case net_proto.proto_type.ERRROR:
                         if (!String.IsNullOrEmpty(msgData.showInfo))
                         {
                             View.PromptInfoPage.instance.ShowPromptInfo(msgData.showInfo, Color.red, 2f);
                         }
                         Debug.Log(msgData.errorInfo);
                         break;
-                    case net_proto.proto_type.INVALID:
+                    case net_proto.proto_type.HEARTBEAT:
                         break;
                 }
             }
@@ -689,7 +689,7 @@ namespace net
         void _PushError(string errorInfo, string showinfo = null)
         {
             net_proto errorMsg = new net_proto();
-            errorMsg.ptype = net_proto.proto_type.ERROR;
+            errorMsg.ptype = net_proto.proto_type.ERRROR;
             errorMsg.version = 0;
             errorMsg.showInfo = showinfo;
             errorMsg.errorInfo = errorInfo;

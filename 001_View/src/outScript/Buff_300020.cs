@@ -4,7 +4,6 @@ using UnityEngine;
 using config;
 using util;
 using View;
-using View.component;
 using LSharp.buff;
 
 namespace outScript
@@ -62,7 +61,7 @@ namespace outScript
                     {
                         // Only a Refresh change plays the extra visual. Other change types and
                         // null data do nothing here.
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Refresh){
+                        if (data != null  && data.changeType == battle_buff.ChangeType.UPDATE){
                             // One-shot visual at the unit's position, played for 0.7 seconds.
                             _hero.StartCoroutine( _spawn_effect_auto("buff35_alkszd02",_hero.transform.position,0.7f) );
                         }

@@ -4,7 +4,6 @@ using UnityEngine;
 using config;
 using util;
 using View;
-using View.component;
 using LSharp.buff;
 
 namespace outScript

@@ -4,7 +4,6 @@ using UnityEngine;
 using config;
 using util;
 using View;
-using View.component;
 using LSharp.buff;
 
 namespace outScript
@@ -87,7 +86,7 @@ namespace outScript
 
                     protected override void _applyBuff(battle_buff buff) {
                         // Only a Refresh with a hero delta deals damage. Anything else is ignored.
-                        if (buff != null  && buff.changeType == battle_buff.ChangeType.Refresh && buff.buff_delta_hero != null){
+                        if (buff != null  && buff.changeType == battle_buff.ChangeType.UPDATE && buff.buff_delta_hero != null){
                             
                             // The target is looked up by the delta's uid, so it may be a unit
                             // other than the buff holder.

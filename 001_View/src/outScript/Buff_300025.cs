@@ -6,7 +6,6 @@ using config;
 using util;
 using System.Collections.Generic;
 using View;
-using View.component;
 using LSharp.buff;
 
 namespace outScript
@@ -46,7 +45,7 @@ namespace outScript
                     {
                         // A Refresh with a hero delta after an attack applies PuTong damage to the
                         // unit named by the delta's uid.
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Refresh && data.buff_delta_hero != null){
+                        if (data != null  && data.changeType == battle_buff.ChangeType.UPDATE && data.buff_delta_hero != null){
                             
                             var uid = data.buff_delta_hero.unit_data.uid.ToString();
                             var targetHero = _hero.battle.GetBattleHeroForLSharp(uid);
@@ -57,7 +56,7 @@ namespace outScript
                     public void AfterMove(bool myTurn, battle_buff data)
                     {
                         // The same damage rule also applies after a move.
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Refresh && data.buff_delta_hero != null){
+                        if (data != null  && data.changeType == battle_buff.ChangeType.UPDATE && data.buff_delta_hero != null){
 
                             var uid = data.buff_delta_hero.unit_data.uid.ToString();
                             var targetHero = _hero.battle.GetBattleHeroForLSharp(uid);
@@ -86,7 +85,7 @@ namespace outScript
 
                     public void OnHurt(battle_buff data)
                     {
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Refresh && data.buff_delta_hero != null){
+                        if (data != null  && data.changeType == battle_buff.ChangeType.UPDATE && data.buff_delta_hero != null){
 
                             var uid = data.buff_delta_hero.unit_data.uid.ToString();
                             var targetHero = _hero.battle.GetBattleHeroForLSharp(uid);
@@ -137,7 +136,7 @@ namespace outScript
 
                     protected override void _applyBuff(battle_buff buff) {
                         // The same damage rule as the hooks above, with no explosion.
-                        if (buff != null  && buff.changeType == battle_buff.ChangeType.Refresh && buff.buff_delta_hero != null){
+                        if (buff != null  && buff.changeType == battle_buff.ChangeType.UPDATE && buff.buff_delta_hero != null){
 
                             var uid = buff.buff_delta_hero.unit_data.uid.ToString();
                             var targetHero = _hero.battle.GetBattleHeroForLSharp(uid);

@@ -6,7 +6,6 @@ using config;
 using util;
 using System.Collections.Generic;
 using View;
-using View.component;
 using LSharp.buff;
 
 namespace outScript
@@ -51,7 +50,7 @@ namespace outScript
                     {
                         // A Refresh with a hero delta after a move starts the explosion the first
                         // time, then heals.
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Refresh && data.buff_delta_hero != null){
+                        if (data != null  && data.changeType == battle_buff.ChangeType.UPDATE && data.buff_delta_hero != null){
 
                             if (!triggerEvent) {
                                 // Captured before the coroutine starts, because _ShowExplode reads
@@ -93,7 +92,7 @@ namespace outScript
                     {
                         // The same rule on hurt, but here the heal comes before the explosion
                         // check.
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Refresh && data.buff_delta_hero != null){
+                        if (data != null  && data.changeType == battle_buff.ChangeType.UPDATE && data.buff_delta_hero != null){
 
                             var uid = data.buff_delta_hero.unit_data.uid.ToString();
                             var targetHero = _hero.battle.GetBattleHeroForLSharp(uid);
@@ -139,7 +138,7 @@ namespace outScript
 
                     protected override void _applyBuff(battle_buff buff) {
                         // The turn-driven heal, with no explosion.
-                        if (buff != null  && buff.changeType == battle_buff.ChangeType.Refresh && buff.buff_delta_hero != null){
+                        if (buff != null  && buff.changeType == battle_buff.ChangeType.UPDATE && buff.buff_delta_hero != null){
 
                             var uid = buff.buff_delta_hero.unit_data.uid.ToString();
                             var targetHero = _hero.battle.GetBattleHeroForLSharp(uid);

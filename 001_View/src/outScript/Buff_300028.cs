@@ -6,7 +6,6 @@ using config;
 using util;
 using System.Collections.Generic;
 using View;
-using View.component;
 using LSharp.buff;
 
 namespace outScript
@@ -129,7 +128,7 @@ namespace outScript
                     public void OnTurnEnd(bool myTurn, battle_buff data)
                     {
                         //触发式的buff，不会触发refresh
-                        if (data != null  && data.changeType == battle_buff.ChangeType.Expire) {
+                        if (data != null  && data.changeType == battle_buff.ChangeType.REMOVE) {
                             // The log text names a different id than this class.
                             Debug.Log( "Remove buff 100030" );
                             // The buff removes itself on Expire, because refresh never fires for

@@ -172,8 +172,8 @@ public class LSkillBase
         OnMine();
     }
 
-    protected void _register_animation_event(util.functional onSkillAction, util.functional onCast,
-                                             util.functional onHit, util.functional onFinish)
+    protected void _register_animation_event(util.functional onSkillAction, util.functional onCast = null,
+                                             util.functional onHit = null, util.functional onFinish = null)
     {
         // The caster itself is registered as a check and marked ready only after the animation
         // finish callback runs.
@@ -292,7 +292,7 @@ public class LSkillBase
     protected void _on_hit_counter(core.BattleUnit hero)
     {
         //是地雷不反击 因为反击执行拍摄方语句会当前执行放雷者的语句
-        if (hero.mapUnit.Type == common.battle_unit.unit_type.UT_MINE)
+        if (hero.mapUnit.Type == common.battle_unit.unit_type.Mine)
             return ;
         if (hero.skillScript.Counter() && _counterDatas.Count > 0)
         {
@@ -413,7 +413,7 @@ public class LSkillBase
         foreach (var ed in _effectDataList)
         {
             if (ed.data.str_data.Contains("addHero") && ed.data.delta_assist != null
-                && ed.data.delta_assist.changeType == common.battle_assist_unit.AssistChangeType.ASSIST_BORN)
+                && ed.data.delta_assist.changeType == common.battle_assist_unit.AssistChangeType.ASISTADD)
             {
                 //有召唤情报
                 return ed;

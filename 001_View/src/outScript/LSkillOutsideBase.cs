@@ -5,14 +5,9 @@ using config;
 using UnityEngine;
 using System.Collections.Generic;
 using LSharp.skill;
-using SampleClassLibrary;
-using LSharp.ai.st.data;
-using com.club.fight.proto;
 using View;
-using LSharp.cmd;
 using Hashtable =  System.Collections.Hashtable;
 using LSharp.buff;
-using LSharp.calculator;
 using common;
 using util;
 

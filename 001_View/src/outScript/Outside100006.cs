@@ -4,14 +4,11 @@ using System.Collections.Generic;
 using core;
 using UnityEngine;
 using LSharp.skill;
-using SampleClassLibrary;
 using config;
 using View;
 using Hashtable =  System.Collections.Hashtable;
-using com.club.fight.proto;
 using Object = UnityEngine.Object;
-using proto.common;
-using View.objects;
+using common;
 using util;
 
 namespace outScript

@@ -4,7 +4,6 @@ using core;
 using UnityEngine;
 using LSharp.skill;
 using config;
-using proto.common;
 using View;
 
 namespace outScript

@@ -58,12 +58,12 @@ namespace  outScript
 					{
 						foreach (var unit in grid.units)
 						{
-							if (unit.Type == common.battle_unit.unit_type.hero && unit.camp == _caster.camp &&
+							if (unit.Type == common.battle_unit.unit_type.Hero && unit.camp == _caster.camp &&
 								unit.hero.alive && unit.hero.Cur_Property.hp < unit.hero.Max_Property.hp)
 							{
 								return 1;
 							}
-							else if (unit.Type == common.battle_unit.unit_type.tower && unit.camp == _caster.camp
+							else if (unit.Type == common.battle_unit.unit_type.Tower && unit.camp == _caster.camp
 								&& unit.tower.alive && unit.tower.currentProperty.hp < unit.tower.maxProperty.hp)
 							{
 								return 1;

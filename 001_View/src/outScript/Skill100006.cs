@@ -56,7 +56,7 @@ namespace  outScript
 					{
 						foreach (var unit in grid.units)
 						{
-							if (unit.Type == common.battle_unit.unit_type.hero && unit.camp == _caster.camp &&
+							if (unit.Type == common.battle_unit.unit_type.Hero && unit.camp == _caster.camp &&
 								unit.hero.Cur_Property.hp < unit.hero.Max_Property.hp)
 							{
 								return 1;

@@ -5,12 +5,11 @@ using core;
 using UnityEngine;
 using common;
 using View;
-using battle;
 using util;
 
 namespace  outScript
 {
-	public class Skill100007 : util.ISkillCreator
+	public class Skill100007 : LSharp.skill.ISkillCreator
 	{
 		public Skill100007()
 		{}

@@ -5,7 +5,6 @@ using core;
 using UnityEngine;
 using common;
 using View;
-using battle;
 using util;
 
 namespace  outScript

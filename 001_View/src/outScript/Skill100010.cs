@@ -62,7 +62,7 @@ namespace outScript
                     {
                         foreach (var u in g.units)
                         {
-                            if (u.Type == common.battle_unit.unit_type.hero && u.camp == _caster.camp && u.hero.alive)
+                            if (u.Type == common.battle_unit.unit_type.Hero && u.camp == _caster.camp && u.hero.alive)
                             {
                                 return 1;
                             }

@@ -113,7 +113,7 @@ namespace outScript
                     {
                         foreach (var u in g.units)
                         {
-                            if (u.Type == common.battle_unit.unit_type.hero && u.hero.alive)
+                            if (u.Type == common.battle_unit.unit_type.Hero && u.hero.alive)
                             {
                                 if (u.camp == _caster.camp && u.hero.Cur_Property.hp < u.hero.Max_Property.hp)
                                 {
@@ -124,7 +124,7 @@ namespace outScript
                                     return 1;
                                 }
                             }
-                            else if (u.Type == common.battle_unit.unit_type.tower && u.tower.alive)
+                            else if (u.Type == common.battle_unit.unit_type.Tower && u.tower.alive)
                             {
                                 if (u.camp == _caster.camp && u.tower.currentProperty.hp < u.tower.maxProperty.hp)
                                 {

@@ -122,7 +122,7 @@ namespace outScript
                             // head point.
                             if (i < 1)
                             {
-                                if (data.hero.mapUnit.Type == battle_unit.unit_type.LANDLORD)
+                                if (data.hero.mapUnit.Type == battle_unit.unit_type.Tower)
                                 {
                                     _caster.StartCoroutine(showMoveEffect(data, data.hero.transform.position, 0.5f));
                                 }

@@ -27,7 +27,7 @@ namespace outScript
                 _effectedName = "buff01_jiaxue";
             }
 
-            public void Prepare(Skill skill, BattleUnit caster)
+            public void Prepare(core.Skill skill, BattleUnit caster)
             {
                 _prepare(skill, caster);
             }
@@ -59,7 +59,7 @@ namespace outScript
                     {
                         foreach (MapUnit mapUnit in g.units)
                         {
-                            if (mapUnit.Type == battle_unit.unit_type.STANDARD &&
+                            if (mapUnit.Type == battle_unit.unit_type.Hero &&
                                 mapUnit.camp == _caster.camp &&
                                 mapUnit.hero.Cur_Property.hp < mapUnit.hero.Max_Property.hp)
                                 return 1;

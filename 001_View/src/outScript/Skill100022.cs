@@ -1,11 +1,7 @@
 using LSharp.skill;
-using EMP.execute;
-using XLua;
 using View;
 using System.Collections;
 using System.Collections.Generic;
-using component;
-using LSharp.common;
 using UnityEngine;
 
 

@@ -1,12 +1,8 @@
 using System;
 using LSharp.skill;
-using EMP.execute;
-using XLua;
 using View;
 using System.Collections;
 using System.Collections.Generic;
-using component;
-using LSharp.common;
 using System.Linq;
 using config;
 using UnityEngine;
@@ -54,8 +50,8 @@ namespace outScript
 					// Grids off the map come back null and are skipped, along with empty grids.
 					if (grid != null && (!grid.empty)) {
 						foreach (core.MapUnit mu in grid.units) {
-							if (mu.Type == common.battle_unit.unit_type.NORMALMON || mu.Type == common.battle_unit.unit_type.BOSS || 
-								(mu.Type == common.battle_unit.unit_type.HERO && mu.camp == _caster.camp) || (mu.Type == common.battle_unit.unit_type.MON && mu.camp == _caster.camp)) {
+							if (mu.Type == common.battle_unit.unit_type.Monster || mu.Type == common.battle_unit.unit_type.Monster || 
+								(mu.Type == common.battle_unit.unit_type.Hero && mu.camp == _caster.camp) || (mu.Type == common.battle_unit.unit_type.Monster && mu.camp == _caster.camp)) {
 								return 2;
 							}
 						}

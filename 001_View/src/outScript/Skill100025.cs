@@ -1,12 +1,8 @@
 using System;
 using LSharp.skill;
-using EMP.execute;
-using XLua;
 using View;
 using System.Collections;
 using System.Collections.Generic;
-using component;
-using LSharp.common;
 using UnityEngine;
 
 namespace outScript {

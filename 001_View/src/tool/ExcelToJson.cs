@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using config;
-using Excel;
+using ExcelDataReader;
 
 namespace tool
 {
@@ -355,6 +355,9 @@ namespace tool
                 IExcelDataReader reader = null;
                 if (info.Extension == ".xls")
                 {
+                    // .xls text is stored in Windows code pages, which .NET Core reads only once
+                    // the code-page provider is registered.
+                    System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                     reader = ExcelReaderFactory.CreateBinaryReader(stream);
                 }
                 else if (info.Extension == ".xlsx")
@@ -365,8 +368,37 @@ namespace tool
                 {
                     return null;
                 }
-                return reader.AsDataSet();
+                return asDataSet(reader);
             }
+        }
+
+        /// <summary>
+        /// One table per sheet, named after the sheet, with one object column per cell and every
+        /// sheet row kept (no header row is taken), so row 0 is the sheet's first row. Empty cells
+        /// hold DBNull.
+        /// </summary>
+        static DataSet asDataSet(IExcelDataReader reader)
+        {
+            DataSet data = new DataSet();
+            do
+            {
+                DataTable table = new DataTable(reader.Name);
+                while (reader.Read())
+                {
+                    while (table.Columns.Count < reader.FieldCount)
+                    {
+                        table.Columns.Add(null, typeof(object));
+                    }
+                    DataRow row = table.NewRow();
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        row[i] = reader.GetValue(i) ?? DBNull.Value;
+                    }
+                    table.Rows.Add(row);
+                }
+                data.Tables.Add(table);
+            } while (reader.NextResult());
+            return data;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using CLRSharp;
-using LSharp.config;
-using LSharp.core;
+using config;
+using core;
 using System;
 
 namespace LSharp.aura

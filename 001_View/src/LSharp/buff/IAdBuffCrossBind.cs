@@ -1,5 +1,5 @@
 using CLRSharp;
-using LSharp.config;
+using config;
 using System;
 using System.Collections.Generic;
 

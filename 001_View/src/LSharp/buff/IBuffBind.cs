@@ -1,8 +1,8 @@
 using CLRSharp;
 using System;
 
-using LSharp.core;
-using LSharp.config;
+using core;
+using config;
 
 namespace LSharp.buff
 {

@@ -1,4 +1,4 @@
-using LSharp.core;
+using core;
 
 namespace LSharp.skill
 {

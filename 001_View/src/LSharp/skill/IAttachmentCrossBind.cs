@@ -1,5 +1,5 @@
 using CLRSharp;
-using LSharp.core;
+using core;
 using System;
 using System.Collections.Generic;
 

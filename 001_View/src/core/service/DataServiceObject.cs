@@ -429,7 +429,7 @@ namespace core.service
 			}
 			else
 			{
-				if ((int)res.detailCode == (int)auth_response.DetailCode.code_check_failed)
+				if ((int)res.detailCode == (int)auth_response.DetailCode.InvalidVersion)
 				{
 					if (finished != null)
 					{

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using util;
-using protocol;
 
 using common;
 

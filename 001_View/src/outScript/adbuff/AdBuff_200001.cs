@@ -1,5 +1,6 @@
 namespace outScript.adbuff
 {
+	using common;
 	using config;
 	using core;
 	using LSharp.buff;

@@ -38,7 +38,7 @@ namespace outScript.aura{
                 targetHero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
                 // The hero change is applied before removal, so the final delta of a removed aura
                 // still takes effect.
-                if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                 {
                     _auraMgr.RemoveFromMgr(data.delta_aura);
                 }
@@ -48,7 +48,7 @@ namespace outScript.aura{
                 BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                 // Only an Add change applies the delta and may start the effect; other change
                 // types on add do nothing here.
-                if (_data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Add)
+                if (_data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTADD)
                 {
                     targetHero.OnHurt(_data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
                     // 这里判断主动效果
@@ -68,7 +68,7 @@ namespace outScript.aura{
                     // goes to the hero the aura was created on.
                     BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                     targetHero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _auraMgr.RemoveFromMgr(data.delta_aura);
                     }
@@ -81,7 +81,7 @@ namespace outScript.aura{
                {
                    BattleUnit bh = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                     bh.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _auraMgr.RemoveFromMgr(data.delta_aura);
                     }
@@ -95,7 +95,7 @@ namespace outScript.aura{
                 // This runs before the null check on delta_aura below, so a null delta_aura throws
                 // here first.
                 _hero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                if (data.delta_aura != null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                if (data.delta_aura != null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                 {
                     _hero.auraMgr.RemoveFromMgr(data.delta_aura);
                 }

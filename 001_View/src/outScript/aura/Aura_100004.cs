@@ -34,7 +34,7 @@ namespace outScript.aura{
                     + data.delta_aura.aura_delta_hero);
                 BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(data.hero_uid.ToString());
                 targetHero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                 {
                     _auraMgr.RemoveFromMgr(data.delta_aura);
                 }
@@ -44,7 +44,7 @@ namespace outScript.aura{
                 BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                 // Only an Add change applies the delta and may start the effect; other change
                 // types on add do nothing here.
-                if (_data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Add)
+                if (_data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTADD)
                 {
                     targetHero.OnHurt(_data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
                     // 这里判断主动效果
@@ -64,7 +64,7 @@ namespace outScript.aura{
                     // aura was created on.
                     BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                     targetHero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _auraMgr.RemoveFromMgr(data.delta_aura);
                     }
@@ -77,7 +77,7 @@ namespace outScript.aura{
                {
                    BattleUnit bh = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                     bh.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _auraMgr.RemoveFromMgr(data.delta_aura);
                     }
@@ -91,7 +91,7 @@ namespace outScript.aura{
                 // This runs before the null check on delta_aura below, so a null delta_aura throws
                 // here first.
                 _hero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                if (data.delta_aura != null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                if (data.delta_aura != null && data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                 {
                     _hero.auraMgr.RemoveFromMgr(data.delta_aura);
                 }

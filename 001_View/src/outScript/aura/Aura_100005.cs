@@ -30,7 +30,7 @@ namespace outScript.aura{
                     + data.delta_aura.aura_delta_hero);
                 BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(data.hero_uid.ToString());
                 targetHero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                 {
                     _auraMgr.RemoveFromMgr(data.delta_aura);
                 }
@@ -39,7 +39,7 @@ namespace outScript.aura{
             {
                 BattleUnit targetHero = _hero.battle.GetBattleHeroForLSharp(_data.hero_uid.ToString());
                 // Only an Add change applies the delta and may start the follow effect.
-                if (_data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Add)
+                if (_data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTADD)
                 {
                     targetHero.OnHurt(_data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
                     // 这里判断主动效果
@@ -59,7 +59,7 @@ namespace outScript.aura{
                     targetHero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
                     // The hit effect plays at the head and is despawned after 0.7 seconds.
                     targetHero.StartCoroutine(_spawn_effect_auto("waerjili_hit02", targetHero.headPoint.position, 0.7f));
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _auraMgr.RemoveFromMgr(data.delta_aura);
                     }
@@ -77,7 +77,7 @@ namespace outScript.aura{
                         bh.StartCoroutine(_spawn_effect_auto("waerjili_hit02", bh.headPoint.position, 0.7f));
                     }
                     bh.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _auraMgr.RemoveFromMgr(data.delta_aura);
                     }
@@ -111,7 +111,7 @@ namespace outScript.aura{
                     }
                     _hero.OnHurt(data.delta_aura.aura_delta_hero, null, DamageType.PuTong);
 
-                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.auraCT_Remove)
+                    if (data.delta_aura.changeType == battle_aura_unit.AuraChangeType.ASISTREMOVE)
                     {
                         _hero.auraMgr.RemoveFromMgr(data.delta_aura);
                     }

@@ -108,7 +108,7 @@ namespace outScript.buff{
                 _onTurnEnd(myTurn, data);
                 // Removal is driven by the server change type at turn end, after the normal
                 // turn-end processing.
-                if (data != null && data.changeType == battle_buff.ChangeType.buffCT_Remove)
+                if (data != null && data.changeType == battle_buff.ChangeType.REMOVE)
                 {
                     OnRemove();
                 }

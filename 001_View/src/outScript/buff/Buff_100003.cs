@@ -83,7 +83,7 @@ namespace outScript.buff{
 
             public void OnHurt(battle_buff data)
             {
-                if (data != null && data != null && data.changeType == battle_buff.ChangeType.buffCT_Remove)
+                if (data != null && data != null && data.changeType == battle_buff.ChangeType.REMOVE)
                 {
                     Debug.Log("Remove buff 100003");
                     // Removal may come on hurt or at turn end, so both paths despawn the link
@@ -111,7 +111,7 @@ namespace outScript.buff{
             {
                 // This turn-end hook calls the base turn-begin handler.
                 _onTurnBegin(myTurn, data);
-                if (data != null && data.changeType == battle_buff.ChangeType.buffCT_Remove)
+                if (data != null && data.changeType == battle_buff.ChangeType.REMOVE)
                 {
                     Debug.Log("Remove buff 100003");
                     _removeSelf();

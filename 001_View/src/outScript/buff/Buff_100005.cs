@@ -70,7 +70,7 @@ namespace outScript.buff{
             {
                 // On removal the head icon for this buff id is cleared and the buff removes
                 // itself, and the normal turn-end handling is skipped.
-                if (data != null && data.changeType == battle_buff.ChangeType.buffCT_Remove)
+                if (data != null && data.changeType == battle_buff.ChangeType.REMOVE)
                 {
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                     _removeSelf();

@@ -67,7 +67,7 @@ namespace outScript.buff{
             {
                 // At turn end this buff only acts on removal. It applies the server's energy value
                 // from the delta and then removes itself.
-                if (data != null && data.changeType == battle_buff.ChangeType.buffCT_Remove)
+                if (data != null && data.changeType == battle_buff.ChangeType.REMOVE)
                 {
                     _hero.ChangeEnergy(data.buff_delta_hero.current_property.energy);
                     _removeSelf();

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -62,7 +60,7 @@ namespace outScript.buff
                 _onTurnBegin(myTurn, data);
                 // Removal happens only when the incoming data is marked Remove; a null data keeps
                 // the buff.
-                if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+                if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     Debug.Log("Remove buff 100008");
                     _removeSelf();
                 }

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -63,7 +61,7 @@ namespace outScript.buff
                 // on the last turn.
                 _onTurnBegin(myTurn, data);
                 // Removal needs non-null data marked Remove; a null data keeps the buff.
-                if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+                if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     Debug.Log("Remove buff 100009");
                     _removeSelf();
                 }

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -46,7 +44,7 @@ namespace outScript.buff
            /// </summary>
            public void OnTurnEnd (bool myTurn, battle_buff data){
                // A null data or any change type other than Remove leaves the effect in place.
-               if(null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if(null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                    removeEffect();
                }
            }
@@ -59,7 +57,7 @@ namespace outScript.buff
            public void OnHurt (battle_buff data){
                // The effect is attached only for Trigger changes, so other hurt events leave the
                // visual alone.
-               if (null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if (null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                    // The effect follows _hero.transform, so it moves with the unit.
                    _hero.StartCoroutine(_addBuffEffectToFollow(true, _hero.transform));
                }

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -54,7 +52,7 @@ namespace outScript.buff
            public void OnTurnEnd (bool myTurn, battle_buff data){
                // On Remove the head icon is cleared before _removeSelf; every other turn end,
                // including null data, goes to the base turn-end handling.
-               if(null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if(null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                    // The head icon list is keyed by the config BuffId as a string.
                    _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                    _removeSelf();

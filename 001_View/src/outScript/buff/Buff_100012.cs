@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -27,7 +25,7 @@ namespace outScript.buff
                // The base after-move handling runs before the removal check, so it still happens
                // on the last move.
                _afterMove(data);
-               if(null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if(null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                    _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                    _removeSelf();
                 }
@@ -56,7 +54,7 @@ namespace outScript.buff
            public void OnTurnEnd (bool myTurn, battle_buff data){
                // Only the owner's own turn end can remove it; the opponent's turn end is ignored
                // even when marked Remove.
-               if(myTurn && null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if(myTurn && null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     // The base turn-end handling runs only on removal here, and before the head
                     // icon is cleared.
                     _onTurnEnd(myTurn, data);

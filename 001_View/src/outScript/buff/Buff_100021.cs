@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -52,7 +50,7 @@ namespace outScript.buff
            /// Remove change clears the buff.
            /// </summary>
            public void OnTurnBegin (bool myTurn, battle_buff data){
-               if (null != data && data.changeType == battle_buff.ChangeType.Remove){
+               if (null != data && data.changeType == battle_buff.ChangeType.REMOVE){
                     // The head icon is cleared before _removeSelf, so no icon is left behind for
                     // the removed buff.
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
@@ -61,7 +59,7 @@ namespace outScript.buff
            }
            public void OnTurnEnd (bool myTurn, battle_buff data){
                // Same removal as at turn begin; a null data or a non-Remove change keeps the buff.
-               if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                     _removeSelf();
                 }

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -66,14 +64,14 @@ namespace outScript.buff
            public void OnTurnBegin (bool myTurn, battle_buff data){
                // Removal is checked at both turn begin and turn end; whichever first gets Remove
                // clears the icon and the buff.
-               if (null != data && data.changeType == battle_buff.ChangeType.Remove){
+               if (null != data && data.changeType == battle_buff.ChangeType.REMOVE){
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                    _removeSelf();
                 }
            }
            public void OnTurnEnd (bool myTurn, battle_buff data){
                // A null data or a non-Remove change keeps the buff.
-               if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                     _removeSelf();
                 }

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -22,12 +20,12 @@ namespace outScript.buff
            }
            #region IBuff implementation
            public void AfterAttack (bool myTurn, common.battle_buff data){
-                if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+                if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 1.1f));
                 }
            }
            public void AfterMove (bool myTurn, common.battle_buff data){
-                if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+                if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 1.1f));
                 }
            }
@@ -55,7 +53,7 @@ namespace outScript.buff
            public void OnHurt (battle_buff data){
                // Every event uses the same Trigger check, so each Trigger change plays one
                // 1.1-second effect.
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 1.1f));
                 }
            }
@@ -66,12 +64,12 @@ namespace outScript.buff
            /// Turn events only show the effect; this buff never removes itself from a turn event.
            /// </summary>
            public void OnTurnBegin (bool myTurn, battle_buff data){
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 1.1f));
                 }
            }
            public void OnTurnEnd (bool myTurn, battle_buff data){
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 1.1f));
                 }
            }

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -31,7 +29,7 @@ namespace outScript.buff
            }
            public void AfterMove (bool myTurn, common.battle_buff data){
                // A null data or any change other than Trigger applies no damage.
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                    // Damage is applied before _showFlag is set and before the effects are spawned.
                    _hero.OnHurt(data.buff_delta_hero, null, DamageType.DiDang);
                    _showFlag = true;
@@ -58,7 +56,7 @@ namespace outScript.buff
            public void OnHurt (battle_buff data){
                // Same trigger handling as AfterMove: DiDang damage, a one-time following effect,
                // then a burst.
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                    _hero.OnHurt(data.buff_delta_hero, null, DamageType.DiDang);
                    _showFlag = true;
                    if (!triglag) {
@@ -76,12 +74,12 @@ namespace outScript.buff
            public void OnTurnBegin (bool myTurn, battle_buff data){
                 // Remove calls _onRemove directly rather than _removeSelf, and the Trigger check
                 // below still runs afterwards.
-                if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+                if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     _onRemove();
                }
                // Both checks test changeType, so at most one of the two blocks runs for a given
                // data.
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                    _hero.OnHurt(data.buff_delta_hero, null, DamageType.DiDang);
                    _showFlag = true;
                    if (!triglag) {
@@ -94,10 +92,10 @@ namespace outScript.buff
            public void OnTurnEnd (bool myTurn, battle_buff data){
                 // Same as turn begin: Remove runs _onRemove and Trigger applies damage, never both
                 // for one data.
-                if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+                if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     _onRemove();
                }
-               if(null != data && data.changeType == battle_buff.ChangeType.Trigger) {
+               if(null != data && data.changeType == battle_buff.ChangeType.UPDATE) {
                    _hero.OnHurt(data.buff_delta_hero, null, DamageType.DiDang);
                    _showFlag = true;
                    // triglag is never reset, so after _onRemove a later trigger on this instance

@@ -2,8 +2,6 @@ using LSharp.buff;
 using UnityEngine;
 using common;
 using config;
-using com.proto;
-using com.zaldevex.battle;
 using core;
 namespace outScript.buff
 {
@@ -47,7 +45,7 @@ namespace outScript.buff
            }
            public void OnTurnEnd (bool myTurn, battle_buff data){
                // Only a turn end marked Remove clears the shield; a null data keeps it.
-               if (null != data && data.changeType == battle_buff.ChangeType.Remove) {
+               if (null != data && data.changeType == battle_buff.ChangeType.REMOVE) {
                     Debug.Log("Remove buff 100030");
                     // _removeSelf runs without clearing the head icon list first, unlike the
                     // bleeding buffs.

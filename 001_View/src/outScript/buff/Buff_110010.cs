@@ -71,7 +71,7 @@ namespace outScript.buff{
 				// Only an EndTurn change applies the final delta and then removes the buff; any
 				// other change type leaves it active.
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					
 					_applyBuff(data);

@@ -116,7 +116,7 @@ namespace outScript.buff{
 			{
 				_onTurnEnd(myTurn, data);
 				if(null != data 
-					&& data.changeType == common.battle_buff.ChangeType.EndTurn)
+					&& data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{        
 					
 					// EndTurn ends the transformation through the same path as an external

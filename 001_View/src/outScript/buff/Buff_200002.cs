@@ -34,7 +34,7 @@ namespace outScript.buff{
 			/// </summary>
 			public void AfterMove(bool myTurn,battle_buff data){
 				if(null != data 
-					&& common.battle_buff.ChangeType.EndTurn == data.changeType)
+					&& common.battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					Debug.Log("Remove buff 100003");
 					_removeSelf();
@@ -114,7 +114,7 @@ namespace outScript.buff{
 			{
 				if(null != data 
 					&& null != data
-					&& common.battle_buff.ChangeType.EndTurn == data.changeType)
+					&& common.battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					
 					Debug.Log("Remove buff 100003");
@@ -145,7 +145,7 @@ namespace outScript.buff{
 			{
 				// This calls the turn-begin helper from the turn-end hook.
 				_onTurnBegin(myTurn, data);
-				if(null != data && data.changeType == battle_buff.ChangeType.EndTurn)
+				if(null != data && data.changeType == battle_buff.ChangeType.REMOVE)
 				{        
 					Debug.Log("Remove buff 100003");
 					_removeSelf();

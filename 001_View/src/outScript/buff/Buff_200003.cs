@@ -37,7 +37,7 @@ namespace outScript.buff{
 				_hero.StartCoroutine(_spawn_effect_auto(_buffAddEffectName,_hero.transform.position, 0.5f));
 				// The damage above is applied before this null check, so a null data fails before
 				// reaching it.
-				if(null != data && data.changeType == common.battle_buff.ChangeType.EndTurn)
+				if(null != data && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{        
 
 					Debug.Log("Remove buff 100029");
@@ -96,7 +96,7 @@ namespace outScript.buff{
 					_hero.OnHurt(data.buff_delta_hero, null, common.DamageType.PuTong);
 				}
 				_hero.StartCoroutine(_spawn_effect_auto(_buffAddEffectName,_hero.transform.position, 0.5f));
-				if(null != data && data.changeType == common.battle_buff.ChangeType.EndTurn)
+				if(null != data && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{        
 					
 					Debug.Log("Remove buff 100029");
@@ -120,7 +120,7 @@ namespace outScript.buff{
 			
 			public void OnTurnEnd(bool myTurn ,battle_buff data)
 			{
-				if(null != data && data.changeType == common.battle_buff.ChangeType.EndTurn)
+				if(null != data && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{        
 					
 					Debug.Log("Remove buff 100029");

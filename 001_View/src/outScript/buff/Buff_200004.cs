@@ -30,7 +30,7 @@ namespace outScript.buff{
 			private void RemoveEffect(battle_buff data)
 			{
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					Debug.Log("AfterMoveRemove buff 100004");
 					// removeFlage makes the absorbed delta apply at most once, even when several
@@ -137,7 +137,7 @@ namespace outScript.buff{
 			public void OnTurnEnd(bool myTurn ,battle_buff data)
 			{
 				if (null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{
 
 					Debug.Log("OnTurnEnd Remove buff 100004");

@@ -66,7 +66,7 @@ namespace outScript.buff{
 
 				// Any change type other than EndTurn leaves the buff in place.
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					
 					// The delta is applied before removal, while _hero and the config are still

@@ -90,7 +90,7 @@ namespace outScript.buff{
 			public void OnTurnEnd(bool myTurn ,battle_buff data)
 			{
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					
 					// The head icon is cleared by id before removal so the buff list matches.

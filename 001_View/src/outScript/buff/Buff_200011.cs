@@ -63,7 +63,7 @@ namespace outScript.buff{
 			{
 				// Only EndTurn removes it; the shield's own visuals rely on the base class.
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{
 
 					Debug.Log("Remove buff 100030");

@@ -55,7 +55,7 @@ namespace outScript.buff{
 			{
 				// data is read without a null check, so this hook expects a non-null data.
 				if(null != data.buff_delta_hero 
-					&& battle_buff.ChangeType.BeAttacked == data.changeType)
+					&& battle_buff.ChangeType.UPDATE == data.changeType)
 				{        
 					
 					_hero.OnHurt(data.buff_delta_hero,null,common.DamageType.PuTong);
@@ -75,7 +75,7 @@ namespace outScript.buff{
 			public void OnTurnEnd(bool myTurn ,battle_buff data)
 			{
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 
 					Debug.Log("Remove buff Buff_300001");

@@ -67,7 +67,7 @@ namespace outScript.buff{
 				_onTurnBegin(myTurn, data);
 				// A dead unit keeps the buff here; removal needs the unit alive and an EndTurn
 				// change.
-				if(_hero.alive && null != data && data.changeType == battle_buff.ChangeType.EndTurn)
+				if(_hero.alive && null != data && data.changeType == battle_buff.ChangeType.REMOVE)
 				{        
 					
 					Debug.Log("Remove Buff_300002");
@@ -83,7 +83,7 @@ namespace outScript.buff{
 				_onTurnEnd(myTurn, data);
 				// Same removal rule as turn begin, so whichever boundary sees EndTurn first
 				// removes it.
-				if(_hero.alive && null != data && data.changeType == battle_buff.ChangeType.EndTurn)
+				if(_hero.alive && null != data && data.changeType == battle_buff.ChangeType.REMOVE)
 				{        
 					Debug.Log("Remove Buff_300002");
 					_hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());

@@ -68,7 +68,7 @@ namespace outScript.buff{
 			{
 				Debug.Log(" Buff_300003 OnTurnBegin(bool myTurn, battle_buff data)" + data);
 				_onTurnBegin(myTurn, data);
-				if(null != data && data.changeType == battle_buff.ChangeType.EndTurn)
+				if(null != data && data.changeType == battle_buff.ChangeType.REMOVE)
 				{        
 
 					_hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
@@ -93,7 +93,7 @@ namespace outScript.buff{
 				_onTurnEnd(myTurn, data);
 				// Either boundary removes the buff on EndTurn, clearing the head icon first.
 				if(null != data 
-					&& battle_buff.ChangeType.EndTurn == data.changeType)
+					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					
 					_hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());

@@ -57,7 +57,7 @@ namespace outScript.buff
                 // which is not checked.
                 if (data != null)
 				{
-					Debug.Log("Buff_300008" + "public void OnHurt(battle_buff data)"+ (data.changeType == common.battle_buff.ChangeType.TurnBegin));
+					Debug.Log("Buff_300008" + "public void OnHurt(battle_buff data)"+ (data.changeType == common.battle_buff.ChangeType.UPDATE));
 					// The damage type comes from the event's string data, so the hit is shown with
 					// the type the event names.
 					common.DamageType damageType = revertToDamageType(data.str_data);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using LSharp.buff;
 
 namespace outScript.buff
 {

@@ -35,7 +35,7 @@ namespace outScript.buff
                 Debug.Log(" public void OnHurt(battle_buff data)buff_300011"+_hero.data.ID + "enter");
 				// Only TurnBegin events with a hero delta are handled; AfterMove, OnHurt,
 				// OnTurnBegin and OnTurnEnd all run this same logic.
-				if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.TurnBegin )
+				if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.UPDATE )
 				{
 					Debug.Log(" public void OnHurt(battle_buff data)buff_300011" + _hero.data.ID +"ap:"+data.buff_delta_hero.current_property.ap);
 					_hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);
@@ -87,7 +87,7 @@ namespace outScript.buff
             public void OnHurt(common.battle_buff data)
             {
                 Debug.Log(" public void OnHurt(battle_buff data)buff_300011"+_hero.data.ID + "enter");
-                if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.TurnBegin )
+                if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.UPDATE )
 				{
 					Debug.Log(" public void OnHurt(battle_buff data)buff_300011" + _hero.data.ID +"ap:"+data.buff_delta_hero.current_property.ap);
 					// The delta is applied whatever its sign; only the effect swap depends on it.
@@ -120,7 +120,7 @@ namespace outScript.buff
             public void OnTurnBegin(bool myTurn, common.battle_buff data)
             {
                 Debug.Log(" public void OnTurnBegin(battle_buff data)buff_300011"+_hero.data.ID + "enter");
-                if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.TurnBegin )
+                if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.UPDATE )
 				{
 					Debug.Log(" public void OnTurnBegin(battle_buff data)buff_300011" + _hero.data.ID + "ap:"+data.buff_delta_hero.current_property.ap);
 					_hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);
@@ -147,7 +147,7 @@ namespace outScript.buff
             public void OnTurnEnd(bool myTurn, common.battle_buff data)
             {
                 Debug.Log(" public void OnTurnEnd(battle_buff data)buff_300011"+ _hero.data.ID + "enter");
-                if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.TurnBegin )
+                if (data != null && data.buff_delta_hero != null && data.changeType == common.battle_buff.ChangeType.UPDATE )
 				{
 					Debug.Log(" public void OnTurnBegin(battle_buff data)buff_300011" + _hero.data.ID +"ap:"+data.buff_delta_hero.current_property.ap);
 					_hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);

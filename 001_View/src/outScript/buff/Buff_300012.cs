@@ -36,7 +36,7 @@ namespace outScript.buff
             public void AfterMove(bool myTurn, common.battle_buff data)
             {
                 // A TurnEnd event removes the head icon and then the buff itself.
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
                 {
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                     _removeSelf();
@@ -84,7 +84,7 @@ namespace outScript.buff
                 
                 // A TurnBegin event swaps in the buff10_yx effect and blocks moving and skills
                 // until the buff is removed.
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnBegin)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.UPDATE)
                 {
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                     this._buffEffectName = "buff10_yx";
@@ -93,7 +93,7 @@ namespace outScript.buff
                 }
                 // Both checks run, but a single event has one changeType, so at most one branch
                 // fires per call.
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
                 {
                     _hero.buffHeadViewMgr.RemoveBuffList(_buffConfig.BuffId.ToString());
                     _removeSelf();

@@ -71,7 +71,7 @@ namespace outScript.buff
             public void OnTurnEnd(bool myTurn, common.battle_buff data)
             {
 				// The buff removes itself only on a TurnEnd event.
-				if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+				if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("Remove buff 100030");
 					_removeSelf();

@@ -52,7 +52,7 @@ namespace outScript.buff
             {
                 // The hit effect plays for 0.7 seconds, and only for TurnBegin events; no stats
                 // change here.
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnBegin)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.UPDATE)
                 {
                     _hero.StartCoroutine(_spawn_effect_auto("buff35_alkszd02", _hero.transform.position, 0.7f));
                 }

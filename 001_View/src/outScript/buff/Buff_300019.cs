@@ -29,7 +29,7 @@ namespace outScript.buff
             public void AfterAttack(bool myTurn, common.battle_buff data)
             {
                 // Each hook reacts only to TurnEnd events; any other changeType is ignored.
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("AfterAttack buff 300005");
 					_hero.StartCoroutine(_RemoveBuffEffect("buff06_ddd", _hero.transform.position, 2));
@@ -38,7 +38,7 @@ namespace outScript.buff
 
             public void AfterMove(bool myTurn, common.battle_buff data)
             {
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("AfterMove buff 300005");
 					_hero.StartCoroutine(_RemoveBuffEffect("buff06_ddd", _hero.transform.position, 2));
@@ -74,7 +74,7 @@ namespace outScript.buff
 
             public void OnHurt(common.battle_buff data)
             {
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("OnHurt buff 300005");
 					// The two coroutines run in parallel, so each one calls _removeSelf about 2
@@ -91,7 +91,7 @@ namespace outScript.buff
 
             public void OnTurnBegin(bool myTurn, common.battle_buff data)
             {
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("OnTurnBegin buff 300005");
 					_hero.StartCoroutine(_RemoveBuffEffect(_buffEffectName, _hero.transform.position, 2));
@@ -101,7 +101,7 @@ namespace outScript.buff
 
             public void OnTurnEnd(bool myTurn, common.battle_buff data)
             {
-                if (data != null && data.changeType == common.battle_buff.ChangeType.TurnEnd)
+                if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("OnTurnEnd buff 300005");
 					_hero.StartCoroutine(_RemoveBuffEffect(_buffEffectName, _hero.transform.position, 2));

@@ -1,0 +1,66 @@
+// Stand-in for NGUI's EventDelegate: a callback held in a list (tween finished, button clicked, value changed),
+// given either as a delegate or, as prefabs store it, as a target component and a method name.
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    public MonoBehaviour target;
+    public string methodName;
+    public bool oneShot;
+    Callback mCallback;
+
+    public EventDelegate() { }
+    public EventDelegate(Callback call) { mCallback = call; }
+    public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
+
+    public bool Execute()
+    {
+        if (mCallback != null) { mCallback(); return true; }
+        if (!target || string.IsNullOrEmpty(methodName)) return false;
+        for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
+                null, System.Type.EmptyTypes, null);
+            if (m != null) { m.Invoke(target, null); return true; }
+        }
+        return false;
+    }
+
+    // Runs every delegate of the list; one-shot delegates are removed after they ran.
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null) return;
+        for (int i = 0; i < list.Count;)
+        {
+            EventDelegate del = list[i];
+            if (del != null)
+            {
+                del.Execute();
+                if (i >= list.Count) break;
+                if (list[i] != del) continue;
+                if (del.oneShot) { list.RemoveAt(i); continue; }
+            }
+            ++i;
+        }
+    }
+
+    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
+    {
+        list.Clear();
+        EventDelegate del = new EventDelegate(callback);
+        list.Add(del);
+        return del;
+    }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    {
+        foreach (EventDelegate d in list) if (d != null && d.mCallback != null && d.mCallback == callback) return d;
+        EventDelegate del = new EventDelegate(callback) { oneShot = oneShot };
+        list.Add(del);
+        return del;
+    }
+}

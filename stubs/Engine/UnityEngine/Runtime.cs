@@ -1,0 +1,155 @@
+// Stand-in for Unity's runtime services (Application, PlayerPrefs, Input, SceneManager, EventSystems, UnityEvent)
+// and EngineHost: the few calls by which the host program plays the part of the Unity player.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, WebGLPlayer }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
+        public static bool isPlaying { get { return true; } }
+        public static string persistentDataPath { get; internal set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+        public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
+        public static AsyncOperation LoadLevelAsync(string levelName) { return SceneManager.LoadSceneAsync(levelName); }
+    }
+
+    public static class Input
+    {
+        public static Vector3 mousePosition { get; internal set; }
+    }
+
+    // Kept as JSON in <persistentDataPath>/PlayerPrefs.json, written on every change.
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, object> values;
+        static string loadedFrom;
+
+        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); } }
+
+        static Dictionary<string, object> Values
+        {
+            get
+            {
+                if (values == null || loadedFrom != FilePath)
+                {
+                    loadedFrom = FilePath;
+                    values = File.Exists(loadedFrom)
+                        ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(loadedFrom))
+                        : new Dictionary<string, object>();
+                }
+                return values;
+            }
+        }
+
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out object v) && v is long l ? (int)l : defaultValue; }
+        public static float GetFloat(string key, float defaultValue) { return Values.TryGetValue(key, out object v) && v is double d ? (float)d : defaultValue; }
+        public static void SetString(string key, string value) { Values[key] = value; Save(); }
+        public static void SetInt(string key, int value) { Values[key] = (long)value; Save(); }
+        public static void SetFloat(string key, float value) { Values[key] = (double)value; Save(); }
+        public static void DeleteAll() { Values.Clear(); Save(); }
+
+        public static void Save()
+        {
+            Directory.CreateDirectory(Application.persistentDataPath);
+            File.WriteAllText(FilePath, JsonConvert.SerializeObject(Values, Formatting.Indented));
+        }
+    }
+
+    public static class EngineHost
+    {
+        // The folder Resources.Load reads (001_View/Resources, copied beside the program).
+        public static string resourcesRoot { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+        public static string persistentDataPath { get { return Application.persistentDataPath; } set { Application.persistentDataPath = value; } }
+        public static RuntimePlatform platform { get { return Application.platform; } set { Application.platform = value; } }
+
+        // The scene table: SceneManager.LoadScene(sceneName) makes one root object from each view (the view's name).
+        public static void RegisterScene(string sceneName, params string[] rootViewPaths) { Loop.scenes[sceneName] = rootViewPaths; }
+
+        // One frame: pending scene loads, Start, FixedUpdate, Update, coroutines, LateUpdate, end of frame, Destroy.
+        public static void Frame(float deltaTime) { Loop.Frame(deltaTime); }
+
+        public static IEnumerable<GameObject> Roots { get { return Loop.roots.ToArray(); } }
+
+        // Exceptions thrown by game code inside messages and coroutines (logged and swallowed, as Unity does).
+        public static IList<Exception> Errors { get { return Loop.errors; } }
+
+        // "Root/Child/..." by names over the live objects, inactive ones included; where names repeat, active ones first.
+        public static GameObject Find(string path)
+        {
+            string[] parts = path.Split('/');
+            foreach (GameObject root in Loop.roots.OrderBy(g => g.activeInHierarchy ? 0 : 1).ToArray())
+                if (root.name == parts[0])
+                {
+                    GameObject found = Find(root.transform, parts, 1);
+                    if (found != null) return found;
+                }
+            return null;
+        }
+
+        static GameObject Find(Transform t, string[] parts, int i)
+        {
+            if (i == parts.Length) return t.gameObject;
+            foreach (Transform c in t.children.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray())
+                if (c.name == parts[i])
+                {
+                    GameObject found = Find(c, parts, i + 1);
+                    if (found != null) return found;
+                }
+            return null;
+        }
+
+        public static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
+
+        // Destroys every live object (DontDestroyOnLoad ones too) and drops pending loads: a fresh player for the next run.
+        public static void Reset() { Loop.Reset(); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        // Like Unity, the load completes at the start of the next frame.
+        public static void LoadScene(string sceneName) { Loop.LoadScene(sceneName); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return Loop.LoadScene(sceneName); }
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) { listeners.Add(call); }
+        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        public GameObject pointerEnter { get; set; }
+        public Vector2 position { get; set; }
+    }
+
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler { void OnEndDrag(PointerEventData eventData); }
+}
