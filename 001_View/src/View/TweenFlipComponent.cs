@@ -18,7 +18,11 @@ namespace View
         {
             StopAllCoroutines();
             transform.localScale = Vector3.one;
-            _Show(transform.GetChild(1).gameObject);
+            int i = 0;
+            foreach (Transform child in transform)
+            {
+                NGUITools.SetActive(child.gameObject, i++ == 0);
+            }
         }
 
         public void ClickUIButton(GameObject face)

@@ -39,8 +39,6 @@ public abstract class UITweener : MonoBehaviour
         get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
     }
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
     void Start() { Update(); }
 
     void Update()

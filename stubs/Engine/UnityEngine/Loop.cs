@@ -69,7 +69,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, string[]> scenes = new Dictionary<string, string[]>();
         static readonly List<KeyValuePair<string, AsyncOperation>> sceneLoads = new List<KeyValuePair<string, AsyncOperation>>();
         internal static readonly List<Exception> errors = new List<Exception>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static float fixedTime;
 
         // ---- messages ----
@@ -77,7 +77,7 @@ namespace UnityEngine
         // A method by name with the given parameter count, on the type or its base classes, any access.
         internal static MethodInfo FindMethod(Type type, string name, int args)
         {
-            string key = type.FullName + ":" + name + ":" + args;
+            var key = (type, name, args);
             if (methods.TryGetValue(key, out MethodInfo m)) return m;
             for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
@@ -308,7 +308,7 @@ namespace UnityEngine
         }
 
         // Copies a component's fields: serialized fields (and every field of the engine's own types) fully, with
-        // lists/arrays copied; the other fields only when they hold plain values or engine objects (so fresh
+        // lists/arrays copied, dictionaries left to the copy's initializer; the other fields only when they hold plain values or engine objects (so fresh
         // containers made by field initializers are not shared). Objects inside the copied tree are remapped.
         static void CopyFields(Component src, Component dst, Dictionary<object, object> map)
         {
@@ -323,7 +323,7 @@ namespace UnityEngine
                     if (full) f.SetValue(dst, CopyList(list, map));
                 }
                 else if (v == null || v is string || v.GetType().IsValueType || v is Object) f.SetValue(dst, Remap(v, map));
-                else if (full) f.SetValue(dst, v);
+                else if (full && !(v is IDictionary)) f.SetValue(dst, v); // Unity saves no dictionary: the copy keeps its own
             }
         }
 
@@ -409,7 +409,7 @@ namespace UnityEngine
 
         internal static AsyncOperation LoadScene(string name)
         {
-            AsyncOperation op = new AsyncOperation();
+            AsyncOperation op = new AsyncOperation { progress = 0.9f }; // the loading part is instant; activation waits
             sceneLoads.Add(new KeyValuePair<string, AsyncOperation>(name, op));
             return op;
         }
@@ -419,7 +419,7 @@ namespace UnityEngine
         {
             foreach (KeyValuePair<string, AsyncOperation> kv in sceneLoads.ToArray())
             {
-                if (!kv.Value.allowSceneActivation) { kv.Value.progress = 0.9f; continue; }
+                if (!kv.Value.allowSceneActivation) continue;
                 sceneLoads.Remove(kv);
                 foreach (GameObject go in roots.ToArray()) if (!go.keep) DestroyNow(go);
                 if (!scenes.TryGetValue(kv.Key, out string[] views)) Debug.LogError("Scene '" + kv.Key + "' is not in the scene table");

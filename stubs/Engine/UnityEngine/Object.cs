@@ -283,6 +283,7 @@ namespace UnityEngine
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {
+            if (ReferenceEquals(parent, parentT)) return;
             Vector3 wp = position, wsc = lossyScale;
             Quaternion wr = rotation;
             if (parentT != null) parentT.children.Remove(this); else Loop.roots.Remove(go);

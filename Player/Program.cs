@@ -1,0 +1,74 @@
+// The host program: what the Unity player does for this game and no more. It registers the scene table, sets the
+// persistent data folder and the platform, loads the start scene and runs the frame loop. Standard input is the
+// player's hand: "tap <path>", "type <path> <text>", "wait <seconds>", "screen", "quit".
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+static class Program
+{
+    const float FrameTime = 1f / 30f;
+    static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle" };
+
+    static void Main(string[] args)
+    {
+        EngineHost.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData");
+        Directory.CreateDirectory(EngineHost.persistentDataPath);
+        EngineHost.platform = RuntimePlatform.Android;
+        _ = typeof(Game).Assembly; // loads the game scripts before the first scene
+        foreach (string scene in Scenes)
+            EngineHost.RegisterScene(scene, "Scene/" + scene);
+        EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
+        SceneManager.LoadScene(Scenes[0]);
+
+        var hand = new BlockingCollection<string>();
+        new Thread(() => { string line; while ((line = Console.ReadLine()) != null) hand.Add(line); }) { IsBackground = true }.Start();
+        float waitUntil = 0;
+        while (true)
+        {
+            EngineHost.Frame(FrameTime);
+            Thread.Sleep((int)(FrameTime * 1000));
+            if (Time.time < waitUntil || !hand.TryTake(out string command))
+                continue;
+            string[] parts = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0)
+                continue;
+            switch (parts[0])
+            {
+                case "tap":
+                    Console.WriteLine(parts.Length > 1 && UICamera.Tap(EngineHost.Find(parts[1])) ? "tapped " + parts[1] : "cannot tap " + command);
+                    break;
+                case "type":
+                    Console.WriteLine(parts.Length > 2 && UICamera.Type(EngineHost.Find(parts[1]), parts[2]) ? "typed " + parts[1] : "cannot type " + command);
+                    break;
+                case "wait":
+                    waitUntil = Time.time + float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture);
+                    break;
+                case "screen":
+                    Screen();
+                    break;
+                case "quit":
+                    return;
+                default:
+                    Console.WriteLine("unknown command: " + command);
+                    break;
+            }
+        }
+    }
+
+    // The path and text of every active label, and the sprite name of every active sprite.
+    static void Screen()
+    {
+        foreach (GameObject root in EngineHost.Roots)
+        {
+            foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
+                Console.WriteLine("label  " + EngineHost.PathOf(label.transform) + " = " + label.text);
+            foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>())
+                Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
+        }
+        Console.WriteLine("end of screen");
+    }
+}
