@@ -51,16 +51,17 @@ namespace GameServer
             RegisterBattle();
         }
 
-        // Account login; a social login (token set) names its account by the token and creates it on first use.
-        // A wrong password or unknown account fails with detailCode AuthFailed (the client's code_check_failed).
+        // Account login; a social login (token set) names its account by the token's user id and creates it on first use.
+        // A wrong password or unknown account fails with detailCode AuthFailed.
         IExtensible VerifyAccount(auth_request r)
         {
             bool social = !string.IsNullOrEmpty(r.token);
+            string name = social ? "fb" + System.Text.Json.JsonDocument.Parse(r.token).RootElement.GetProperty("user_id").GetString() : r.account;
             Store.Account account;
-            store.accounts.TryGetValue(social ? r.token : r.account, out account);
+            store.accounts.TryGetValue(name, out account);
             if (social && account == null)
             {
-                account = store.Register(r.token, "");
+                account = store.Register(name, "");
             }
             auth_response res = new auth_response();
             res.err_code = Code(account != null && (social || string.Equals(account.pwd, r.pwd, StringComparison.OrdinalIgnoreCase)));

@@ -95,7 +95,7 @@ namespace View
             PlayerPrefs.DeleteAll();
             CommonDefines.ResetLanguage();
             SingletonObject<Game>.instance.chatMessage.CleanMessageRecord();
-            if (!SingletonObject<Game>.instance.enableFaceBook)
+            if (SingletonObject<Game>.instance.enableFaceBook)
             {
                 SingletonObject<Game>.instance.facebookLogin.Logout();
             }

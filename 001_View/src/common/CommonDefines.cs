@@ -147,7 +147,7 @@ namespace common
 
         public static class Config
         {
-            public const string CONFIG_JSON_PATH = "Config/config";
+            public const string CONFIG_JSON_PATH = "Common/config";
         }
 
         public static class Effect

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// The game as Player/Program.cs starts it (scene table, start scene, frame loop, the hand), against the
+    /// server stand-in on free loopback ports. The engine is static: one harness at a time.
+    /// </summary>
+    sealed class Harness : IDisposable
+    {
+        const float FrameTime = 1f / 30f;
+        static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle" };
+        public const string Page = "UIRoot/GameStartAndroidPage/";
+
+        readonly IDisposable server;
+        readonly short httpPort;
+        public readonly string dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+
+        public Harness()
+        {
+            System.Random random = new System.Random();
+            for (int tries = 0; server == null; tries++)
+            {
+                // the client parses the port as Int16
+                httpPort = (short)random.Next(20000, 32000);
+                try { server = GameServer.Server.Start(httpPort, httpPort + 1); }
+                catch (Exception) when (tries < 20) { }
+            }
+            Launch();
+        }
+
+        /// <summary>A fresh player on the same persistent data (a relaunch of the app).</summary>
+        public void Launch()
+        {
+            EngineHost.Reset();
+            EngineHost.resourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+            EngineHost.persistentDataPath = dataPath;
+            Directory.CreateDirectory(dataPath);
+            EngineHost.platform = RuntimePlatform.Android;
+            foreach (string scene in Scenes)
+                EngineHost.RegisterScene(scene, "Scene/" + scene);
+            EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]);
+            SceneManager.LoadScene(Scenes[0]);
+            RunFrames(1);
+        }
+
+        public void RunFrames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                EngineHost.Frame(FrameTime);
+                // every Game (a forced re-login makes a new one) talks to this test's server; it connects on a tap only
+                if (Game.instance)
+                    Game.instance.netObject.port = httpPort;
+                Thread.Sleep(4); // lets the socket and the server threads answer in step with the frames
+            }
+        }
+
+        /// <summary>Runs frames until the condition holds or the game time is up; returns the condition.</summary>
+        public bool RunUntil(Func<bool> condition, float seconds)
+        {
+            for (float t = 0; t < seconds && !condition(); t += FrameTime)
+                RunFrames(1);
+            return condition();
+        }
+
+        public void Tap(string path)
+        {
+            Assert.True(UICamera.Tap(EngineHost.Find(path)), "cannot tap " + path);
+            RunFrames(1);
+        }
+
+        public void Type(string path, string text)
+        {
+            Assert.True(UICamera.Type(EngineHost.Find(path), text), "cannot type " + path);
+        }
+
+        public string Label(string path)
+        {
+            GameObject go = EngineHost.Find(path);
+            return go && go.activeInHierarchy ? go.GetComponent<UILabel>().text : null;
+        }
+
+        public bool Active(string path)
+        {
+            GameObject go = EngineHost.Find(path);
+            return go && go.activeInHierarchy;
+        }
+
+        /// <summary>The floating prompts (PromptInfoPage's HUD texts) now shown.</summary>
+        public IEnumerable<string> Prompts
+        {
+            get { return EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<HUDText>()).SelectMany(h => h.GetComponentsInChildren<UILabel>()).Select(l => l.text); }
+        }
+
+        public bool AtStart() { return RunUntil(() => Active(Page + "startArea"), 10); }
+
+        public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 20); }
+
+        public void Dispose()
+        {
+            EngineHost.Reset();
+            server.Dispose();
+            try { Directory.Delete(dataPath, true); } catch (IOException) { }
+        }
+    }
+}

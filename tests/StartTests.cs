@@ -1,0 +1,244 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using View;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 5's jobs J1-J8 and the login checks, played with the hand on the start scene and the hub.</summary>
+    public class StartTests
+    {
+        const string P = Harness.Page;
+
+        static void Login(Harness h, string name, string password)
+        {
+            h.Tap(P + "startArea");
+            h.Tap(P + "chooseLoginPage/registerButton");
+            h.Type(P + "loginPage/username", name);
+            h.Type(P + "loginPage/password", password);
+            h.Tap(P + "loginPage/login");
+        }
+
+        [Fact]
+        public void J1_LaunchUpdatesResourcesThenShowsTapToStart()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Assert.True(h.Active(P + "markStart"));
+                Assert.False(h.Active(P + "versionUpdatePage"));
+                Assert.True(h.Active(P + "resetButton"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J2_AccountLoginReachesHubAndIsRememberedForAutoLogin()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Login(h, "tester", "tester123");
+                Assert.True(h.AtHub());
+                Assert.Equal("tester", PlayerPrefs.GetString("Username"));
+
+                h.Launch();
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                Assert.False(h.Active(P + "chooseLoginPage"));
+                Assert.True(h.AtHub());
+                Assert.Equal("Tester", h.Label("HomePage/nickname"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J3_RegisterNewAccountReachesHub()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/registerButton");
+                h.Tap(P + "loginPage/registerPageButton");
+                h.Type(P + "registerPage/registerUsername", "newcomer");
+                h.Type(P + "registerPage/registerPassword", "secret12");
+                h.Type(P + "registerPage/registerConfirmPassword", "secret12");
+                h.Tap(P + "registerPage/register");
+                Assert.True(h.AtHub());
+                Assert.Equal("newcomer", h.Label("HomePage/nickname"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J4_GuestAccountIsShownThenLogsIn()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/guestButton");
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(P + "visitorPage/guestUsername")), 10));
+                string account = h.Label(P + "visitorPage/guestUsername");
+                Assert.NotEmpty(h.Label(P + "visitorPage/guestPassword"));
+                h.Tap(P + "visitorPage/guestConfirmButton");
+                Assert.True(h.AtHub());
+                Assert.Equal(account, h.Label("HomePage/nickname"));
+                Assert.Equal(account, PlayerPrefs.GetString("Username"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J5_FacebookSignInReachesHubAndResetSignsOut()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Assert.True(Game.instance.enableFaceBook);
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/facebookButton");
+                Assert.True(h.AtHub());
+                Assert.Equal((int)common.game_channel.FACEBOOK, PlayerPrefs.GetInt("chanel"));
+                Assert.Contains("access_token", PlayerPrefs.GetString("token"));
+
+                h.Launch();
+                Assert.True(h.AtStart());
+                h.Tap(P + "resetButton");
+                Assert.False(Facebook.Unity.FB.IsLoggedIn);
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J6_ResetClearsSavedLoginAndLocalData()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Login(h, "tester", "tester123");
+                Assert.True(h.AtHub());
+                h.Launch();
+                string chat = Path.Combine(h.dataPath, "chatMessage.dat");
+                Assert.True(File.Exists(chat));
+                Assert.True(h.AtStart());
+
+                h.Tap(P + "resetButton");
+                Assert.Equal("", PlayerPrefs.GetString("Username"));
+                Assert.DoesNotContain("tester", File.ReadAllText(Path.Combine(h.dataPath, "PlayerPrefs.json")));
+                Assert.False(File.Exists(chat));
+                h.Tap(P + "startArea");
+                h.RunFrames(10);
+                Assert.True(h.Active(P + "chooseLoginPage"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J7_FatalErrorWindowForcesFreshLogin()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Login(h, "tester", "tester123");
+                Assert.True(h.AtHub());
+                Game old = Game.instance;
+
+                PromptInfoPage.instance.ShowWindowPrompt("fatal");
+                Assert.Equal("fatal", h.Label("Game/PromptInfoPage/windowPromptParent/promptLabel"));
+                h.Tap("Game/PromptInfoPage/windowPromptParent/CloseButton");
+                Assert.True(h.AtStart());
+                Assert.False(old);
+                Assert.True(Game.instance);
+                Assert.Null(EngineHost.Find("HomePage"));
+
+                h.Tap(P + "startArea");
+                Assert.True(h.AtHub());
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J8_HubShowsPlayerStatsAndEachMenuButtonCentresItsSection()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Login(h, "tester", "tester123");
+                Assert.True(h.AtHub());
+                Assert.Equal("Tester", h.Label("HomePage/nickname"));
+                Assert.Equal("5000", h.Label("HomePage/gold"));
+                Assert.Equal("200", h.Label("HomePage/diamond"));
+                Assert.Equal("100", h.Label("HomePage/cup"));
+                Assert.Equal(Game.instance.configObject.Medal[1].Icon, EngineHost.Find("HomePage/badgeIcon").GetComponent<UISprite>().spriteName);
+                Assert.NotEmpty(Game.instance.configObject.Medal[1].Icon);
+
+                HomePage home = HomePage.instance;
+                foreach (int i in new[] { 0, 1, 3, 4, 2 })
+                {
+                    h.Tap("HomePage/menuButtons/" + i);
+                    h.RunFrames(10);
+                    Assert.Equal(i.ToString(), home.centerObj.centeredObject.name);
+                    for (int j = 0; j < 5; j++)
+                        Assert.Equal(i == j, home.menuInfoList[j].transform.GetChild(0).gameObject.activeInHierarchy);
+                    Assert.Equal("button_bg2", home.menuButtonList[i].bg.spriteName);
+                }
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void LoginChecksEmptyFieldAndPatternsAndWrongPassword()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/registerButton");
+                foreach (var c in new[] { ("", "tester123", "TipPage_100035"), ("te$ter", "tester123", "TipPage_100036"), ("tester", "pass word", "TipPage_100037") })
+                {
+                    h.Type(P + "loginPage/username", c.Item1);
+                    h.Type(P + "loginPage/password", c.Item2);
+                    h.Tap(P + "loginPage/login");
+                    Assert.Equal(c.Item3, h.Label(P + "loginPage/errorLabel"));
+                    Assert.False(h.Active(P + "loadingPage"));
+                }
+
+                h.Type(P + "loginPage/username", "tester");
+                h.Type(P + "loginPage/password", "wrong123");
+                h.Tap(P + "loginPage/login");
+                Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100043"), 10));
+                Assert.False(h.Active(P + "loadingPage"));
+                Assert.Equal("", PlayerPrefs.GetString("Password"));
+                Assert.Null(EngineHost.Find("HomePage"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void RegisterChecksConfirmationAndTakenAccount()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/registerButton");
+                h.Tap(P + "loginPage/registerPageButton");
+                h.Type(P + "registerPage/registerUsername", "tester");
+                h.Type(P + "registerPage/registerPassword", "secret12");
+                h.Type(P + "registerPage/registerConfirmPassword", "secret13");
+                h.Tap(P + "registerPage/register");
+                Assert.Equal("TipPage_100038", h.Label(P + "registerPage/registerErrorLabel"));
+
+                h.Type(P + "registerPage/registerConfirmPassword", "secret12");
+                h.Tap(P + "registerPage/register");
+                Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100021"), 10));
+                Assert.False(h.Active(P + "loadingPage"));
+                Assert.Null(EngineHost.Find("HomePage"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+    }
+}
