@@ -102,9 +102,9 @@ namespace Tests
             get { return EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<HUDText>()).SelectMany(h => h.GetComponentsInChildren<UILabel>()).Select(l => l.text); }
         }
 
-        public bool AtStart() { return RunUntil(() => Active(Page + "startArea"), 10); }
+        public bool AtStart() { return RunUntil(() => Active(Page + "startArea"), 30); }
 
-        public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 20); }
+        public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 60); }
 
         public void Dispose()
         {

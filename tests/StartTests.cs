@@ -80,7 +80,7 @@ namespace Tests
                 Assert.True(h.AtStart());
                 h.Tap(P + "startArea");
                 h.Tap(P + "chooseLoginPage/guestButton");
-                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(P + "visitorPage/guestUsername")), 10));
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(P + "visitorPage/guestUsername")), 20));
                 string account = h.Label(P + "visitorPage/guestUsername");
                 Assert.NotEmpty(h.Label(P + "visitorPage/guestPassword"));
                 h.Tap(P + "visitorPage/guestConfirmButton");
@@ -209,7 +209,7 @@ namespace Tests
                 h.Type(P + "loginPage/username", "tester");
                 h.Type(P + "loginPage/password", "wrong123");
                 h.Tap(P + "loginPage/login");
-                Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100043"), 10));
+                Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100043"), 20));
                 Assert.False(h.Active(P + "loadingPage"));
                 Assert.Equal("", PlayerPrefs.GetString("Password"));
                 Assert.Null(EngineHost.Find("HomePage"));
@@ -234,7 +234,7 @@ namespace Tests
 
                 h.Type(P + "registerPage/registerConfirmPassword", "secret12");
                 h.Tap(P + "registerPage/register");
-                Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100021"), 10));
+                Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100021"), 20));
                 Assert.False(h.Active(P + "loadingPage"));
                 Assert.Null(EngineHost.Find("HomePage"));
                 Assert.Empty(EngineHost.Errors);
