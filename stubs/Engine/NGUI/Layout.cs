@@ -156,7 +156,6 @@ public class UIWrapContent : MonoBehaviour
 
     public int itemSize = 100;
     public int minIndex;
-    public int maxIndex;
     public OnInitializeItem onInitializeItem;
 
     void Start() { SortBasedOnScrollMovement(); }
