@@ -8,21 +8,27 @@ using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-static class Program
+public static class Program
 {
     const float FrameTime = 1f / 30f;
     static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle" };
 
-    static void Main(string[] args)
+    // What the player does at launch: data folder, platform, scene table, the start scene (loaded at the next frame).
+    public static void Launch(string persistentDataPath)
     {
-        EngineHost.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData");
-        Directory.CreateDirectory(EngineHost.persistentDataPath);
+        EngineHost.persistentDataPath = persistentDataPath;
+        Directory.CreateDirectory(persistentDataPath);
         EngineHost.platform = RuntimePlatform.Android;
         _ = typeof(Game).Assembly; // loads the game scripts before the first scene
         foreach (string scene in Scenes)
             EngineHost.RegisterScene(scene, "Scene/" + scene);
         EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
         SceneManager.LoadScene(Scenes[0]);
+    }
+
+    static void Main(string[] args)
+    {
+        Launch(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData"));
 
         var hand = new BlockingCollection<string>();
         new Thread(() => { string line; while ((line = Console.ReadLine()) != null) hand.Add(line); }) { IsBackground = true }.Start();

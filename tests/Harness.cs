@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,13 +11,12 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The game as Player/Program.cs starts it (scene table, start scene, frame loop, the hand), against the
+    /// The game as Player/Program.cs launches it, with the frame loop and the hand, against the
     /// server stand-in on free loopback ports. The engine is static: one harness at a time.
     /// </summary>
     sealed class Harness : IDisposable
     {
         const float FrameTime = 1f / 30f;
-        static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle" };
         public const string Page = "UIRoot/GameStartAndroidPage/";
 
         readonly IDisposable server;
@@ -42,14 +40,7 @@ namespace Tests
         public void Launch()
         {
             EngineHost.Reset();
-            EngineHost.resourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
-            EngineHost.persistentDataPath = dataPath;
-            Directory.CreateDirectory(dataPath);
-            EngineHost.platform = RuntimePlatform.Android;
-            foreach (string scene in Scenes)
-                EngineHost.RegisterScene(scene, "Scene/" + scene);
-            EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]);
-            SceneManager.LoadScene(Scenes[0]);
+            Program.Launch(dataPath);
             RunFrames(1);
         }
 

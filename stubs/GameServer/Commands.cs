@@ -231,8 +231,9 @@ namespace GameServer
             }
             res.miss_skill.AddRange(source.select_skills.Where(id => !_player.skills.Exists(s => s.ID == id)));
             res.team.select_skills.AddRange(source.select_skills);
-            res.err_code = Code(res.miss_hero.Count == 0 && res.miss_skill.Count == 0);
-            if (res.miss_hero.Count == 0 && res.miss_skill.Count == 0)
+            bool complete = res.miss_hero.Count == 0 && res.miss_skill.Count == 0;
+            res.err_code = Code(complete);
+            if (complete)
             {
                 _player.select_teams[r.team_id] = res.team;
             }

@@ -101,10 +101,7 @@ public class UIToggle : MonoBehaviour
         if (state && group != 0)
             foreach (UIToggle t in list.ToArray()) if (t != this && t.group == group) t.Set(false);
         mIsActive = state;
-        UIToggle before = current;
-        current = this;
-        EventDelegate.Execute(onChange);
-        current = before;
+        EventDelegate.Execute(onChange, ref current, this);
     }
 }
 
@@ -122,10 +119,7 @@ public class UIProgressBar : MonoBehaviour
             float val = Mathf.Clamp01(value);
             if (mValue == val) return;
             mValue = val;
-            UIProgressBar before = current;
-            current = this;
-            EventDelegate.Execute(onChange);
-            current = before;
+            EventDelegate.Execute(onChange, ref current, this);
         }
     }
 }
@@ -152,19 +146,13 @@ public class UIInput : MonoBehaviour
             if (mValue == value) return;
             mValue = value;
             if (label != null) label.text = value;
-            UIInput before = current;
-            current = this;
-            EventDelegate.Execute(onChange);
-            current = before;
+            EventDelegate.Execute(onChange, ref current, this);
         }
     }
 
     public void Submit()
     {
-        UIInput before = current;
-        current = this;
-        EventDelegate.Execute(onSubmit);
-        current = before;
+        EventDelegate.Execute(onSubmit, ref current, this);
     }
 }
 
@@ -183,10 +171,7 @@ public class UIPopupList : MonoBehaviour
         {
             if (mSelectedItem == value) return;
             mSelectedItem = value;
-            UIPopupList before = current;
-            current = this;
-            EventDelegate.Execute(onChange);
-            current = before;
+            EventDelegate.Execute(onChange, ref current, this);
         }
     }
 

@@ -31,6 +31,15 @@ public class EventDelegate
     }
 
     // Runs every delegate of the list; one-shot delegates are removed after they ran.
+    // Runs the list with the sender as its control's static current, as NGUI does, then puts the old current back.
+    internal static void Execute<T>(List<EventDelegate> list, ref T current, T sender)
+    {
+        T before = current;
+        current = sender;
+        Execute(list);
+        current = before;
+    }
+
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;

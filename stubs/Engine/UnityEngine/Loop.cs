@@ -146,25 +146,24 @@ namespace UnityEngine
         internal static void Refresh(GameObject go)
         {
             if (go.asset || go.destroyed) return;
-            List<GameObject> all = new List<GameObject>();
-            Walk(go.transform, all);
-            foreach (GameObject g in all)
+            foreach (GameObject g in Tree(go.transform))
                 foreach (Component c in g.components.ToArray())
                     if (c is MonoBehaviour mb) Sync(mb);
         }
 
-        static void Walk(Transform t, List<GameObject> all)
+        // The object and everything below it, parents first.
+        static List<GameObject> Tree(Transform t, List<GameObject> all = null)
         {
+            all = all ?? new List<GameObject>();
             all.Add(t.go);
-            foreach (Transform c in t.children) Walk(c, all);
+            foreach (Transform c in t.children) Tree(c, all);
+            return all;
         }
 
         // Puts a tree built as an asset into the scene: Awake/OnEnable run for its active behaviours.
         internal static void MakeLive(GameObject root)
         {
-            List<GameObject> all = new List<GameObject>();
-            Walk(root.transform, all);
-            foreach (GameObject g in all)
+            foreach (GameObject g in Tree(root.transform))
             {
                 g.asset = false;
                 foreach (Component c in g.components) if (c is MonoBehaviour mb) behaviours.Add(mb);
@@ -182,8 +181,7 @@ namespace UnityEngine
             if (obj.destroyed) return;
             if (obj is GameObject go)
             {
-                List<GameObject> all = new List<GameObject>();
-                Walk(go.transform, all);
+                List<GameObject> all = Tree(go.transform);
                 foreach (GameObject g in all)
                     foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour mb) DestroyBehaviour(mb);
                 foreach (GameObject g in all)
