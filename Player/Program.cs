@@ -11,10 +11,11 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     const float FrameTime = 1f / 30f;
-    static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle" };
+    static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle",
+        "OutConfig", "TestLobby", "TestFindPath", "TestAnimation" }; // the last four: the makers' developer scenes
 
     // What the player does at launch: data folder, platform, scene table, the start scene (loaded at the next frame).
-    public static void Launch(string persistentDataPath)
+    public static void Launch(string persistentDataPath, string startScene = "StartGame_Android")
     {
         EngineHost.persistentDataPath = persistentDataPath;
         Directory.CreateDirectory(persistentDataPath);
@@ -23,12 +24,12 @@ public static class Program
         foreach (string scene in Scenes)
             EngineHost.RegisterScene(scene, "Scene/" + scene);
         EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
-        SceneManager.LoadScene(Scenes[0]);
+        SceneManager.LoadScene(startScene);
     }
 
     static void Main(string[] args)
     {
-        Launch(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData"));
+        Launch(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData"), args.Length > 1 ? args[1] : Scenes[0]);
 
         var hand = new BlockingCollection<string>();
         new Thread(() => { string line; while ((line = Console.ReadLine()) != null) hand.Add(line); }) { IsBackground = true }.Start();

@@ -22,9 +22,11 @@ namespace Tests
         readonly IDisposable server;
         readonly short httpPort;
         public readonly string dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        readonly string scene;
 
-        public Harness()
+        public Harness(string scene = "StartGame_Android")
         {
+            this.scene = scene;
             System.Random random = new System.Random();
             for (int tries = 0; server == null; tries++)
             {
@@ -40,7 +42,7 @@ namespace Tests
         public void Launch()
         {
             EngineHost.Reset();
-            Program.Launch(dataPath);
+            Program.Launch(dataPath, scene);
             RunFrames(1);
         }
 

@@ -353,11 +353,11 @@ namespace tool
             using (FileStream stream = new FileStream(fileName, FileMode.Open))
             {
                 IExcelDataReader reader = null;
+                // The reader sets up a Windows code page (.xls text, the fallback for both
+                // formats), which .NET Core reads only once the code-page provider is registered.
+                System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                 if (info.Extension == ".xls")
                 {
-                    // .xls text is stored in Windows code pages, which .NET Core reads only once
-                    // the code-page provider is registered.
-                    System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                     reader = ExcelReaderFactory.CreateBinaryReader(stream);
                 }
                 else if (info.Extension == ".xlsx")
