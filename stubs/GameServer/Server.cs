@@ -27,10 +27,21 @@ namespace GameServer
             {
                 port = int.Parse(args[i + 1]);
             }
-            using (Start(port, port + 1))
+            using (IDisposable host = Start(port, port + 1))
             {
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    Operate(host, line);
+                }
                 Task.Delay(-1).Wait();
             }
+        }
+
+        // One line of the operator's console (Operator.cs).
+        public static void Operate(IDisposable host, string line)
+        {
+            Session.Operate((Host)host, line);
         }
     }
 

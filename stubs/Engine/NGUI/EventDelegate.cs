@@ -11,6 +11,7 @@ public class EventDelegate
     public MonoBehaviour target;
     public string methodName;
     public bool oneShot;
+    public object[] parameters; // the method's arguments, as a prefab stores them
     Callback mCallback;
 
     public EventDelegate() { }
@@ -23,9 +24,12 @@ public class EventDelegate
         if (!target || string.IsNullOrEmpty(methodName)) return false;
         for (System.Type t = target.GetType(); t != null; t = t.BaseType)
         {
-            MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
-                null, System.Type.EmptyTypes, null);
-            if (m != null) { m.Invoke(target, null); return true; }
+            foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (m.Name == methodName && m.GetParameters().Length == (parameters == null ? 0 : parameters.Length))
+                {
+                    m.Invoke(target, parameters);
+                    return true;
+                }
         }
         return false;
     }

@@ -327,6 +327,9 @@ namespace UnityEngine
 
         static object Remap(object v, Dictionary<object, object> map)
         {
+            if (v is EventDelegate d && d.target) // a prefab's delegate calls the copy's component
+                return new EventDelegate((MonoBehaviour)Remap(d.target, map), d.methodName)
+                    { oneShot = d.oneShot, parameters = d.parameters?.Select(p => Remap(p, map)).ToArray() };
             return v != null && map.TryGetValue(v, out object m) ? m : v;
         }
 
