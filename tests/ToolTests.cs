@@ -28,8 +28,9 @@ namespace Tests
 
         static List<Dictionary<string, object>> Sheet(params object[][] rows)
         {
+            // every row has all the sheet's columns: the writer takes them from the first row
             return new[] { new object[] { "description" } }.Concat(rows)
-                .Select(r => r.Select((v, i) => (v, i)).ToDictionary(c => "C" + c.i, c => c.v)).ToList();
+                .Select(r => Enumerable.Range(0, rows[0].Length).ToDictionary(i => "C" + i, i => i < r.Length ? r[i] : null)).ToList();
         }
 
         [Fact]
@@ -53,7 +54,7 @@ namespace Tests
                 File.Delete(output);
                 File.WriteAllText(settings, JsonConvert.SerializeObject(new ConfigToolConfig { input = Workbook(tool.dataPath, "broken.xlsx", 2), output = output }));
                 tool.Tap("OutConfig/OutPut");
-                Assert.Equal("英雄技能id不存在 heroid=100001", EngineHost.Errors.Last().Message);
+                Assert.Equal("英雄技能id不存在 heroid=100001", EngineHost.Errors.Last().GetBaseException().Message);
                 Assert.False(File.Exists(output));
             }
         }
