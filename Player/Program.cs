@@ -24,6 +24,11 @@ public static class Program
         foreach (string scene in Scenes)
             EngineHost.RegisterScene(scene, "Scene/" + scene);
         EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
+        if (startScene == "TestLobby") // the lobby talks to the server as a signed-in player: it opens in Main's place
+        {
+            EngineHost.RegisterScene("Main", "Scene/TestLobby");
+            startScene = Scenes[0];
+        }
         SceneManager.LoadScene(startScene);
     }
 

@@ -1,9 +1,13 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using common;
 using config;
 using MiniExcelLibs;
+using net;
 using Newtonsoft.Json;
+using slg_message;
 using UnityEngine;
 using Xunit;
 
@@ -56,6 +60,55 @@ namespace Tests
                 tool.Tap("OutConfig/OutPut");
                 Assert.Equal("英雄技能id不存在 heroid=100001", EngineHost.Errors.Last().GetBaseException().Message);
                 Assert.False(File.Exists(output));
+            }
+        }
+
+        [Fact]
+        public void TestLobbyListsTheOnlinePlayerInvitesItAndAnAcceptedInviteStartsTheFight()
+        {
+            using (Harness lobby = new Harness("TestLobby"))
+            {
+                // the rival: a guest signed in on a connection of its own
+                GameObject go = new GameObject("Rival");
+                Object.DontDestroyOnLoad(go);
+                NetService rival = go.AddComponent<NetService>();
+                rival.ip = "127.0.0.1";
+                rival.port = Game.instance.netObject.port;
+                player_info rivalInfo = null;
+                invite_push invited = null;
+                bool rivalFights = false;
+                IEnumerator SignIn()
+                {
+                    yield return rival.Connect();
+                    rival.Register<invite_push>("InvitePush", p => invited = (invite_push)p);
+                    rival.Register<enter_battle_push>("EnterBattlePush", p => rivalFights = true);
+                    rival.Request<guest_account_response>("Auth.GuestRegister", new guest_account_request { area = area_code.CN }, g =>
+                        rival.Request<auth_response>("Auth.VerifyAccount", new auth_request { account = ((guest_account_response)g).account, pwd = View.MD5Code.code(((guest_account_response)g).pwd) }, a =>
+                            rival.Request<login_response>("Game.Login", new login_request { player_id = ((auth_response)a).info.player_id }, l => rivalInfo = ((login_response)l).info)));
+                }
+                rival.StartCoroutine(SignIn());
+                Assert.True(lobby.RunUntil(() => rivalInfo != null, 10));
+
+                // signed in, the player enters the lobby, which lists the rival; a tap on its row invites it
+                Assert.True(lobby.AtStart());
+                lobby.Tap(Harness.Page + "startArea");
+                lobby.Tap(Harness.Page + "chooseLoginPage/registerButton");
+                lobby.Type(Harness.Page + "loginPage/username", "tester");
+                lobby.Type(Harness.Page + "loginPage/password", "tester123");
+                lobby.Tap(Harness.Page + "loginPage/login");
+                const string Row = "UIRoot/TestBattleRequest/uiTable/Info(Clone)/";
+                Assert.True(lobby.RunUntil(() => lobby.Label(Row + "info") == "[[66FA33]" + rivalInfo.uid + "[-]] " + rivalInfo.nick_name, 30));
+                lobby.Tap(Row + "Panel/" + rivalInfo.uid);
+                Assert.True(lobby.RunUntil(() => invited != null, 10));
+                Assert.Equal("Tester", invited.info.nick_name);
+                Assert.Equal("请求挑战：" + rivalInfo.nick_name, lobby.Label("UIRoot/TestBattleRequest/promptLabel"));
+
+                // the rival's invite opens the response; its buttons come once the text is typed; accepted, the fight starts
+                rival.Request<invite_response>("Game.Invite", new invite_request { map_id = 1, player_uid = invited.info.uid }, r => { });
+                Assert.True(lobby.RunUntil(() => lobby.Active("TestBattleResponse/trueButton"), 10));
+                Assert.Equal(rivalInfo.nick_name + " 向你挑战!!!", lobby.Label("TestBattleResponse/requestInfo"));
+                lobby.Tap("TestBattleResponse/trueButton");
+                Assert.True(lobby.RunUntil(() => rivalFights && Game.instance.GameMode == Game_Mode.GAME_MODEL_FRIEND, 10));
             }
         }
     }

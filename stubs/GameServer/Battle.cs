@@ -28,8 +28,8 @@ namespace GameServer
             On<match_request>("Game.MatchingNotify", (s, r) => s.Matching(r));
             On<match_request>("Game.MatchCancelNotify", (s, r) => s.MatchCancel(r));
             On<accept_challenge_notify>("Friend.AcceptChallengeNotify", (s, r) => s.AcceptChallenge(r));
-            On<invite_request>("Game.Invite", (s, r) => new invite_response { err_code = Code(true), invite_id = s.store.NewId() });
-            On<invite_accept_notify>("Game.InviteAcceptNotify", (s, r) => null);
+            On<invite_request>("Game.Invite", (s, r) => s.Invite(r));
+            On<invite_accept_notify>("Game.InviteAcceptNotify", (s, r) => s.InviteAccept(r));
             On<enter_battle_request>("BattleService.EnterBattle", (s, r) => s.EnterBattle(r));
             On<battle_reconnection_request>("BattleService.BattleReconnection", (s, r) => s.Reconnection(r));
             On<battle_ready_notify>("BattleService.BattleReadyNotify", (s, r) => s.BattleReady(r));
@@ -74,6 +74,29 @@ namespace GameServer
         IExtensible AcceptChallenge(accept_challenge_notify r)
         {
             NewFight(Game_Mode.GAME_MODEL_FRIEND, store.players[r.target_id], _player);
+            return null;
+        }
+
+        // The invited player (online) is pushed the invite; an accepted one starts a friend fight, the inviter red.
+        IExtensible Invite(invite_request r)
+        {
+            invite_push invite = new invite_push { map_id = r.map_id, invite_id = store.NewId(), info = _player };
+            bool ok = Online(r.player_uid);
+            if (ok)
+            {
+                store.invites[invite.invite_id] = invite;
+                PushTo(r.player_uid, "InvitePush", invite);
+            }
+            return new invite_response { err_code = Code(ok), invite_id = invite.invite_id };
+        }
+
+        IExtensible InviteAccept(invite_accept_notify r)
+        {
+            invite_push invite;
+            if (store.invites.Remove(r.invite_id, out invite) && r.accept)
+            {
+                NewFight(Game_Mode.GAME_MODEL_FRIEND, invite.info, _player);
+            }
             return null;
         }
 

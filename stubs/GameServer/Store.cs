@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using common;
+using slg_message;
 
 namespace GameServer
 {
@@ -33,6 +34,7 @@ namespace GameServer
         public readonly Dictionary<long, List<long>> friends = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
+        public readonly Dictionary<long, invite_push> invites = new Dictionary<long, invite_push>();
 
         public Store(string path)
         {

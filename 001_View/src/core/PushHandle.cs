@@ -39,6 +39,16 @@ namespace core
 
 			Game.instance.netObject.Register<slg_message.season_start_push>("NewSeasonStartPush", OnNewSeasonStart);
            	Game.instance.netObject.Register<slg_message.update_discount_push>("UpdateDiscountPush", OnUpdateDiscount);
+			Game.instance.netObject.Register<slg_message.invite_push>("InvitePush", OnInvitePush);
+		}
+
+		/// <summary>
+		/// An invite from another player (the test lobby): stored for TestBattleResponse, which it opens.
+		/// </summary>
+		public static void OnInvitePush(ProtoBuf.IExtensible obj)
+		{
+			Game.instance.dataObject.PushData("inviteData", obj);
+			View.ViewUtils.CreateUIPrefab("TestBattleResponse");
 		}
 
 		public static void OnMatchCancelPush(ProtoBuf.IExtensible obj)

@@ -106,7 +106,20 @@ public class UITextList : MonoBehaviour
     }
 }
 
-// Types a label's text out letter by letter; the stand-in shows the whole text at once.
+// Types a label's text out letter by letter; the stand-in shows the whole text at once and runs onFinished when the
+// last letter would have been typed (charsPerSecond).
 public class TypewriterEffect : MonoBehaviour
 {
+    public int charsPerSecond = 20;
+    public List<EventDelegate> onFinished = new List<EventDelegate>();
+    float mTyped; // seconds typed while enabled; -1 once finished
+
+    void Update()
+    {
+        if (!enabled || mTyped < 0) return;
+        mTyped += Time.deltaTime;
+        if (mTyped * charsPerSecond < GetComponent<UILabel>().text.Length) return;
+        mTyped = -1;
+        EventDelegate.Execute(onFinished);
+    }
 }
