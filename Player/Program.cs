@@ -1,6 +1,7 @@
 // The host program: what the Unity player does for this game and no more. It registers the scene table, sets the
 // persistent data folder and the platform, loads the start scene and runs the frame loop. Standard input is the
-// player's hand: "tap <path>", "type <path> <text>", "wait <seconds>", "screen", "quit".
+// player's hand: "tap <path>", "type <path> <text>", "drag <path> <path>", "hold <path> <seconds>", "wait <seconds>",
+// "screen", "quit".
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -32,11 +33,16 @@ public static class Program
 
         var hand = new BlockingCollection<string>();
         new Thread(() => { string line; while ((line = Console.ReadLine()) != null) hand.Add(line); }) { IsBackground = true }.Start();
-        float waitUntil = 0;
+        float waitUntil = 0, releaseAt = float.MaxValue;
         while (true)
         {
             EngineHost.Frame(FrameTime);
             Thread.Sleep((int)(FrameTime * 1000));
+            if (Time.time >= releaseAt)
+            {
+                UICamera.Release();
+                releaseAt = float.MaxValue;
+            }
             if (Time.time < waitUntil || !hand.TryTake(out string command))
                 continue;
             string[] parts = command.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -49,6 +55,14 @@ public static class Program
                     break;
                 case "type":
                     Console.WriteLine(parts.Length > 2 && UICamera.Type(EngineHost.Find(parts[1]), parts[2]) ? "typed " + parts[1] : "cannot type " + command);
+                    break;
+                case "drag":
+                    Console.WriteLine(parts.Length > 2 && UICamera.Drag(EngineHost.Find(parts[1]), EngineHost.Find(parts[2])) ? "dragged " + parts[1] : "cannot drag " + command);
+                    break;
+                case "hold": // the finger stays down for the seconds while the hand goes on (wait, screen)
+                    bool held = parts.Length > 2 && UICamera.Press(EngineHost.Find(parts[1]));
+                    if (held) releaseAt = Time.time + float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture);
+                    Console.WriteLine(held ? "holding " + parts[1] : "cannot hold " + command);
                     break;
                 case "wait":
                     waitUntil = Time.time + float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture);

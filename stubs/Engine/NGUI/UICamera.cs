@@ -1,8 +1,12 @@
 // Stand-in for NGUI's UICamera: the event camera of the UI. The host delivers the player's hand through it:
 // Tap sends OnPress(true), OnPress(false) and OnClick to the tapped object, Type enters text into a UIInput
-// (or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard.
+// (or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard. Press/Release (a hold) and Drag
+// send NGUI's OnPress/OnDragStart/OnDrag/OnDragEnd with Input.mousePosition at the pointer. A touch on an object
+// the main camera draws (the battle's world) also reaches Unity's EventSystem at that screen point, and NGUI's
+// hoveredObject is then the world object under the pointer; a touch on a UI widget stops at the widget.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 public class UICamera : MonoBehaviour
 {
@@ -23,7 +27,10 @@ public class UICamera : MonoBehaviour
         }
     }
 
-    public static bool isOverUI { get { return hoveredObject != null; } }
+    public static bool isOverUI { get { return hoveredObject != null && !World(hoveredObject); } }
+
+    static GameObject pressed;
+    static bool dragged;
 
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
@@ -34,11 +41,64 @@ public class UICamera : MonoBehaviour
         if (!go || !go.activeInHierarchy) return false;
         Collider col = go.GetComponent<Collider>();
         if (col != null && !col.enabled) return false;
-        hoveredObject = go;
-        go.SendMessage("OnPress", true);
-        go.SendMessage("OnPress", false);
-        go.SendMessage("OnClick");
+        Press(go);
+        Release();
         return true;
+    }
+
+    static bool World(GameObject go) { return EventSystem.ViewCamera(go) == Camera.main; }
+
+    static void Point(Vector2 at)
+    {
+        Input.mousePosition = at;
+        GameObject under = pressed && World(pressed) ? EventSystem.Raycast(at) : null;
+        hoveredObject = under != null ? under : pressed;
+    }
+
+    // The finger goes down on the object (at its screen point) and stays there until Release.
+    public static bool Press(GameObject go)
+    {
+        if (!go || !go.activeInHierarchy) return false;
+        Collider col = go.GetComponent<Collider>();
+        if (col != null && !col.enabled) return false;
+        Release();
+        pressed = go;
+        dragged = false;
+        Vector2 at = EventSystem.ScreenPoint(go);
+        Point(at);
+        if (World(go)) EventSystem.Down(at);
+        go.SendMessage("OnPress", true);
+        return true;
+    }
+
+    // The finger moves to the screen point of another object in two steps, as a drag over two frames does.
+    public static bool Drag(GameObject from, GameObject to)
+    {
+        if (!to || !Press(from)) return false;
+        Vector2 a = EventSystem.ScreenPoint(from), b = EventSystem.ScreenPoint(to);
+        foreach (Vector2 at in new Vector2[] { Vector3.Lerp(a, b, 0.5f), b })
+        {
+            Point(at);
+            if (World(from)) EventSystem.Move(at);
+            if (!dragged) from.SendMessage("OnDragStart");
+            dragged = true;
+            from.SendMessage("OnDrag", (Vector2)((Vector3)at - (Vector3)a));
+            a = at;
+        }
+        Release();
+        return true;
+    }
+
+    // The finger lifts: NGUI's OnDragEnd after a drag, OnPress(false), OnClick unless dragged; the EventSystem's up.
+    public static void Release()
+    {
+        GameObject go = pressed;
+        pressed = null;
+        if (!go) return;
+        if (dragged) go.SendMessage("OnDragEnd");
+        go.SendMessage("OnPress", false);
+        if (World(go)) EventSystem.Up();
+        if (!dragged) go.SendMessage("OnClick");
     }
 
     // Typing into an input sets its value (onChange) and submits it (onSubmit); on a popup list it selects the item.

@@ -370,8 +370,10 @@ namespace UnityEngine
             while (fixedTime + Time.fixedDeltaTime <= Time.time)
             {
                 fixedTime += Time.fixedDeltaTime;
+                Time.deltaTime = Time.fixedDeltaTime; // as in Unity, FixedUpdate reads the fixed step
                 Run("FixedUpdate");
             }
+            Time.deltaTime = dt;
             Run("Update");
             foreach (Coroutine c in coroutines.ToArray())
             {

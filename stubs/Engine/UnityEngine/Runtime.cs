@@ -143,6 +143,10 @@ namespace UnityEngine.EventSystems
     {
         public GameObject pointerEnter { get; set; }
         public Vector2 position { get; set; }
+        public GameObject pointerPress { get; set; }
+        public GameObject pointerDrag { get; set; }
+        public bool dragging { get; set; }
+        public bool eligibleForClick { get; set; }
     }
 
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
