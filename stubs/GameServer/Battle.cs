@@ -1,5 +1,6 @@
-// Stand-in for the game server's matchmaking and battle service: no matchmaking and no combat rules.
-// A match is against an AI copy of the player; a move is accepted as sent, a turn passes, a surrender loses.
+// Stand-in for the game server's matchmaking and battle service: no matchmaking. A match is against an AI copy of
+// the player; the fight's state (heroes, places, hp, buffs, energy) is kept here and changed by the combat rules
+// (Combat.cs); a turn passes, a surrender loses.
 using System.Collections.Generic;
 using System.Linq;
 using common;
@@ -17,6 +18,9 @@ namespace GameServer
         public int round = 1;
         public int ready;
         public bool started, over;
+        public battle.battle_model model;
+        public List<battle_team> teams; // RED, BLUE: made when the first player enters, then changed by every action
+        public int nextUid = 1;
     }
 
     partial class Session
@@ -41,7 +45,8 @@ namespace GameServer
 
         Fight NewFight(Game_Mode mode, player_info red, player_info blue)
         {
-            Fight fight = new Fight { id = store.NewId(), mode = mode, red = red, blue = blue };
+            // against the AI a stronghold battle (revives allowed), between players a duel
+            Fight fight = new Fight { id = store.NewId(), mode = mode, red = red, blue = blue, model = blue.uid < 0 ? battle.battle_model.HOLD_MODEL : battle.battle_model.DUEL_MODEL };
             store.fights[fight.id] = fight;
             PushFight(fight, "EnterBattlePush", new enter_battle_push { battle_id = fight.id });
             return fight;
@@ -97,19 +102,24 @@ namespace GameServer
             data.map_data = new battle_map { map_id = 10002 };
             data.my_camp = fight.red.uid == _player.uid ? Camp.RED : Camp.BLUE;
             data.current_turn = fight.turn;
-            data.model = battle.battle_model.DUEL_MODEL;
+            data.model = fight.model;
             data.fighting = fight.started;
             data.currentTurns = fight.round;
             data.currentTurnLeftTime = 60;
             data.game_mode = fight.mode;
-            data.team_data.Add(Team(Camp.RED, fight.red, 0));
-            data.team_data.Add(Team(Camp.BLUE, fight.blue, 7));
+            lock (fight)
+            {
+                fight.teams = fight.teams ?? new List<battle_team> { Team(Camp.RED, fight.red, 0, fight), Team(Camp.BLUE, fight.blue, 7, fight) };
+                data.team_data.AddRange(fight.teams.Select(Wire.Clone));
+            }
             return new enter_battle_response { err_code = Code(true), battle_data = data };
         }
 
-        static battle_team Team(Camp camp, player_info p, int row)
+        // Hero hp, ap and cure from its HerosLevel row, its aura from its Heros row's Halo; the extra energy is the
+        // BattleConfig PreRoundAddEnergy.
+        static battle_team Team(Camp camp, player_info p, int row, Fight fight)
         {
-            battle_team team = new battle_team { camp = camp, player = p, current_energy = Energy };
+            battle_team team = new battle_team { camp = camp, player = p, current_energy = Energy, addtional_energy = Rows.Battle("PreRoundAddEnergy") };
             select_team selected = p.select_teams[p.active_team];
             team.skill_1 = selected.select_skills.ElementAtOrDefault(0);
             team.skill_2 = selected.select_skills.ElementAtOrDefault(1);
@@ -118,8 +128,16 @@ namespace GameServer
                 battle_hero h = new battle_hero();
                 h.hero_data = p.heros.Find(x => x.UID == uid);
                 h.unit_data = new battle_unit { uid = uid, my_type = battle_unit.unit_type.Hero, index_r = row, index_c = team.battle_heros.Count };
-                h.max_property = new hero_property { hp = 100, ap = 10, energy = 1 };
-                h.current_property = new hero_property { hp = 100, ap = 10, energy = 1 };
+                h.max_property = new hero_property { energy = 1 };
+                h.max_property.hp = Rows.Level(h.hero_data.ID, h.hero_data.Level, "Hp");
+                h.max_property.ap = Rows.Level(h.hero_data.ID, h.hero_data.Level, "Attack");
+                h.max_property.cure = Rows.Level(h.hero_data.ID, h.hero_data.Level, "Cure");
+                h.current_property = Wire.Clone(h.max_property);
+                int halo = Rows.Int("Heros", h.hero_data.ID, "Halo");
+                if (halo != 0)
+                {
+                    h.auras.Add(new battle_aura_unit { aura_uid = fight.nextUid++, aura_id = halo, changeType = battle_aura_unit.AuraChangeType.ASISTADD });
+                }
                 team.battle_heros.Add(h);
             }
             return team;
@@ -144,12 +162,24 @@ namespace GameServer
             return null;
         }
 
-        // Accepted as sent; the other player sees it as BattleOptPush. A surrender (FAIL) ends the fight, lost.
+        // An action goes through the combat rules; the other player sees it as BattleOptPush. A surrender (FAIL) ends
+        // the fight, lost.
         IExtensible Opt(battle_opt_request r)
         {
             Fight fight = store.fights[r.battle_id];
             battle_eff_data eff = new battle_eff_data { remainsteps = Energy };
-            if (r.data.opt == opt_data.opt_type.FAIL)
+            if (r.data.opt != opt_data.opt_type.FAIL)
+            {
+                lock (fight)
+                {
+                    eff = fight.teams != null && !fight.over ? Act(fight, r.data) : null;
+                }
+                if (eff == null)
+                {
+                    return new battle_opt_response { err_code = Code(false), eff_data = new battle_eff_data() };
+                }
+            }
+            else
             {
                 fight.over = true;
                 eff.reward = new battle_reward_push { winner = (fight.red.uid == _player.uid ? fight.blue : fight.red).uid };
@@ -168,6 +198,7 @@ namespace GameServer
             {
                 fight.round += 1;
             }
+            fight.teams?.ForEach(t => t.current_energy = t.camp == fight.turn ? Energy : t.current_energy);
             PushFight(fight, "NextTurnPush", new next_turn_push { current_energy = Energy, timeout = 60 });
             if (fight.turn == Camp.BLUE && fight.blue.uid < 0)
             {

@@ -1,0 +1,140 @@
+// Stand-in for the game server's combat rules: the plainest ones that let the client's battle code run, taken from
+// the shipped config rows. A hero's move or in-place attack casts its skill (Heros -> Skill) on each enemy hero within
+// the skill's AttackRadius of the cell where it stops: the hero's ap comes off the target's hp and the skill's
+// SkillBuff is added; an outside skill does the same with its own OutSideSkill row (no damage field, so its buff) on
+// the cells around the one it was dropped on; a hero at 0 hp is dead; the extra energy adds its amount once; a revive
+// brings a dead hero back on the cell with full hp for the revive slot's cost; the side with no hero left loses.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using common;
+using slg_message;
+
+namespace GameServer
+{
+    // The shipped config (001_View/Resources/Common/config.json, copied beside the server): rows by table and id.
+    static class Rows
+    {
+        static readonly JsonElement root = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "config.json"))).RootElement;
+
+        public static int Int(string table, long id, string field)
+        {
+            return root.GetProperty(table).GetProperty(id.ToString()).GetProperty(field).GetInt32();
+        }
+
+        // The cells of an AttackRadius row as (row, col) offsets.
+        public static IEnumerable<(int row, int col)> Radius(int id)
+        {
+            return root.GetProperty("AttackRadius").GetProperty(id.ToString()).GetProperty("Coordinate").EnumerateArray()
+                .Select(c => (c.GetProperty("row").GetInt32(), c.GetProperty("col").GetInt32()));
+        }
+
+        // A hero's HerosLevel row field at its level.
+        public static int Level(int heroId, int level, string field)
+        {
+            return root.GetProperty("HerosLevel").EnumerateArray()
+                .First(l => l.GetProperty("HerosId").GetInt32() == heroId && l.GetProperty("Level").GetInt32() == level).GetProperty(field).GetInt32();
+        }
+
+        // A BattleConfig value by PropName.
+        public static int Battle(string propName)
+        {
+            return root.GetProperty("BattleConfig").EnumerateObject().Select(p => p.Value)
+                .First(v => v.GetProperty("PropName").GetString() == propName).GetProperty("DefaultValue").GetInt32();
+        }
+    }
+
+    partial class Session
+    {
+        const string PuTong = "0";  // common.DamageType.PuTong: the scripts read the damage type as str_data's last field
+        const int ReviveCost = 4;   // what a revive slot costs (core.ReviveHero.needEnergy)
+
+        static bool Alive(battle_hero h) { return h.current_property.hp > 0; }
+
+        // The effects of one action of this player's team, or null when it names no hero or cell it can act with.
+        battle_eff_data Act(Fight fight, opt_data opt)
+        {
+            battle_team team = fight.teams.First(t => t.player.uid == _player.uid);
+            battle_hero hero = team.battle_heros.Find(h => h.unit_data.uid == opt.hero_uid);
+            index to = opt.to_indexes.LastOrDefault();
+            battle_eff_data eff = new battle_eff_data();
+            switch (opt.opt)
+            {
+                case opt_data.opt_type.MOVE:
+                    if (hero == null || !Alive(hero) || to == null) return null;
+                    team.current_energy -= opt.to_indexes.Count - 1 + hero.current_property.energy;
+                    hero.unit_data.index_r = to.to_index_r;
+                    hero.unit_data.index_c = to.to_index_c;
+                    int skill = Rows.Int("Heros", hero.hero_data.ID, "Skill");
+                    eff.effs.AddRange(Hit(fight, team, to, Rows.Int("Skill", skill, "Radius"), 1, hero.current_property.ap, Rows.Int("Skill", skill, "SkillBuff"), hero.unit_data.uid));
+                    break;
+                case opt_data.opt_type.SKILL:
+                    int slot = opt.outside_skill == team.skill_1 ? 1 : opt.outside_skill == team.skill_2 ? 2 : 0;
+                    if (slot == 0 || to == null) return null;
+                    int round = Rows.Int("OutSideSkill", opt.outside_skill, "Round");
+                    if (slot == 1) team.skill_cast_turn_1 = fight.round + round; else team.skill_cast_turn_2 = fight.round + round;
+                    eff.effs.AddRange(Hit(fight, team, to, Rows.Int("OutSideSkill", opt.outside_skill, "Radius"), Rows.Int("OutSideSkill", opt.outside_skill, "Type"),
+                        0, Rows.Int("OutSideSkill", opt.outside_skill, "Buff"), 0));
+                    break;
+                case opt_data.opt_type.ADDENERGY:
+                    team.current_energy += team.addtional_energy;
+                    team.addtional_energy = 0;
+                    break;
+                case opt_data.opt_type.REVIVE:
+                    if (hero == null || Alive(hero) || to == null) return null;
+                    team.current_energy -= ReviveCost;
+                    hero.unit_data.index_r = to.to_index_r;
+                    hero.unit_data.index_c = to.to_index_c;
+                    hero.current_property = Wire.Clone(hero.max_property);
+                    hero.buffs.Clear();
+                    eff.revived = Wire.Clone(hero);
+                    break;
+                default:
+                    return null;
+            }
+            eff.remainsteps = team.current_energy;
+            battle_team lost = fight.teams.FirstOrDefault(t => !t.battle_heros.Any(Alive));
+            if (lost != null)
+            {
+                fight.over = true;
+                eff.reward = new battle_reward_push { winner = fight.teams.First(t => t != lost).player.uid };
+                eff.mvp = new mvp_data { mvp_uid = opt.hero_uid };
+            }
+            return eff;
+        }
+
+        // The heroes a skill reaches from a cell: the radius runs forward for the caster's camp (RED up the rows, BLUE
+        // down); targetType 1 = the other camp, 2 = the caster's own, else both. Each hit takes ap off hp (down to 0)
+        // and adds the buff (an update when the hero already has it), made by the creator (0: the team).
+        List<opt_effected> Hit(Fight fight, battle_team caster, index at, int radius, int targetType, int ap, int buffId, long creator)
+        {
+            int sign = caster.camp == Camp.RED ? 1 : -1;
+            List<opt_effected> hits = new List<opt_effected>();
+            foreach ((int row, int col) in Rows.Radius(radius))
+            {
+                foreach (battle_team t in fight.teams.Where(t => targetType == 1 ? t != caster : targetType != 2 || t == caster))
+                {
+                    foreach (battle_hero h in t.battle_heros.Where(h => Alive(h) && h.unit_data.index_r == at.to_index_r + sign * row && h.unit_data.index_c == at.to_index_c + sign * col))
+                    {
+                        int damage = Math.Min(ap, h.current_property.hp);
+                        h.current_property.hp -= damage;
+                        opt_effected e = new opt_effected { hero_uid = h.unit_data.uid, str_data = PuTong };
+                        e.skill_delta_hero = new battle_hero { current_property = new hero_property { hp = -damage } };
+                        if (buffId > 0)
+                        {
+                            battle_buff held = h.buffs.Find(b => b.buff_id == buffId);
+                            battle_buff buff = new battle_buff { buff_uid = fight.nextUid++, buff_id = buffId, leftTurn = Rows.Int("Buff", buffId, "Round"), creater_uid = creator };
+                            buff.changeType = held == null ? battle_buff.ChangeType.ADD : battle_buff.ChangeType.UPDATE;
+                            if (held == null) h.buffs.Add(Wire.Clone(buff)); else held.leftTurn = buff.leftTurn;
+                            e.buff_delta_data.Add(buff);
+                        }
+                        hits.Add(e);
+                    }
+                }
+            }
+            return hits;
+        }
+    }
+}
