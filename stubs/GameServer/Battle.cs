@@ -193,13 +193,18 @@ namespace GameServer
         // client answers with NextTurnNotifyAI.
         IExtensible NextTurn(Fight fight)
         {
+            next_turn_push push = new next_turn_push { current_energy = Energy, timeout = 60 };
+            lock (fight)
+            {
+                push.effs_end_round.AddRange(EndTurn(fight));
+            }
             fight.turn = fight.turn == Camp.RED ? Camp.BLUE : Camp.RED;
             if (fight.turn == Camp.RED)
             {
                 fight.round += 1;
             }
             fight.teams?.ForEach(t => t.current_energy = t.camp == fight.turn ? Energy : t.current_energy);
-            PushFight(fight, "NextTurnPush", new next_turn_push { current_energy = Energy, timeout = 60 });
+            PushFight(fight, "NextTurnPush", push);
             if (fight.turn == Camp.BLUE && fight.blue.uid < 0)
             {
                 PushFight(fight, "BattleOptPush", new battle_opt_push { data = new opt_data { opt = opt_data.opt_type.AIENDROUND } });

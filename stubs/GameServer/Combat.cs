@@ -1,7 +1,7 @@
 // Stand-in for the game server's combat rules: the plainest ones that let the client's battle code run, taken from
 // the shipped config rows. A hero's move or in-place attack casts its skill (Heros -> Skill) on each enemy hero within
 // the skill's AttackRadius of the cell where it stops: the hero's ap comes off the target's hp and the skill's
-// SkillBuff is added; an outside skill does the same with its own OutSideSkill row (no damage field, so its buff) on
+// SkillBuff is added for its Buff row's Round turns of the holder; an outside skill does the same with its own OutSideSkill row (no damage field, so its buff) on
 // the cells around the one it was dropped on; a hero at 0 hp is dead; the extra energy adds its amount once; a revive
 // brings a dead hero back on the cell with full hp for the revive slot's cost; the side with no hero left loses.
 using System;
@@ -103,6 +103,26 @@ namespace GameServer
                 eff.mvp = new mvp_data { mvp_uid = opt.hero_uid };
             }
             return eff;
+        }
+
+        // At the end of a camp's turn its heroes' buffs have a turn less (Buff.Round at the start); at none left they go.
+        static List<opt_effected> EndTurn(Fight fight)
+        {
+            List<opt_effected> effs = new List<opt_effected>();
+            foreach (battle_hero h in fight.teams?.First(t => t.camp == fight.turn).battle_heros.Where(Alive) ?? Enumerable.Empty<battle_hero>())
+            {
+                if (h.buffs.Count == 0) continue;
+                opt_effected e = new opt_effected { hero_uid = h.unit_data.uid };
+                foreach (battle_buff b in h.buffs)
+                {
+                    b.leftTurn -= 1;
+                    b.changeType = b.leftTurn > 0 ? battle_buff.ChangeType.UPDATE : battle_buff.ChangeType.REMOVE;
+                    e.buff_delta_data.Add(Wire.Clone(b));
+                }
+                h.buffs.RemoveAll(b => b.leftTurn <= 0);
+                effs.Add(e);
+            }
+            return effs;
         }
 
         // The heroes a skill reaches from a cell: the radius runs forward for the caster's camp (RED up the rows, BLUE
