@@ -1,9 +1,10 @@
 // Stand-in for the game server's combat rules: the plainest ones that let the client's battle code run, taken from
 // the shipped config rows. A hero's move or in-place attack casts its skill (Heros -> Skill) on each enemy hero within
 // the skill's AttackRadius of the cell where it stops: the hero's ap comes off the target's hp and the skill's
-// SkillBuff is added for its Buff row's Round turns of the holder; an outside skill does the same with its own OutSideSkill row (no damage field, so its buff) on
-// the cells around the one it was dropped on; a hero at 0 hp is dead; the extra energy adds its amount once; a revive
-// brings a dead hero back on the cell with full hp for the revive slot's cost; the side with no hero left loses.
+// SkillBuff is added for its Buff row's Round turns of the holder; an outside skill does the same with its own
+// OutSideSkill row (no damage field, so its buff) on the cells around the one it was dropped on; a hero at 0 hp is
+// dead; the extra energy adds its amount once; a revive brings a dead hero back on the cell with full hp for the
+// revive slot's cost; the side with no hero left loses.
 using System;
 using System.Collections.Generic;
 using System.IO;
