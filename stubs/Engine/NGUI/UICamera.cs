@@ -1,8 +1,8 @@
 // Stand-in for NGUI's UICamera: the event camera of the UI. The host delivers the player's hand through it:
 // Tap sends OnPress(true), OnPress(false) and OnClick to the tapped object, Type enters text into a UIInput
 // (or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard. Press/Release (a hold) and Drag
-// send NGUI's OnPress/OnDragStart/OnDrag/OnDragEnd with Input.mousePosition at the pointer. A touch on an object
-// the main camera draws (the battle's world) also reaches Unity's EventSystem at that screen point, and NGUI's
+// send NGUI's OnPress/OnDragStart/OnDrag/OnDragEnd with Input.mousePosition at the pointer. A touch on an object of
+// the main camera's world (not under a UIPanel) also reaches Unity's EventSystem at its screen point, and NGUI's
 // hoveredObject is then the world object under the pointer; a touch on a UI widget stops at the widget.
 using System.Collections.Generic;
 using UnityEngine;
@@ -46,7 +46,14 @@ public class UICamera : MonoBehaviour
         return true;
     }
 
-    static bool World(GameObject go) { return EventSystem.ViewCamera(go) == Camera.main; }
+    static bool World(GameObject go) { return Camera.main != null && go.GetComponentInParent<UIPanel>() == null; }
+
+    // Where an object is on the screen: through the main camera for the world, the UI camera for a widget.
+    static Vector2 ScreenPoint(GameObject go)
+    {
+        Camera cam = World(go) ? Camera.main : mainCamera;
+        return cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position) : Vector2.zero;
+    }
 
     static void Point(Vector2 at)
     {
@@ -64,7 +71,7 @@ public class UICamera : MonoBehaviour
         Release();
         pressed = go;
         dragged = false;
-        Vector2 at = EventSystem.ScreenPoint(go);
+        Vector2 at = ScreenPoint(go);
         Point(at);
         if (World(go)) EventSystem.Down(at);
         go.SendMessage("OnPress", true);
@@ -75,7 +82,7 @@ public class UICamera : MonoBehaviour
     public static bool Drag(GameObject from, GameObject to)
     {
         if (!to || !Press(from)) return false;
-        Vector2 a = EventSystem.ScreenPoint(from), b = EventSystem.ScreenPoint(to);
+        Vector2 a = ScreenPoint(from), b = ScreenPoint(to);
         foreach (Vector2 at in new Vector2[] { Vector3.Lerp(a, b, 0.5f), b })
         {
             Point(at);

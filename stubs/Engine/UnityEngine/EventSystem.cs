@@ -10,21 +10,8 @@ namespace UnityEngine.EventSystems
     {
         static PointerEventData pointer;
 
-        // The camera that draws an object: one in its own root (a UI root holds its camera), else the main camera.
-        public static Camera ViewCamera(GameObject go)
-        {
-            Camera own = go.transform.root.GetComponentInChildren<Camera>();
-            return own != null ? own : Camera.main;
-        }
-
-        public static Vector2 ScreenPoint(GameObject go)
-        {
-            Camera cam = ViewCamera(go);
-            return cam != null ? (Vector2)cam.WorldToScreenPoint(go.transform.position) : Vector2.zero;
-        }
-
-        // The nearest enabled collider on the main camera's ray through the screen point; objects drawn by another
-        // camera are not its to hit. The ray runs through two points of ScreenToWorldPoint at different depths.
+        // The nearest enabled collider on the main camera's ray through the screen point; NGUI's widgets (under a
+        // UIPanel) are the UI camera's, not its to hit. The ray runs through ScreenToWorldPoint at two depths.
         public static GameObject Raycast(Vector2 position)
         {
             Camera cam = Camera.main;
@@ -35,10 +22,9 @@ namespace UnityEngine.EventSystems
             float nearest = float.MaxValue;
             foreach (GameObject root in Loop.roots.ToArray())
             {
-                if (!root.activeInHierarchy || ViewCamera(root) != cam) continue;
                 foreach (BoxCollider box in root.GetComponentsInChildren<BoxCollider>())
                 {
-                    if (box.enabled && Hit(box, a, b, out float t) && t < nearest)
+                    if (box.enabled && box.gameObject.GetComponentInParent<UIPanel>() == null && Hit(box, a, b, out float t) && t < nearest)
                     {
                         nearest = t;
                         hit = box.gameObject;
