@@ -31,6 +31,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
+        Material() : this(null) { }
         public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
 
         public Shader shader { get; set; }

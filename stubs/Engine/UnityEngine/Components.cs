@@ -4,6 +4,23 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    // An animation event as a clip names it: at its time the clip calls the method by name on the object's behaviours.
+    public class AnimationEvent
+    {
+        public float time;
+        public string functionName;
+        public string stringParameter;
+    }
+
+    // A clip as a view names it: its length, its events, and for an Animator the bool parameter that plays it.
+    public class AnimationClip
+    {
+        public string name;
+        public string parameter;
+        public float length = 1f;
+        public AnimationEvent[] events = new AnimationEvent[0];
+    }
+
     public class AnimationState
     {
         public float length { get; internal set; }
@@ -11,7 +28,47 @@ namespace UnityEngine
         public float time { get; set; }
     }
 
-    public class Animation : Behaviour
+    // What Animation and Animator share: the clip playing, advanced each frame by the loop, firing its events.
+    public abstract class ClipPlayer : Behaviour
+    {
+        internal static readonly List<ClipPlayer> playing = new List<ClipPlayer>();
+        public List<AnimationClip> clips = new List<AnimationClip>();
+        AnimationClip clip;
+        float clipTime;
+
+        protected abstract float Speed { get; }
+
+        protected void PlayClip(AnimationClip c)
+        {
+            clip = c;
+            clipTime = 0f;
+            if (!playing.Contains(this)) playing.Add(this);
+        }
+
+        protected void StopClip(AnimationClip c)
+        {
+            if (clip == c) { clip = null; playing.Remove(this); }
+        }
+
+        public bool isPlaying { get { return clip != null; } }
+
+        internal static void Tick(float dt)
+        {
+            foreach (ClipPlayer p in playing.ToArray())
+            {
+                if (p.clip == null || !p || !p.isActiveAndEnabled) { playing.Remove(p); continue; }
+                AnimationClip c = p.clip;
+                float from = p.clipTime, to = from + dt * Mathf.Abs(p.Speed);
+                p.clipTime = to;
+                foreach (AnimationEvent e in c.events)
+                    if (e.time >= from && e.time < to && p.clip == c)
+                        p.go.SendMessage(e.functionName, e.stringParameter);
+                if (p.clip == c && to >= c.length) p.StopClip(c);
+            }
+        }
+    }
+
+    public class Animation : ClipPlayer
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
@@ -19,20 +76,41 @@ namespace UnityEngine
         {
             get
             {
-                if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState();
+                if (!states.TryGetValue(name, out AnimationState s))
+                    states[name] = s = new AnimationState { length = clips.Find(c => c.name == name)?.length ?? 0f };
                 return s;
             }
         }
 
-        public bool Play() { return true; }
-        public bool Play(string animation) { return true; }
+        protected override float Speed { get { return 1f; } }
+
+        public bool Play() { return clips.Count > 0 && Play(clips[0].name); }
+
+        public bool Play(string animation)
+        {
+            AnimationClip c = clips.Find(x => x.name == animation);
+            if (c != null) PlayClip(c);
+            return c != null;
+        }
     }
 
-    public class Animator : Behaviour
+    // Plays the clip whose bool parameter turns true; speed 0 holds it where it is.
+    public class Animator : ClipPlayer
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public float speed { get; set; } = 1f;
-        public void SetBool(string name, bool value) { bools[name] = value; }
+        protected override float Speed { get { return speed; } }
+
+        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
+
+        public void SetBool(string name, bool value)
+        {
+            bool was = GetBool(name);
+            bools[name] = value;
+            foreach (AnimationClip c in clips)
+                if (c.parameter == name && value && !was) PlayClip(c);
+                else if (c.parameter == name && !value) StopClip(c);
+        }
     }
 
     public class AudioListener : Behaviour { }
@@ -64,9 +142,24 @@ namespace UnityEngine
             }
         }
 
-        // No projection is drawn: screen and world points map one to one through the camera's transform.
-        public Vector3 ScreenToWorldPoint(Vector3 position) { return transform.TransformPoint(position); }
-        public Vector3 WorldToScreenPoint(Vector3 position) { return transform.InverseTransformPoint(position); }
+        // A plain orthographic projection: the screen (pixelWidth x pixelHeight) spans orthographicSize world units
+        // from its middle to its top edge around the camera; a screen point's z is its distance in front of the camera.
+        public float orthographicSize { get; set; } = 5f;
+        public int pixelWidth { get; set; } = 1280;
+        public int pixelHeight { get; set; } = 720;
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            float k = 2f * orthographicSize / pixelHeight;
+            return transform.TransformPoint(new Vector3((position.x - pixelWidth * 0.5f) * k, (position.y - pixelHeight * 0.5f) * k, position.z));
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 p = transform.InverseTransformPoint(position);
+            float k = pixelHeight / (2f * orthographicSize);
+            return new Vector3(p.x * k + pixelWidth * 0.5f, p.y * k + pixelHeight * 0.5f, p.z);
+        }
     }
 
     public class Collider : Component

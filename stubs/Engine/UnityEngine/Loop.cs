@@ -373,6 +373,7 @@ namespace UnityEngine
                 Run("FixedUpdate");
             }
             Run("Update");
+            ClipPlayer.Tick(dt);
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (c.done || c.endOfFrame || c.frame >= Time.frameCount) continue;
@@ -400,6 +401,7 @@ namespace UnityEngine
             foreach (GameObject go in roots.ToArray()) DestroyNow(go);
             foreach (Coroutine c in coroutines) c.done = true;
             coroutines.Clear();
+            ClipPlayer.playing.Clear();
             errors.Clear();
         }
 

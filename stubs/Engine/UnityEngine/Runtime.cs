@@ -129,11 +129,28 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
+    // A call a view sets on an event (Unity's persistent call): the method by name on the target (a behaviour, or
+    // every behaviour of a GameObject), with the string argument if it takes one.
+    public class PersistentCall
+    {
+        public Object target;
+        public string methodName;
+        public string argument;
+    }
+
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
+        public List<PersistentCall> calls = new List<PersistentCall>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+
+        public void Invoke()
+        {
+            foreach (PersistentCall c in calls.ToArray())
+                if (c.target is GameObject go && go) go.SendMessage(c.methodName, c.argument);
+                else if (c.target is Component comp && comp) Loop.CallMessage(comp, c.methodName, c.argument);
+            foreach (UnityAction a in listeners.ToArray()) a();
+        }
     }
 }
 
