@@ -378,6 +378,7 @@ namespace UnityEngine
             }
             Time.deltaTime = dt;
             Run("Update");
+            ClipPlayer.Tick(dt);
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (c.done || c.endOfFrame || c.frame >= Time.frameCount) continue;
@@ -405,6 +406,7 @@ namespace UnityEngine
             foreach (GameObject go in roots.ToArray()) DestroyNow(go);
             foreach (Coroutine c in coroutines) c.done = true;
             coroutines.Clear();
+            ClipPlayer.playing.Clear();
             errors.Clear();
         }
 
