@@ -25,9 +25,9 @@ public static class Program
         foreach (string scene in Scenes)
             EngineHost.RegisterScene(scene, "Scene/" + scene);
         EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
-        if (startScene == "TestLobby") // the lobby talks to the server as a signed-in player: it opens in Main's place
+        if (startScene == "TestLobby" || startScene == "TestAnimation") // they need the signed-in game: they open in Main's place
         {
-            EngineHost.RegisterScene("Main", "Scene/TestLobby");
+            EngineHost.RegisterScene("Main", "Scene/" + startScene);
             startScene = Scenes[0];
         }
         SceneManager.LoadScene(startScene);
@@ -85,7 +85,7 @@ public static class Program
         }
     }
 
-    // The path and text of every active label, and the sprite name of every active sprite.
+    // The path and text of every active label, and the sprite name of every active sprite (NGUI's or a renderer's).
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -94,6 +94,8 @@ public static class Program
                 Console.WriteLine("label  " + EngineHost.PathOf(label.transform) + " = " + label.text);
             foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>())
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
+            foreach (SpriteRenderer renderer in root.GetComponentsInChildren<SpriteRenderer>())
+                if (renderer.sprite != null) Console.WriteLine("sprite " + EngineHost.PathOf(renderer.transform) + " = " + renderer.sprite.name);
         }
         Console.WriteLine("end of screen");
     }

@@ -9,6 +9,7 @@ using net;
 using Newtonsoft.Json;
 using slg_message;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests
@@ -63,6 +64,17 @@ namespace Tests
             }
         }
 
+        // The seeded player signs in on the start page; the developer scene opens in Main's place.
+        static void SignIn(Harness game)
+        {
+            Assert.True(game.AtStart());
+            game.Tap(Harness.Page + "startArea");
+            game.Tap(Harness.Page + "chooseLoginPage/registerButton");
+            game.Type(Harness.Page + "loginPage/username", "tester");
+            game.Type(Harness.Page + "loginPage/password", "tester123");
+            game.Tap(Harness.Page + "loginPage/login");
+        }
+
         [Fact]
         public void TestLobbyListsTheOnlinePlayerInvitesItAndAnAcceptedInviteStartsTheFight()
         {
@@ -77,7 +89,7 @@ namespace Tests
                 player_info rivalInfo = null;
                 invite_push invited = null;
                 bool rivalFights = false;
-                IEnumerator SignIn()
+                IEnumerator RivalSignIn()
                 {
                     yield return rival.Connect();
                     rival.Register<invite_push>("InvitePush", p => invited = (invite_push)p);
@@ -86,16 +98,11 @@ namespace Tests
                         rival.Request<auth_response>("Auth.VerifyAccount", new auth_request { account = ((guest_account_response)g).account, pwd = View.MD5Code.code(((guest_account_response)g).pwd) }, a =>
                             rival.Request<login_response>("Game.Login", new login_request { player_id = ((auth_response)a).info.player_id }, l => rivalInfo = ((login_response)l).info)));
                 }
-                rival.StartCoroutine(SignIn());
+                rival.StartCoroutine(RivalSignIn());
                 Assert.True(lobby.RunUntil(() => rivalInfo != null, 10));
 
                 // signed in, the player enters the lobby, which lists the rival; a tap on its row invites it
-                Assert.True(lobby.AtStart());
-                lobby.Tap(Harness.Page + "startArea");
-                lobby.Tap(Harness.Page + "chooseLoginPage/registerButton");
-                lobby.Type(Harness.Page + "loginPage/username", "tester");
-                lobby.Type(Harness.Page + "loginPage/password", "tester123");
-                lobby.Tap(Harness.Page + "loginPage/login");
+                SignIn(lobby);
                 const string Row = "UIRoot/TestBattleRequest/uiTable/Info(Clone)/";
                 Assert.True(lobby.RunUntil(() => lobby.Label(Row + "info") == "[[66FA33]" + rivalInfo.uid + "[-]] " + rivalInfo.nick_name, 30));
                 lobby.Tap(Row + "Panel/" + rivalInfo.uid);
@@ -109,6 +116,56 @@ namespace Tests
                 Assert.Equal(rivalInfo.nick_name + " 向你挑战!!!", lobby.Label("TestBattleResponse/requestInfo"));
                 lobby.Tap("TestBattleResponse/trueButton");
                 Assert.True(lobby.RunUntil(() => rivalFights && Game.instance.GameMode == Game_Mode.GAME_MODEL_FRIEND, 10));
+            }
+        }
+
+        [Fact]
+        public void TestFindPathMarksThePathOnTheMapAndTestLineDrawsWhileTheUnitIsDragged()
+        {
+            using (Harness scene = new Harness("TestFindPath"))
+            {
+                // from (row 0, col 4) up to row 5, then left to col 2: start, straight pieces, the turn, the end
+                string[] marked = EngineHost.Find("TestFindPath/Map10002/grids").GetComponentsInChildren<SpriteRenderer>()
+                    .Where(r => r.sprite != null).Select(r => r.transform.parent.name + "=" + r.sprite.name).ToArray();
+                Assert.Equal(new[] { "grid_0_4=markLine4", "grid_1_4=markLine2", "grid_2_4=markLine2", "grid_3_4=markLine2", "grid_4_4=markLine2",
+                    "grid_5_2=markLine1", "grid_5_3=markLine2", "grid_5_4=markLine3" }, marked);
+
+                GameObject unit = EngineHost.Find("TestFindPath/unit");
+                Assert.True(UICamera.Press(unit));
+                EventSystem.Move(Camera.main.WorldToScreenPoint(EngineHost.Find("TestFindPath/Map10002/grids/grid_5_2").transform.position));
+                Assert.True(unit.GetComponent<LineRenderer>().enabled);
+                GameObject touch = EngineHost.Roots.Single(r => r.name == "Circle_Touch(Clone)");
+                Assert.True(touch.activeSelf);
+                Assert.Equal(new Vector3(-0.5f, 1.5f, -0.2f), touch.transform.position);
+                UICamera.Release();
+                Assert.False(unit.GetComponent<LineRenderer>().enabled);
+                Assert.False(touch.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void TestAnimationPlaysTheSkillAnimationTurnsTheCameraAndRunsTheTimers()
+        {
+            using (Harness scene = new Harness("TestAnimation"))
+            {
+                StringWriter log = new StringWriter();
+                System.IO.TextWriter before = System.Console.Error;
+                System.Console.SetError(log);
+                try
+                {
+                    SignIn(scene);
+                    Assert.True(scene.RunUntil(() => scene.Active("TestAnimation/Hero"), 30));
+                    Animator animator = EngineHost.Find("TestAnimation/Hero").GetComponent<core.BattleHero>().animator;
+                    Assert.True(scene.RunUntil(() => animator.GetBool("IsAttack"), 2));
+                    Assert.True(scene.RunUntil(() => !animator.GetBool("IsAttack"), 2));
+                    Assert.True(scene.RunUntil(() => log.ToString().Contains("骚货~"), 3));
+                    Assert.Contains("小明", log.ToString());
+                    Assert.NotEqual(Quaternion.identity, EngineHost.Find("TestAnimation/Main Camera").transform.rotation);
+                }
+                finally
+                {
+                    System.Console.SetError(before);
+                }
             }
         }
     }
