@@ -12,6 +12,7 @@ namespace GameServer
     {
         public long id;
         public Game_Mode mode;
+        public long turnStart; // Environment.TickCount64 when the running turn began
         public player_info red, blue; // blue.uid < 0: the AI
         public Camp turn = Camp.RED;
         public int round = 1;
@@ -34,8 +35,8 @@ namespace GameServer
             On<battle_reconnection_request>("BattleService.BattleReconnection", (s, r) => s.Reconnection(r));
             On<battle_ready_notify>("BattleService.BattleReadyNotify", (s, r) => s.BattleReady(r));
             On<battle_opt_request>("BattleService.OptRequest", (s, r) => s.Opt(r));
-            On<next_turn_notify>("BattleService.NextTurnNotify", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
-            On<next_turn_notify_ai>("BattleService.NextTurnNotifyAI", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
+            On<next_turn_notify>("BattleService.NextTurnNotify", (s, r) => s.NextTurn(Turned(s.store.fights[r.battle_id])));
+            On<next_turn_notify_ai>("BattleService.NextTurnNotifyAI", (s, r) => s.NextTurn(Turned(s.store.fights[r.battle_id])));
             On<quick_content_notify>("BattleService.QuickContent", (s, r) => s.QuickContent(r));
         }
 
@@ -45,30 +46,6 @@ namespace GameServer
             store.fights[fight.id] = fight;
             PushFight(fight, "EnterBattlePush", new enter_battle_push { battle_id = fight.id });
             return fight;
-        }
-
-        // The AI side: a copy of the player under negative ids.
-        IExtensible Matching(match_request r)
-        {
-            player_info ai = Wire.Clone(_player);
-            ai.uid = -1;
-            ai.nick_name = "AI";
-            ai.heros.ForEach(h => h.UID = -h.UID);
-            foreach (select_team t in ai.select_teams)
-            {
-                for (int i = 0; i < t.select_heros.Count; i++)
-                {
-                    t.select_heros[i] = -t.select_heros[i];
-                }
-            }
-            NewFight(r.game_mode, _player, ai);
-            return null;
-        }
-
-        IExtensible MatchCancel(match_request r)
-        {
-            Push("MatchCancelPush", new match_cancel_push { err_code = Code(true) });
-            return null;
         }
 
         IExtensible AcceptChallenge(accept_challenge_notify r)
@@ -100,7 +77,7 @@ namespace GameServer
             data.model = battle.battle_model.DUEL_MODEL;
             data.fighting = fight.started;
             data.currentTurns = fight.round;
-            data.currentTurnLeftTime = 60;
+            data.currentTurnLeftTime = TurnLeft(fight);
             data.game_mode = fight.mode;
             data.team_data.Add(Team(Camp.RED, fight.red, 0));
             data.team_data.Add(Team(Camp.BLUE, fight.blue, 7));
@@ -128,7 +105,7 @@ namespace GameServer
         IExtensible Reconnection(battle_reconnection_request r)
         {
             Fight fight = store.fights[r.battle_id];
-            return new battle_reconnection_response { current_energy = Energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = 60, game_mode = fight.mode };
+            return new battle_reconnection_response { current_energy = Energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = TurnLeft(fight), game_mode = fight.mode };
         }
 
         // ReadyTOFightPush once every player in the fight is ready.
@@ -139,6 +116,7 @@ namespace GameServer
             if (fight.ready == (fight.blue.uid > 0 ? 2 : 1))
             {
                 fight.started = true;
+                Turned(fight);
                 PushFight(fight, "ReadyTOFightPush", new ready_to_fight_push());
             }
             return null;
@@ -151,8 +129,7 @@ namespace GameServer
             battle_eff_data eff = new battle_eff_data { remainsteps = Energy };
             if (r.data.opt == opt_data.opt_type.FAIL)
             {
-                fight.over = true;
-                eff.reward = new battle_reward_push { winner = (fight.red.uid == _player.uid ? fight.blue : fight.red).uid };
+                eff.reward = Reward(fight, (fight.red.uid == _player.uid ? fight.blue : fight.red).uid);
                 eff.mvp = new mvp_data();
             }
             PushFight(fight, "BattleOptPush", new battle_opt_push { data = r.data, eff_data = eff }, false);

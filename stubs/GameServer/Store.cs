@@ -33,6 +33,7 @@ namespace GameServer
         public readonly Dictionary<long, List<long>> friends = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
+        public readonly List<Waiting> waiting = new List<Waiting>();
 
         public Store(string path)
         {
