@@ -35,6 +35,7 @@ namespace GameServer
         public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
         public readonly Dictionary<long, invite_push> invites = new Dictionary<long, invite_push>();
+        public readonly List<Waiting> waiting = new List<Waiting>();
 
         public Store(string path)
         {
