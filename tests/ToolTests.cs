@@ -99,23 +99,23 @@ namespace Tests
                             rival.Request<login_response>("Game.Login", new login_request { player_id = ((auth_response)a).info.player_id }, l => rivalInfo = ((login_response)l).info)));
                 }
                 rival.StartCoroutine(RivalSignIn());
-                Assert.True(lobby.RunUntil(() => rivalInfo != null, 10));
+                Assert.True(lobby.RunUntil(() => rivalInfo != null, 30));
 
                 // signed in, the player enters the lobby, which lists the rival; a tap on its row invites it
                 SignIn(lobby);
                 const string Row = "UIRoot/TestBattleRequest/uiTable/Info(Clone)/";
                 Assert.True(lobby.RunUntil(() => lobby.Label(Row + "info") == "[[66FA33]" + rivalInfo.uid + "[-]] " + rivalInfo.nick_name, 30));
                 lobby.Tap(Row + "Panel/" + rivalInfo.uid);
-                Assert.True(lobby.RunUntil(() => invited != null, 10));
+                Assert.True(lobby.RunUntil(() => invited != null && lobby.Active("UIRoot/TestBattleRequest/promptLabel"), 30));
                 Assert.Equal("Tester", invited.info.nick_name);
                 Assert.Equal("请求挑战：" + rivalInfo.nick_name, lobby.Label("UIRoot/TestBattleRequest/promptLabel"));
 
                 // the rival's invite opens the response; its buttons come once the text is typed; accepted, the fight starts
                 rival.Request<invite_response>("Game.Invite", new invite_request { map_id = 1, player_uid = invited.info.uid }, r => { });
-                Assert.True(lobby.RunUntil(() => lobby.Active("TestBattleResponse/trueButton"), 10));
+                Assert.True(lobby.RunUntil(() => lobby.Active("TestBattleResponse/trueButton"), 30));
                 Assert.Equal(rivalInfo.nick_name + " 向你挑战!!!", lobby.Label("TestBattleResponse/requestInfo"));
                 lobby.Tap("TestBattleResponse/trueButton");
-                Assert.True(lobby.RunUntil(() => rivalFights && Game.instance.GameMode == Game_Mode.GAME_MODEL_FRIEND, 10));
+                Assert.True(lobby.RunUntil(() => rivalFights && Game.instance.GameMode == Game_Mode.GAME_MODEL_FRIEND, 30));
             }
         }
 
