@@ -83,7 +83,8 @@ namespace UnityEngine
         // Exceptions thrown by game code inside messages and coroutines (logged and swallowed, as Unity does).
         public static IList<Exception> Errors { get { return Loop.errors; } }
 
-        // "Root/Child/..." by names over the live objects, inactive ones included; where names repeat, active ones first.
+        // "Root/Child/..." by names over the live objects, inactive ones included; where names repeat, active ones first,
+        // or "name[n]" for the n-th of them.
         public static GameObject Find(string path)
         {
             string[] parts = path.Split('/');
@@ -99,6 +100,12 @@ namespace UnityEngine
         static GameObject Find(Transform t, string[] parts, int i)
         {
             if (i == parts.Length) return t.gameObject;
+            int open = parts[i].LastIndexOf('[');
+            if (open > 0 && parts[i].EndsWith("]")) // "name[n]": the n-th child of that name (clones share one name)
+            {
+                Transform c = t.children.Where(x => x.name == parts[i].Substring(0, open)).ElementAtOrDefault(int.Parse(parts[i].Substring(open + 1, parts[i].Length - open - 2)));
+                return c != null ? Find(c, parts, i + 1) : null;
+            }
             foreach (Transform c in t.children.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray())
                 if (c.name == parts[i])
                 {
