@@ -159,5 +159,58 @@ namespace Tests
                 Assert.Empty(EngineHost.Errors);
             }
         }
+
+        [Fact]
+        public void J41_NoticesRunInBannerAndGMPushesGrant()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Operate("NoticePush Normal_Message Maintenance at noon");
+                Assert.True(h.RunUntil(() => h.Label("HomePage/promptInfo") == "Maintenance at noon", 10));
+                h.Operate("NoticePush Emergecy_Message Restart in 5 minutes");
+                Assert.True(h.RunUntil(() => h.Prompts.Contains("Restart in 5 minutes"), 10));
+
+                h.Operate("GMPush hero 100006");
+                h.Operate("GMPush skill 100003");
+                h.Operate("GMPush forge 200003");
+                h.Operate("GMPush cup 50");
+                h.Operate("GMPush medal 4");
+                Assert.True(h.RunUntil(() => Game.instance.dataObject.data.medals.Contains(4), 10));
+                Assert.Equal("150", h.Label("HomePage/cup"));
+                Assert.Contains(Game.instance.dataObject.data.heros, x => x.ID == 100006);
+                Assert.Contains(Game.instance.dataObject.data.forges, x => x.ID == 200003);
+                Assert.Contains(Game.instance.dataObject.data.skills, x => x.ID == 100003);
+                foreach (string tip in new[] { "TipPage_100004", "TipPage_100005", "TipPage_100006" })
+                    Assert.Contains(tip, h.Prompts);
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J42_GrantRedDotIsKeptAcrossRestartAndClearedWhenSeen()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Operate("GMPush hero 100006");
+                Assert.True(h.RunUntil(() => Game.instance.promptManager.GetPrompt(PromptManager.DataType.HERO, 100006), 10));
+
+                h.Launch();
+                Assert.True(h.AtStart());
+                h.Tap(Harness.Page + "startArea");
+                Assert.True(h.AtHub());
+                Assert.True(h.Active("HomePage/menuButtons/1/promptIcon"));
+                h.Tap("HomePage/menuButtons/1");
+                string card = "HomePage/menuInfoScrollView/menuInfosGrid/1/HeroPage/itemPanel/battleInfoTable/unlockHeroCardsTable/0000100006";
+                Assert.True(h.RunUntil(() => h.Active(card + "/promptIcon"), 2));
+                h.RunFrames(2); // the shown cards start
+                h.Tap(card);
+                Assert.True(h.RunUntil(() => !h.Active(card + "/promptIcon"), 2));
+                Assert.False(h.Active("HomePage/menuButtons/1/promptIcon"));
+                Assert.False(Game.instance.promptManager.GetPrompt(PromptManager.DataType.HERO));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
     }
 }
