@@ -65,7 +65,7 @@ public static class Program
         }
     }
 
-    // The path and text of every active label, and the sprite name of every active sprite.
+    // The path and text of every active label, the sprite name of every active sprite, and each sound playing.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -74,6 +74,8 @@ public static class Program
                 Console.WriteLine("label  " + EngineHost.PathOf(label.transform) + " = " + label.text);
             foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>())
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
+            foreach (string sound in EngineHost.Sounds(root))
+                Console.WriteLine("sound  " + sound);
         }
         Console.WriteLine("end of screen");
     }

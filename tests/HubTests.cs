@@ -212,5 +212,23 @@ namespace Tests
                 Assert.Empty(EngineHost.Errors);
             }
         }
+
+        [Fact]
+        public void J43_HubMusicAndPageSoundPlayAtChosenVolumes()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                Assert.Contains("Game = HomePageBGMusic001 volume 0.2 loop True", EngineHost.Sounds(EngineHost.Find("Game")));
+                h.Tap("HomePage/setButton");
+                h.Tap(Set + "soundButton");
+                h.Tap(Set + "closeButton");
+                Assert.True(Hidden(h, "HomeSetPage"));
+                h.Tap("HomePage/setButton");
+                // the settings page sounds when it opens again, at the sound volume now off
+                Assert.Contains("Game = button volume 0 once", EngineHost.Sounds(EngineHost.Find("Game")));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
     }
 }

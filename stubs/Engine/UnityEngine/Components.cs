@@ -43,12 +43,15 @@ namespace UnityEngine
         public bool bypassEffects { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = clip != null; }
+        internal bool playing;
+        // one-shot clips with the time they end
+        internal readonly List<KeyValuePair<AudioClip, float>> oneShots = new List<KeyValuePair<AudioClip, float>>();
+        public bool isPlaying { get { return playing || oneShots.Exists(s => s.Value > Time.time); } }
+        public void Play() { playing = clip != null; }
+        public void PlayOneShot(AudioClip clip) { oneShots.RemoveAll(s => s.Value <= Time.time); if (clip != null) oneShots.Add(new KeyValuePair<AudioClip, float>(clip, Time.time + clip.length)); }
+        public void Stop() { playing = false; oneShots.Clear(); }
+        public void Pause() { playing = false; }
+        public void UnPause() { playing = clip != null; }
     }
 
     public class Camera : Behaviour

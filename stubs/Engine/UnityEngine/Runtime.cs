@@ -115,6 +115,19 @@ namespace UnityEngine
             return null;
         }
 
+        // Each sound now playing under the root: "path = clip volume v loop b" (a one-shot: "once").
+        public static IEnumerable<string> Sounds(GameObject root)
+        {
+            foreach (AudioSource source in root.GetComponentsInChildren<AudioSource>())
+            {
+                string at = PathOf(source.transform) + " = ";
+                if (source.playing)
+                    yield return at + source.clip.name + " volume " + source.volume + " loop " + source.loop;
+                foreach (KeyValuePair<AudioClip, float> shot in source.oneShots.Where(s => s.Value > Time.time))
+                    yield return at + shot.Key.name + " volume " + source.volume + " once";
+            }
+        }
+
         public static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
 
         // Destroys every live object (DontDestroyOnLoad ones too) and drops pending loads: a fresh player for the next run.
