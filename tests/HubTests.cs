@@ -79,6 +79,9 @@ namespace Tests
                 Assert.Equal(0f, PlayerPrefs.GetFloat("SoundAudio", -1f));
                 h.Tap(Set + "musicButton");
                 Assert.Equal(1f, Game.instance.audioObject.MusicAudioMgr.volume);
+                h.Type("Game/musicVolume", "0.5");
+                Assert.Equal(0.5f, PlayerPrefs.GetFloat("MusicAudio", -1f));
+                Assert.Equal(0.5f, Game.instance.audioObject.MusicAudioMgr.volume);
 
                 h.Tap(Set + "plannerButton");
                 Assert.True(h.Active(Pool + "PlannerPage"));

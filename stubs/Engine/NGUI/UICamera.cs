@@ -1,7 +1,8 @@
 // Stand-in for NGUI's UICamera: the event camera of the UI. The host delivers the player's hand through it:
 // Tap sends OnPress(true), OnPress(false) and OnClick to the tapped object, Type enters text into a UIInput
-// (or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard.
+// (or sets a UISlider, or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard.
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -41,7 +42,8 @@ public class UICamera : MonoBehaviour
         return true;
     }
 
-    // Typing into an input sets its value (onChange) and submits it (onSubmit); on a popup list it selects the item.
+    // Typing into an input sets its value (onChange) and submits it (onSubmit); on a slider a number (0 to 1) sets its
+    // value, as dragging its thumb would; on a popup list it selects the item.
     public static bool Type(GameObject go, string text)
     {
         if (!go || !go.activeInHierarchy) return false;
@@ -51,6 +53,12 @@ public class UICamera : MonoBehaviour
             hoveredObject = go;
             input.value = text;
             input.Submit();
+            return true;
+        }
+        UIProgressBar bar = go.GetComponent<UIProgressBar>();
+        if (bar != null && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float v))
+        {
+            bar.value = v;
             return true;
         }
         UIPopupList popup = go.GetComponent<UIPopupList>();
