@@ -89,13 +89,13 @@ namespace View
         }
         /// <summary>
         /// Redraws every dynamic slot whose goods type and id match, using the item that slot
-        /// already holds.
+        /// already holds. A slot holds none until the shop section is first shown (InitUI runs in Start).
         /// </summary>
         public void SetDynamicItem(GoodsType type, int id)
         {
             foreach (var item in dynamicItemList)
             {
-                if (item.ShopItem.goods_id == id && item.ShopItem.goods_type == (int)type)
+                if (item.ShopItem != null && item.ShopItem.goods_id == id && item.ShopItem.goods_type == (int)type)
                 {
                     SetDynamicItem(item.ShopItem);
                 }
