@@ -57,6 +57,7 @@ public static class Program
                     Screen();
                     break;
                 case "quit":
+                    EngineHost.Reset(); // as Unity does on quit: every object is destroyed (OnDestroy runs)
                     return;
                 default:
                     Console.WriteLine("unknown command: " + command);

@@ -43,7 +43,7 @@ namespace GameServer
             On<confirm_add_friend_notify>("Friend.ConfirmAddFriendNotify", (s, r) => s.ConfirmFriend(r));
             On<delete_request_notify>("Friend.DeletRequestNotify", (s, r) => s.RefuseFriend(r));
             On<delete_friend_notify>("Friend.DeleteFriendNotify", (s, r) => s.DeleteFriend(r));
-            On<read_offline_msg_notify>("Friend.ReadOfflineMsgNotify", (s, r) => null);
+            On<read_offline_msg_notify>("Friend.ReadOfflineMsgNotify", (s, r) => s.ReadOfflineMsg(r));
             On<friend_challenge_request>("Friend.Challenge", (s, r) => s.Challenge(r));
             On<cancel_challenge_request>("Friend.CancelChallenge", (s, r) => s.CancelChallenge(r));
             On<online_list_request>("Game.OnlineList", (s, r) => s.OnlineList(r));
@@ -110,6 +110,8 @@ namespace GameServer
             player_friend_login_response res = new player_friend_login_response();
             res.err_code = Code(true);
             res.friends.AddRange(store.friends[_player.uid].Select(FriendInfo));
+            // the chats each friend sent while this player was offline
+            res.friends.ForEach(f => f.msgs.AddRange(store.offlineMsgs[_player.uid].Where(m => m.player_id == f.player_id)));
             res.friend_requests.AddRange(store.friendRequests[_player.uid].Select(FriendInfo));
             return res;
         }
@@ -345,10 +347,25 @@ namespace GameServer
             return new forge_opt_response { err_code = Code(true) };
         }
 
+        // A chat to an offline friend is kept for its next Friend.Login, until it reads it.
         IExtensible FriendChat(friend_chat_request r)
         {
-            PushTo(r.player_id, "FriendChatPush", new friend_chat_push { player_id = _player.uid, time = Now, msg = r.msg, voice = r.voice });
+            friend_chat_push push = new friend_chat_push { player_id = _player.uid, time = Now, msg = r.msg, voice = r.voice };
+            if (Online(r.player_id))
+            {
+                PushTo(r.player_id, "FriendChatPush", push);
+            }
+            else
+            {
+                store.offlineMsgs[r.player_id].Add(push);
+            }
             return new friend_chat_response { err_code = Code(true) };
+        }
+
+        IExtensible ReadOfflineMsg(read_offline_msg_notify r)
+        {
+            store.offlineMsgs[_player.uid].RemoveAll(m => m.player_id == r.player_id);
+            return null;
         }
 
         // GlobalPush to everyone else logged in; the sender shows its own line itself.

@@ -17,6 +17,7 @@ namespace GameServer
             public string account { get; set; }
             public string password { get; set; }
             public player_info player { get; set; }
+            public List<Seed> accounts { get; set; }
         }
 
         public class Account
@@ -32,6 +33,7 @@ namespace GameServer
         public readonly Dictionary<long, player_info> players = new Dictionary<long, player_info>();
         public readonly Dictionary<long, List<long>> friends = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
+        public readonly Dictionary<long, List<slg_message.friend_chat_push>> offlineMsgs = new Dictionary<long, List<slg_message.friend_chat_push>>();
         public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
 
         public Store(string path)
@@ -41,6 +43,8 @@ namespace GameServer
             _seed = seed.player;
             _nextId = _seed.uid;
             Add(seed.account, Md5(seed.password), Wire.Clone(_seed));
+            // more accounts play copies of the seed player
+            seed.accounts?.ForEach(other => Register(other.account, Md5(other.password)));
         }
 
         // The client sends MD5(password) as hex (GameStartPage); the case is not compared.
@@ -85,6 +89,7 @@ namespace GameServer
             players[player.uid] = player;
             friends[player.uid] = new List<long>();
             friendRequests[player.uid] = new List<long>();
+            offlineMsgs[player.uid] = new List<slg_message.friend_chat_push>();
             return accounts[account] = new Account { uid = NewId(), pwd = pwd, playerId = player.uid };
         }
     }
