@@ -330,8 +330,8 @@ namespace View
         }
 
         /// <summary>
-        /// Replays stored offline messages through the normal incoming path, then marks them read
-        /// and clears the friend's offline mark.
+        /// Replays stored offline messages through the normal incoming path, then marks them read,
+        /// empties the list and clears the friend's offline mark.
         /// </summary>
         private void SetOfflineMsg(List<friend_chat_push> msgs)
         {
@@ -365,6 +365,8 @@ namespace View
                 }
             }
 
+            // The list is the friend row's own; emptied once read, so the next open does not replay it again.
+            msgs.Clear();
             Game.instance.mainPageService.ReadOfflineMessage(null);
             SocialityPage.instance.SetFriendOfflineMsgState(friendId, false);
         }
