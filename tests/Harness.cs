@@ -39,7 +39,7 @@ namespace Tests
         /// <summary>A fresh player on the same persistent data (a relaunch of the app).</summary>
         public void Launch()
         {
-            EngineHost.Reset();
+            Close();
             Program.Launch(dataPath);
             RunFrames(1);
         }
@@ -97,9 +97,17 @@ namespace Tests
 
         public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 60); }
 
+        // The app ends: a new process would also start with UIManager's static page list empty.
+        static void Close()
+        {
+            if (Game.instance)
+                View.UIManager.ImmediatelyCloseAll();
+            EngineHost.Reset();
+        }
+
         public void Dispose()
         {
-            EngineHost.Reset();
+            Close();
             server.Dispose();
             try { Directory.Delete(dataPath, true); } catch (IOException) { }
         }
