@@ -138,6 +138,7 @@ namespace Tests
             h.Tap("Game/UIPool/FriendRequestPage/itemPanel/itemTable/FriendRequestItem/consentButton");
             Assert.True(h.RunUntil(() => h.Label(Row + "nickName") == "tester2", Wait));
             h.Tap("Game/UIPool/FriendRequestPage/closeButton");
+            Assert.True(h.RunUntil(() => !h.Active("Game/UIPool/FriendRequestPage"), Wait)); // its closing animation ends
         }
 
         [Fact]
