@@ -35,6 +35,7 @@ namespace GameServer
         public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, List<slg_message.friend_chat_push>> offlineMsgs = new Dictionary<long, List<slg_message.friend_chat_push>>();
         public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
+        public readonly List<Waiting> waiting = new List<Waiting>();
 
         public Store(string path)
         {
