@@ -407,9 +407,11 @@ namespace Tests
                 other.Request<friend_challenge_response>("Friend.Challenge", new friend_challenge_request { player_id = Tester });
                 Assert.True(h.RunUntil(() => Sprite(Row + "battleBG") == "bg42", Wait));
                 h.Tap(Row + "battleButton");
-                Assert.True(h.RunUntil(() => Game.instance.stateObject.IsBattleNow(), Wait));
+                Assert.True(h.RunUntil(() => h.Label("BattlePVEPage/otherNickname") == "tester2", Wait));
+                Assert.True(Game.instance.stateObject.IsBattleNow());
                 Assert.True(h.RunUntil(() => other.Pushes<enter_battle_push>("EnterBattlePush").Length == 1, Wait));
                 other.Dispose();
+                Assert.Empty(EngineHost.Errors);
             }
         }
     }
