@@ -101,9 +101,10 @@ namespace UnityEngine
         {
             if (i == parts.Length) return t.gameObject;
             int open = parts[i].LastIndexOf('[');
-            if (open > 0 && parts[i].EndsWith("]")) // "name[n]": the n-th child of that name (clones share one name)
+            if (open > 0 && parts[i].EndsWith("]") && int.TryParse(parts[i].Substring(open + 1, parts[i].Length - open - 2), out int n))
             {
-                Transform c = t.children.Where(x => x.name == parts[i].Substring(0, open)).ElementAtOrDefault(int.Parse(parts[i].Substring(open + 1, parts[i].Length - open - 2)));
+                // "name[n]": the n-th child of that name (clones share one name)
+                Transform c = t.children.Where(x => x.name == parts[i].Substring(0, open)).ElementAtOrDefault(n);
                 return c != null ? Find(c, parts, i + 1) : null;
             }
             foreach (Transform c in t.children.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray())
