@@ -123,9 +123,9 @@ namespace UnityEngine
             {
                 string at = PathOf(source.transform) + " = ";
                 if (source.playing)
-                    yield return at + source.clip.name + " volume " + source.volume + " loop " + source.loop;
+                    yield return at + source.clip.name + " volume " + source.volume.ToString(System.Globalization.CultureInfo.InvariantCulture) + " loop " + source.loop;
                 foreach (KeyValuePair<AudioClip, float> shot in source.oneShots.Where(s => s.Value > Time.time))
-                    yield return at + shot.Key.name + " volume " + source.volume + " once";
+                    yield return at + shot.Key.name + " volume " + source.volume.ToString(System.Globalization.CultureInfo.InvariantCulture) + " once";
             }
         }
 
