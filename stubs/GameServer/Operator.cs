@@ -26,15 +26,23 @@ namespace GameServer
                 return;
             }
             string[] args = words[1..];
-            lock (host.sync)
+            try
             {
-                foreach (Session session in host.sessions.ToArray())
+                lock (host.sync)
                 {
-                    if (session._player != null)
+                    foreach (Session session in host.sessions.ToArray())
                     {
-                        push(session, args);
+                        if (session._player != null)
+                        {
+                            push(session, args);
+                        }
                     }
                 }
+            }
+            catch (Exception e) // an operator's typo (a word where a number goes) must not stop the server
+            {
+                Console.WriteLine("GameServer: cannot push " + line + ": " + e.Message);
+                return;
             }
             Console.WriteLine("GameServer: pushed " + words[0]);
         }
