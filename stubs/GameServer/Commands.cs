@@ -1,5 +1,5 @@
 // Stand-in for the game server's account, player and social commands (notes/jobs.md §3.1-3.3):
-// plain answers that keep the player state in the Store, no game rules (no prices, drops or rewards).
+// plain answers that keep the player state in the Store; prices and rewards only as the config rows name them (Config).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +24,7 @@ namespace GameServer
             On<replace_task_request>("Game.TaskReplace", (s, r) => s.ReplaceTask(r));
             On<refresh_shop_request>("Game.RefreshShop", (s, r) => s.RefreshShop(r));
             On<buy_item_request>("Game.BuyItem", (s, r) => s.BuyItem(r));
+            On<buy_auth_request>("Game.BuyAuth", (s, r) => s.BuyAuth(r));
             On<see_other_request>("Game.SeeOther", (s, r) => s.SeeOther(r));
             On<update_avatar_request>("Game.UpdateAvatar", (s, r) => s.UpdateAvatar(r));
             On<copy_team_req>("Game.CopyTeam", (s, r) => s.CopyTeam(r));
@@ -157,7 +158,8 @@ namespace GameServer
             return res;
         }
 
-        // The replaced task comes back in the same slot under a new uid, progress reset.
+        // The replaced task comes back in the same slot under a new uid, progress reset, as another Task row of its Type
+        // that the player does not hold (the same one when there is none).
         IExtensible ReplaceTask(replace_task_request r)
         {
             task t = _player.tasks.Find(x => x.uid == r.uid);
@@ -165,33 +167,93 @@ namespace GameServer
             {
                 return new replace_task_response { err_code = Code(false) };
             }
+            int type = Config.Row("Task", t.id).Int("Type");
+            t.id = Config.Rows("Task").Where(row => row.Int("Type") == type && !_player.tasks.Exists(x => x.id == row.Int("Id"))).Select(row => row.Int("Id")).DefaultIfEmpty(t.id).First();
             t.uid = store.NewId();
             t.progress = 0;
             _player.leftTaskReplace -= 1;
             return new replace_task_response { err_code = Code(true), new_task = t };
         }
 
+        // Each shelf takes one of its ShopPool rows, another item than the one it holds where the shelf has more.
         IExtensible RefreshShop(refresh_shop_request r)
         {
             refresh_shop_response res = new refresh_shop_response { err_code = Code(true), shopItems = new shop_infos() };
-            _player.shopItems.ForEach(item => item.buy_num = 0);
+            foreach (shop_item item in _player.shopItems)
+            {
+                List<System.Text.Json.JsonElement> rows = Config.Rows("ShopPool").Where(p => p.Int("ShelveId") == item.shop_id).ToList();
+                List<System.Text.Json.JsonElement> others = rows.Where(p => p.Int("ItemId") != item.goods_id).ToList();
+                System.Text.Json.JsonElement row = (others.Count > 0 ? others : rows)[Random.Shared.Next(others.Count > 0 ? others.Count : rows.Count)];
+                item.goods_type = row.Int("Type");
+                item.goods_id = row.Int("ItemId");
+                item.buy_num = 0;
+            }
             res.shopItems.item.AddRange(_player.shopItems);
             res.ShopStamp = _player.ShopStamp = Now + 86400;
             return res;
         }
 
-        // Counts the purchase; a bought hero card goes to the owned hero of that id (or a new uid). The chest reward is empty.
+        // A shelf item costs its config row's Price x (buy_num + 1), a chest or gold pack its discount (if set) or price,
+        // in the row's PriceType (1 gold, 2 diamonds). The player owns what was bought: a hero piece (hero_uid tells
+        // which hero), material, a blueprint, a gold pack's Count coins, a chest's rewards.
         IExtensible BuyItem(buy_item_request r)
         {
             buy_item_response res = new buy_item_response { err_code = Code(true), reward = new chest_reward() };
             shop_item item = _player.shopItems.Find(x => x.shop_id == r.shop_index);
+            shop_statics_info statics = _player.shop_statics.Find(x => x.shop_id == r.shop_index);
             if (item != null)
             {
+                string table = item.goods_type == 0 ? "Heros" : item.goods_type == 1 ? "Material" : "Forge";
+                System.Text.Json.JsonElement row = Config.Row(table, item.goods_id);
+                Pay(row.Int("PriceType"), row.Int("Price") * (item.buy_num + 1));
                 item.buy_num += 1;
-                hero owned = _player.heros.Find(h => h.ID == item.goods_id);
-                res.hero_uid = owned != null ? owned.UID : store.NewId();
+                if (item.goods_type == 0)
+                {
+                    res.hero_uid = Config.AddPieces(_player, item.goods_id, 1, store.NewId).hero_uid;
+                }
+                else if (item.goods_type == 1)
+                {
+                    _player.material.amount += 1;
+                }
+                else if (!_player.forges.Exists(f => f.ID == item.goods_id))
+                {
+                    _player.forges.Add(new forge { ID = item.goods_id });
+                }
+            }
+            else if (statics != null)
+            {
+                System.Text.Json.JsonElement row = Config.Row(statics.goods_type == 1 ? "Chest" : "Gold", statics.goods_id);
+                Pay(row.Int("PriceType"), statics.discount > 0 ? statics.discount : statics.price);
+                if (statics.goods_type == 1)
+                {
+                    res.reward = Config.Reward(_player, row.Int("RewardPool"), store.NewId);
+                }
+                else
+                {
+                    _player.Coin += row.Int("Count");
+                }
             }
             return res;
+        }
+
+        void Pay(int priceType, int price)
+        {
+            if (priceType == 1)
+            {
+                _player.Coin -= price;
+            }
+            else if (priceType == 2)
+            {
+                _player.Diamond -= price;
+            }
+        }
+
+        // A paid store purchase: the receipt names the Product's store SKU, whose Diamond row's Count is added.
+        IExtensible BuyAuth(buy_auth_request r)
+        {
+            System.Text.Json.JsonElement product = Config.Rows("Product").First(p => p.GetProperty("GoogleProductID").GetString() == r.key || p.GetProperty("AppleProductID").GetString() == r.key);
+            _player.Diamond += Config.Row("Diamond", product.Int("ItemId")).Int("Count");
+            return new buy_auth_response { err_code = Code(true), current_diamond = _player.Diamond };
         }
 
         IExtensible SeeOther(see_other_request r)
@@ -240,18 +302,20 @@ namespace GameServer
             return res;
         }
 
-        // READ with uid -1 marks every mail read; FETCH_REWARD takes the mail away (its reward is empty).
+        // READ with uid -1 marks every mail read; FETCH_REWARD takes the mail away and gives its chest's rewards.
         IExtensible MailOpt(mail_opt_request r)
         {
+            chest_reward reward = new chest_reward();
             if (r.opt == mail_opt_type.READ)
             {
                 _player.mails.ForEach(m => m.read |= r.uid == -1 || m.uid == r.uid);
             }
             else
             {
+                _player.mails.FindAll(m => m.uid == r.uid && m.chest > 0).ForEach(m => reward = Config.Reward(_player, Config.Row("Chest", m.chest).Int("RewardPool"), store.NewId));
                 _player.mails.RemoveAll(m => m.uid == r.uid);
             }
-            return new mail_opt_response { err_code = Code(true), reward = new chest_reward() };
+            return new mail_opt_response { err_code = Code(true), reward = reward };
         }
 
         // Every known player by cups, one season running for a week from now.

@@ -17,6 +17,7 @@ namespace GameServer
             public string account { get; set; }
             public string password { get; set; }
             public player_info player { get; set; }
+            public List<player_info> others { get; set; }
         }
 
         public class Account
@@ -41,6 +42,31 @@ namespace GameServer
             _seed = seed.player;
             _nextId = _seed.uid;
             Add(seed.account, Md5(seed.password), Wire.Clone(_seed));
+            seed.others?.ForEach(AddOther);
+        }
+
+        // Another player (no account; on the ladder, to look at): a copy of the seed player under its own id, name, cups
+        // and badge, with its own heroes, skills and teams where it names them.
+        void AddOther(player_info other)
+        {
+            player_info player = Wire.Clone(_seed);
+            player.uid = other.uid;
+            player.show_id = other.uid.ToString();
+            player.nick_name = other.nick_name;
+            player.Cup = player.MaxCup = other.Cup;
+            player.avatar = other.avatar;
+            if (other.heros.Count > 0)
+            {
+                player.heros.Clear();
+                player.heros.AddRange(other.heros);
+                player.skills.Clear();
+                player.skills.AddRange(other.skills);
+                player.select_teams.Clear();
+                player.select_teams.AddRange(other.select_teams);
+            }
+            players[player.uid] = player;
+            friends[player.uid] = new List<long>();
+            friendRequests[player.uid] = new List<long>();
         }
 
         // The client sends MD5(password) as hex (GameStartPage); the case is not compared.

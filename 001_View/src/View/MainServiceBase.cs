@@ -1084,6 +1084,7 @@ namespace View
                         break;
                     case (int)GoodsType.MATERIAL:
                         BuyConsume(shopItem);
+                        SingletonObject<Game>.instance.dataObject.SetMaterialData(shopItem.goods_id, 1);
                         print("材料ID:" + shopItem.goods_id + "\t数量：" + 1);
                         break;
                     case (int)GoodsType.FORGE:
