@@ -50,6 +50,7 @@ namespace GameServer
             On<online_list_request>("Game.OnlineList", (s, r) => s.OnlineList(r));
             On<replay_request>("Game.Replay", (s, r) => new replay_response { err_code = Code(true) });
             RegisterBattle();
+            RegisterShopLines();
         }
 
         // Account login; a social login (token set) names its account by the token's user id and creates it on first use.
