@@ -319,10 +319,10 @@ namespace GameServer
             return new mail_opt_response { err_code = Code(true), reward = reward };
         }
 
-        // Every known player by cups, one season running for a week from now.
+        // Every known player by cups, one season running for a week from now, its rewards shown.
         IExtensible Ladder(get_ladder_request r)
         {
-            get_ladder_response res = new get_ladder_response { err_code = Code(true), season_id = 1, close_time = Now + 7 * 86400 };
+            get_ladder_response res = new get_ladder_response { err_code = Code(true), season_id = 1, close_time = Now + 7 * 86400, show_reward = true };
             int rank = 0;
             foreach (player_info p in store.players.Values.OrderByDescending(p => p.Cup))
             {
