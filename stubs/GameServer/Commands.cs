@@ -51,6 +51,7 @@ namespace GameServer
             On<replay_request>("Game.Replay", (s, r) => new replay_response { err_code = Code(true) });
             RegisterBattle();
             RegisterShopLines();
+            RegisterNotices();
         }
 
         // Account login; a social login (token set) names its account by the token's user id and creates it on first use.
