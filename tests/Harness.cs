@@ -44,6 +44,12 @@ namespace Tests
             RunFrames(1);
         }
 
+        /// <summary>A line of the server's operator console (its GM tools).</summary>
+        public void Operate(string line)
+        {
+            GameServer.Server.Operate(server, line);
+        }
+
         public void RunFrames(int count)
         {
             for (int i = 0; i < count; i++)
