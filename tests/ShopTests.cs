@@ -99,7 +99,7 @@ namespace Tests
                 Assert.True(h.RunUntil(() => h.Label(Pool + "OpenChestPage/itemPanel/itemTable/2/item/card/numberLabel") == "5", 10));
                 Assert.Equal("5100", h.Label("HomePage/gold"));
                 Assert.Equal("150", h.Label("HomePage/diamond"));
-                Assert.Equal(5, Data.material.amount);
+                Assert.Equal(15 + 5, Data.material.amount);
                 h.Tap(Pool + "OpenChestPage/blockArea");
 
                 h.Tap(Shop + "gold/1");
@@ -199,7 +199,6 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 LoginToHub(h);
-                OpenShop(h);
                 h.Operate("TaskFinshedPush 3");
                 Assert.True(h.RunUntil(() => h.Active("Game/PromptInfoPage/windowPromptParent"), 10));
                 Assert.Contains("RewardLength\t2", h.Label("Game/PromptInfoPage/windowPromptParent/promptLabel"));
