@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using common;
 using ProtoBuf;
 using slg_message;
@@ -185,9 +186,10 @@ namespace GameServer
             refresh_shop_response res = new refresh_shop_response { err_code = Code(true), shopItems = new shop_infos() };
             foreach (shop_item item in _player.shopItems)
             {
-                List<System.Text.Json.JsonElement> rows = Config.Rows("ShopPool").Where(p => p.Int("ShelveId") == item.shop_id).ToList();
-                List<System.Text.Json.JsonElement> others = rows.Where(p => p.Int("ItemId") != item.goods_id).ToList();
-                System.Text.Json.JsonElement row = (others.Count > 0 ? others : rows)[Random.Shared.Next(others.Count > 0 ? others.Count : rows.Count)];
+                List<JsonElement> rows = Config.Rows("ShopPool").Where(p => p.Int("ShelveId") == item.shop_id).ToList();
+                List<JsonElement> others = rows.Where(p => p.Int("ItemId") != item.goods_id).ToList();
+                List<JsonElement> pick = others.Count > 0 ? others : rows;
+                JsonElement row = pick[Random.Shared.Next(pick.Count)];
                 item.goods_type = row.Int("Type");
                 item.goods_id = row.Int("ItemId");
                 item.buy_num = 0;
@@ -208,7 +210,7 @@ namespace GameServer
             if (item != null)
             {
                 string table = item.goods_type == 0 ? "Heros" : item.goods_type == 1 ? "Material" : "Forge";
-                System.Text.Json.JsonElement row = Config.Row(table, item.goods_id);
+                JsonElement row = Config.Row(table, item.goods_id);
                 Pay(row.Int("PriceType"), row.Int("Price") * (item.buy_num + 1));
                 item.buy_num += 1;
                 if (item.goods_type == 0)
@@ -226,7 +228,7 @@ namespace GameServer
             }
             else if (statics != null)
             {
-                System.Text.Json.JsonElement row = Config.Row(statics.goods_type == 1 ? "Chest" : "Gold", statics.goods_id);
+                JsonElement row = Config.Row(statics.goods_type == 1 ? "Chest" : "Gold", statics.goods_id);
                 Pay(row.Int("PriceType"), statics.discount > 0 ? statics.discount : statics.price);
                 if (statics.goods_type == 1)
                 {
@@ -255,7 +257,7 @@ namespace GameServer
         // A paid store purchase: the receipt names the Product's store SKU, whose Diamond row's Count is added.
         IExtensible BuyAuth(buy_auth_request r)
         {
-            System.Text.Json.JsonElement product = Config.Rows("Product").First(p => p.GetProperty("GoogleProductID").GetString() == r.key || p.GetProperty("AppleProductID").GetString() == r.key);
+            JsonElement product = Config.Rows("Product").First(p => p.GetProperty("GoogleProductID").GetString() == r.key || p.GetProperty("AppleProductID").GetString() == r.key);
             _player.Diamond += Config.Row("Diamond", product.Int("ItemId")).Int("Count");
             return new buy_auth_response { err_code = Code(true), current_diamond = _player.Diamond };
         }
