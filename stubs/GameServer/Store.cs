@@ -18,6 +18,7 @@ namespace GameServer
             public string password { get; set; }
             public player_info player { get; set; }
             public List<Seed> accounts { get; set; }
+            public List<player_info> others { get; set; }
         }
 
         public class Account
@@ -46,6 +47,32 @@ namespace GameServer
             Add(seed.account, Md5(seed.password), Wire.Clone(_seed));
             // more accounts play copies of the seed player
             seed.accounts?.ForEach(other => Register(other.account, Md5(other.password)));
+            seed.others?.ForEach(AddOther);
+        }
+
+        // Another player (no account; on the ladder, to look at): a copy of the seed player under its own id, name, cups
+        // and badge, with its own heroes, skills and teams where it names them.
+        void AddOther(player_info other)
+        {
+            player_info player = Wire.Clone(_seed);
+            player.uid = other.uid;
+            player.show_id = other.uid.ToString();
+            player.nick_name = other.nick_name;
+            player.Cup = player.MaxCup = other.Cup;
+            player.avatar = other.avatar;
+            if (other.heros.Count > 0)
+            {
+                player.heros.Clear();
+                player.heros.AddRange(other.heros);
+                player.skills.Clear();
+                player.skills.AddRange(other.skills);
+                player.select_teams.Clear();
+                player.select_teams.AddRange(other.select_teams);
+            }
+            players[player.uid] = player;
+            friends[player.uid] = new List<long>();
+            friendRequests[player.uid] = new List<long>();
+            offlineMsgs[player.uid] = new List<slg_message.friend_chat_push>();
         }
 
         // The client sends MD5(password) as hex (GameStartPage); the case is not compared.
