@@ -136,6 +136,8 @@ namespace Tests
 
                 Relaunch(h);
                 Assert.Equal(2, Data.heros.Find(x => x.UID == 1).Level);
+                Assert.Equal(5, Data.heros.Find(x => x.UID == 1).Piece);
+                Assert.Equal(4900, Data.Coin);
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -286,6 +288,8 @@ namespace Tests
 
                 Relaunch(h);
                 Assert.Contains(Data.equipments, e => e.ID == 200001);
+                Assert.Equal(5, Data.material.amount);
+                Assert.Equal(4800, Data.Coin);
                 Assert.Empty(EngineHost.Errors);
             }
         }

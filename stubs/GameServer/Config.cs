@@ -20,7 +20,8 @@ namespace GameServer
 
         public static IEnumerable<JsonElement> Rows(string table)
         {
-            return Tables.GetProperty(table).EnumerateObject().Select(p => p.Value);
+            JsonElement rows = Tables.GetProperty(table); // a table keyed by id, or a list (HerosLevel)
+            return rows.ValueKind == JsonValueKind.Array ? rows.EnumerateArray().ToList() : rows.EnumerateObject().Select(p => p.Value);
         }
 
         public static int Int(this JsonElement row, string name)
