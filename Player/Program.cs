@@ -77,6 +77,7 @@ public static class Program
                     Screen();
                     break;
                 case "quit":
+                    EngineHost.Reset(); // as Unity does on quit: every object is destroyed (OnDestroy runs)
                     return;
                 default:
                     Console.WriteLine("unknown command: " + command);
@@ -85,7 +86,8 @@ public static class Program
         }
     }
 
-    // The path and text of every active label, and the sprite name of every active sprite (NGUI's or a renderer's).
+    // The path and text of every active label, the sprite name of every active sprite (NGUI's or a renderer's), and
+    // each sound playing.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -96,6 +98,8 @@ public static class Program
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
             foreach (SpriteRenderer renderer in root.GetComponentsInChildren<SpriteRenderer>())
                 if (renderer.sprite != null) Console.WriteLine("sprite " + EngineHost.PathOf(renderer.transform) + " = " + renderer.sprite.name);
+            foreach (string sound in EngineHost.Sounds(root))
+                Console.WriteLine("sound  " + sound);
         }
         Console.WriteLine("end of screen");
     }

@@ -83,7 +83,8 @@ namespace UnityEngine
         // Exceptions thrown by game code inside messages and coroutines (logged and swallowed, as Unity does).
         public static IList<Exception> Errors { get { return Loop.errors; } }
 
-        // "Root/Child/..." by names over the live objects, inactive ones included; where names repeat, active ones first.
+        // "Root/Child/..." by names over the live objects, inactive ones included; where names repeat, active ones first,
+        // or "name[n]" for the n-th of them.
         public static GameObject Find(string path)
         {
             string[] parts = path.Split('/');
@@ -99,6 +100,13 @@ namespace UnityEngine
         static GameObject Find(Transform t, string[] parts, int i)
         {
             if (i == parts.Length) return t.gameObject;
+            int open = parts[i].LastIndexOf('[');
+            if (open > 0 && parts[i].EndsWith("]") && int.TryParse(parts[i].Substring(open + 1, parts[i].Length - open - 2), out int n))
+            {
+                // "name[n]": the n-th child of that name (clones share one name)
+                Transform c = t.children.Where(x => x.name == parts[i].Substring(0, open)).ElementAtOrDefault(n);
+                return c != null ? Find(c, parts, i + 1) : null;
+            }
             foreach (Transform c in t.children.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray())
                 if (c.name == parts[i])
                 {
@@ -106,6 +114,19 @@ namespace UnityEngine
                     if (found != null) return found;
                 }
             return null;
+        }
+
+        // Each sound now playing under the root: "path = clip volume v loop b" (a one-shot: "once").
+        public static IEnumerable<string> Sounds(GameObject root)
+        {
+            foreach (AudioSource source in root.GetComponentsInChildren<AudioSource>())
+            {
+                string at = PathOf(source.transform) + " = ";
+                if (source.playing)
+                    yield return at + source.clip.name + " volume " + source.volume.ToString(System.Globalization.CultureInfo.InvariantCulture) + " loop " + source.loop;
+                foreach (KeyValuePair<AudioClip, float> shot in source.oneShots.Where(s => s.Value > Time.time))
+                    yield return at + shot.Key.name + " volume " + source.volume.ToString(System.Globalization.CultureInfo.InvariantCulture) + " once";
+            }
         }
 
         public static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
