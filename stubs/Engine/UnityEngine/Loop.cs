@@ -424,6 +424,9 @@ namespace UnityEngine
             {
                 if (!kv.Value.allowSceneActivation) continue;
                 sceneLoads.Remove(kv);
+                // a Destroy asked for before the load (e.g. between frames) is done by now, as in Unity
+                foreach (KeyValuePair<Object, float> d in destroyQueue.ToArray())
+                    if (d.Value <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.Key); }
                 foreach (GameObject go in roots.ToArray()) if (!go.keep) DestroyNow(go);
                 if (!scenes.TryGetValue(kv.Key, out string[] views)) Debug.LogError("Scene '" + kv.Key + "' is not in the scene table");
                 else
