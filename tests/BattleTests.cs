@@ -1,0 +1,196 @@
+using System.Linq;
+using common;
+using core;
+using UnityEngine;
+using View;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 12's jobs J14-J18, J37-J39: matchmaking, entering the battle, turns, surrender, result and return.</summary>
+    public class BattleTests
+    {
+        const string P = Harness.Page;
+        const string Main = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/";
+
+        static void LoginToHub(Harness h)
+        {
+            Assert.True(h.AtStart());
+            h.Tap(P + "startArea");
+            h.Tap(P + "chooseLoginPage/registerButton");
+            h.Type(P + "loginPage/username", "tester");
+            h.Type(P + "loginPage/password", "tester123");
+            h.Tap(P + "loginPage/login");
+            Assert.True(h.AtHub());
+            h.RunFrames(30); // the hub's pages wire their buttons at Start
+        }
+
+        static BattleCtrl Battle
+        {
+            get { GameObject go = EngineHost.Find("Battle"); return go ? go.GetComponent<BattleCtrl>() : null; }
+        }
+
+        static bool Fighting(Harness h)
+        {
+            return h.RunUntil(() => Battle != null && Battle.isFighting, 90);
+        }
+
+        static float MatchAlpha
+        {
+            get { return HomePage.instance.matchPanel.alpha; }
+        }
+
+        [Fact]
+        public void J14_J37_J39_CasualMatchWaitsLoadsFightsThenSurrenderShowsResultAndReturnsToHub()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Tap(Main + "commonScene");
+                h.RunFrames(20);
+                Assert.Equal(1f, MatchAlpha);
+                Assert.StartsWith("Tip ", h.Label("HomePage/tipLabel"));
+                Assert.Null(Battle);
+
+                Assert.True(Fighting(h));
+                Assert.Equal(Game_Mode.GAME_MODEL_RELAXED, Game.instance.GameMode);
+                Assert.Equal("AI", h.Label("BattlePVEPage/otherNickname"));
+                Assert.Equal(10, Battle.map.grids.Count(g => g.units.Count > 0));
+                Assert.True(Battle.isMyTurn);
+                Assert.Equal("5/5", h.Label("BattlePVEPage/energyLabel"));
+
+                h.Tap("BattlePVEPage/top/failButton");
+                Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage/rewardParent"), 30));
+                Assert.Equal("10", h.Label("Battle/BattleResultPage/rewardGold"));
+                Assert.Equal("lose_bg1", EngineHost.Find("Battle/BattleResultPage/cupBG").GetComponent<UISprite>().spriteName);
+                h.RunFrames(150); // the result's animations end before a tap returns
+                h.Tap("Battle/BattleResultPage/blockArea");
+                Assert.True(h.RunUntil(() => h.Label("HomePage/gold") == "5010", 30));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J15_LadderMatchNeedsTheLadderMedalAndCostsCupsOnDefeat()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                int ladderMedal = Game.instance.configObject.GetLadderMedalId();
+                Game.instance.dataObject.data.medals.Remove(ladderMedal);
+                MainPage.instance.InitUI();
+                Assert.True(h.Active(Main + "highLadderLock"));
+                h.Tap(Main + "highLadderScene");
+                Assert.Contains(Game.instance.configObject.Medal[ladderMedal].Des, h.Prompts);
+                h.RunFrames(100);
+                Assert.Null(Battle);
+
+                Game.instance.dataObject.data.medals.Add(ladderMedal);
+                MainPage.instance.InitUI();
+                Assert.False(h.Active(Main + "highLadderLock"));
+                h.Tap(Main + "highLadderScene");
+                Assert.True(Fighting(h));
+                Assert.Equal(Game_Mode.GAME_MODEL_LADDER, Game.instance.GameMode);
+                h.Tap("BattlePVEPage/top/failButton");
+                Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/obtainCup") == "20", 30));
+                h.RunFrames(150); // the result's animations end before a tap returns
+                h.Tap("Battle/BattleResultPage/blockArea");
+                Assert.True(h.RunUntil(() => h.Label("HomePage/cup") == "80", 30));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J16_CancelClosesTheMatchOverlayOnlyAfterGuideStep3()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Tap(Main + "commonScene");
+                h.RunFrames(20);
+                Assert.Equal(1f, MatchAlpha);
+                h.Tap("HomePage/matchCancelButton");
+                h.RunUntil(() => MatchAlpha == 0f, 10);
+                Assert.Equal(0f, MatchAlpha);
+                h.RunFrames(1000); // longer than the server's wait for a match
+                Assert.Null(Battle);
+
+                Game.instance.dataObject.data.guide.guide_3 = false;
+                h.Tap(Main + "commonScene");
+                h.Tap("HomePage/matchCancelButton");
+                Assert.True(Fighting(h));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J17_J18_PracticeAgainstTheAIHasNoCancelAndAthleticsOnlyTells()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Tap(Main + "athleticsScene");
+                Assert.Contains("TipPage_100023", h.Prompts);
+
+                h.Tap(Main + "practiceButton");
+                h.RunFrames(5);
+                h.Tap("Game/UIPool/AIBattlePage/easyButton");
+                Assert.False(h.Active("HomePage/matchCancelButton"));
+                Assert.True(Fighting(h));
+                Assert.Equal(Game_Mode.GAME_MODEL_AI_SIMPLE, Game.instance.GameMode);
+                Assert.True(Battle.otherTeam.playerUID < 0);
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J38_TurnsPassThroughTheAIAndEmotesWaitAndSurrenderOnlyWhileFighting()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Tap(Main + "commonScene");
+                Assert.True(h.RunUntil(() => Battle != null && BattlePVEPage.instance && !Battle.isFighting, 60));
+                h.Tap("BattlePVEPage/top/failButton");
+                Assert.True(Fighting(h));
+                Assert.False(h.Active("Battle/BattleResultPage/blockArea"));
+
+                h.Tap("BattlePVEPage/shortcutDialogButton");
+                h.Tap("BattlePVEPage/shortcutDialogParent/0");
+                h.Tap("BattlePVEPage/shortcutDialogParent/1");
+                Assert.Equal("BattlePage_100011", h.Label("BattlePVEPage/myInteractionAnimation/myInteractionInfo"));
+
+                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
+                Assert.True(h.RunUntil(() => Battle.isMyTurn, 30));
+                Assert.Equal(2, Battle.roundNumber);
+                Assert.True(h.RunUntil(() => BattlePVEPage.instance.IsMyInteraction, 10));
+                h.Tap("BattlePVEPage/shortcutDialogParent/1");
+                Assert.Equal("BattlePage_100012", h.Label("BattlePVEPage/myInteractionAnimation/myInteractionInfo"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void J37_RelaunchDuringAFightReconnectsIntoIt()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                h.Tap(Main + "commonScene");
+                Assert.True(Fighting(h));
+                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                Assert.True(h.RunUntil(() => Battle.roundNumber == 2 && Battle.isMyTurn, 30));
+
+                h.Launch();
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                Assert.True(Fighting(h));
+                Assert.Equal(2, Battle.roundNumber);
+                Assert.True(Battle.isMyTurn);
+                Assert.Equal("5/5", h.Label("BattlePVEPage/energyLabel"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+    }
+}
