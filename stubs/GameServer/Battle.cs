@@ -102,9 +102,14 @@ namespace GameServer
             return team;
         }
 
+        // During the AI's turn the AI ends it again, since the client that would have answered it left.
         IExtensible Reconnection(battle_reconnection_request r)
         {
             Fight fight = store.fights[r.battle_id];
+            if (fight.turn == Camp.BLUE && fight.blue.uid < 0)
+            {
+                Push("BattleOptPush", new battle_opt_push { data = new opt_data { opt = opt_data.opt_type.AIENDROUND } });
+            }
             return new battle_reconnection_response { current_energy = Energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = TurnLeft(fight), game_mode = fight.mode };
         }
 
