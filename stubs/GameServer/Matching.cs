@@ -2,7 +2,6 @@
 // two players waiting for the same mode are paired, one still waiting then plays an AI copy of itself. A finished
 // fight's reward push carries what the config's battle-reward rows give for its mode, and the players keep it.
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -21,13 +20,10 @@ namespace GameServer
     partial class Session
     {
         const int MatchWaitMs = 3000;
-        static readonly JsonElement BattleRows = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "config.json"))).RootElement;
-
         // The DefaultValue of a one-row table (BattleConfig rows by PropName).
         static JsonElement Prop(string table, string propName = null)
         {
-            return BattleRows.GetProperty(table).EnumerateObject().Select(p => p.Value)
-                .First(v => propName == null || v.GetProperty("PropName").GetString() == propName).GetProperty("DefaultValue");
+            return Config.Rows(table).First(v => propName == null || v.GetProperty("PropName").GetString() == propName).GetProperty("DefaultValue");
         }
 
         // Seconds left of the running turn (BattleConfig RoundTime from the turn's start).
@@ -102,8 +98,8 @@ namespace GameServer
             bool ladder = fight.mode == Game_Mode.GAME_MODEL_LADDER;
             if (ladder || fight.mode == Game_Mode.GAME_MODEL_RELAXED)
             {
-                reward.win_gold = Prop(ladder ? "LadderWinGold" : "WinGold").GetProperty("min").GetInt32();
-                reward.lose_gold = Prop(ladder ? "LadderLoseGold" : "LoseGold").GetProperty("min").GetInt32();
+                reward.win_gold = Prop(ladder ? "LadderWinGold" : "WinGold").Int("min");
+                reward.lose_gold = Prop(ladder ? "LadderLoseGold" : "LoseGold").Int("min");
                 win.Coin += reward.win_gold;
                 lose.Coin += reward.lose_gold;
                 reward.finish_first_win = !win.finish_first_win;
@@ -117,8 +113,8 @@ namespace GameServer
             }
             if (ladder)
             {
-                reward.win_add = Division(win).GetProperty("Win_Add").GetInt32();
-                reward.lose_deduct = Division(lose).GetProperty("Lose_Deduct").GetInt32();
+                reward.win_add = Division(win).Int("Win_Add");
+                reward.lose_deduct = Division(lose).Int("Lose_Deduct");
                 win.Cup += reward.win_add;
                 win.MaxCup = Math.Max(win.MaxCup, win.Cup);
                 lose.Cup = Math.Max(0, lose.Cup - reward.lose_deduct);
@@ -128,8 +124,7 @@ namespace GameServer
 
         static JsonElement Division(player_info p)
         {
-            return BattleRows.GetProperty("CupDivision").EnumerateObject().Select(d => d.Value)
-                .Last(d => d.GetProperty("Min_Cup").GetInt32() <= p.Cup);
+            return Config.Rows("CupDivision").Last(d => d.Int("Min_Cup") <= p.Cup);
         }
     }
 }
