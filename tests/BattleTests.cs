@@ -12,6 +12,7 @@ namespace Tests
     {
         const string P = Harness.Page;
         const string Main = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/";
+        const string RoundUnlock = "BattlePVEPage/bottom/roundComponent/roundUnlock";
 
         static void LoginToHub(Harness h)
         {
@@ -33,6 +34,13 @@ namespace Tests
         static bool Fighting(Harness h)
         {
             return h.RunUntil(() => Battle != null && Battle.isFighting, 90);
+        }
+
+        // The round button shows once the turn's reminder has played.
+        static void EndTurn(Harness h)
+        {
+            Assert.True(h.RunUntil(() => h.Active(RoundUnlock), 10));
+            h.Tap(RoundUnlock);
         }
 
         static float MatchAlpha
@@ -160,8 +168,10 @@ namespace Tests
                 h.Tap("BattlePVEPage/shortcutDialogParent/1");
                 Assert.Equal("BattlePage_100011", h.Label("BattlePVEPage/myInteractionAnimation/myInteractionInfo"));
 
-                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                EndTurn(h);
                 Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
+                h.RunFrames(15);
+                Assert.False(h.Active(RoundUnlock));
                 Assert.True(h.RunUntil(() => Battle.isMyTurn, 30));
                 Assert.Equal(2, Battle.roundNumber);
                 Assert.True(h.RunUntil(() => BattlePVEPage.instance.IsMyInteraction, 10));
@@ -179,7 +189,7 @@ namespace Tests
                 LoginToHub(h);
                 h.Tap(Main + "commonScene");
                 Assert.True(Fighting(h));
-                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                EndTurn(h);
                 Assert.True(h.RunUntil(() => Battle.roundNumber == 2 && Battle.isMyTurn, 30));
 
                 h.Launch();
