@@ -1,6 +1,7 @@
 using System.Linq;
 using common;
 using core;
+using slg_message;
 using UnityEngine;
 using View;
 using Xunit;
@@ -200,6 +201,36 @@ namespace Tests
                 Assert.True(Battle.isMyTurn);
                 Assert.Equal("5/5", h.Label("BattlePVEPage/energyLabel"));
                 Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void TwoPlayersWaitingForOneModeArePairedSeeEachOthersEmoteAndASurrenderWinsTheOther()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                using (SocialTests.OtherPlayer other = new SocialTests.OtherPlayer("tester2", "tester234"))
+                {
+                    other.Notify("Game.MatchingNotify", new match_request { game_mode = Game_Mode.GAME_MODEL_RELAXED });
+                    h.Tap(Main + "commonScene");
+                    Assert.True(h.RunUntil(() => other.Pushes<enter_battle_push>("EnterBattlePush").Length == 1, 20));
+                    long id = other.Pushes<enter_battle_push>("EnterBattlePush")[0].battle_id;
+                    Assert.Equal(Camp.RED, other.Request<enter_battle_response>("BattleService.EnterBattle", new enter_battle_request { battle_id = id }).battle_data.my_camp);
+                    other.Notify("BattleService.BattleReadyNotify", new battle_ready_notify { battle_id = id });
+                    Assert.True(Fighting(h));
+                    Assert.Equal("tester2", h.Label("BattlePVEPage/otherNickname"));
+                    Assert.False(Battle.isMyTurn);
+
+                    other.Notify("BattleService.QuickContent", new quick_content_notify { battle_id = id, content_id = 2 });
+                    Assert.True(h.RunUntil(() => h.Label("BattlePVEPage/otherInteractionAnimation/otherInteractionInfo") == "BattlePage_100012", 20));
+                    battle_reward_push reward = other.Request<battle_opt_response>("BattleService.OptRequest",
+                        new battle_opt_request { battle_id = id, data = new opt_data { opt = opt_data.opt_type.FAIL } }).eff_data.reward;
+                    Assert.Equal(Game.instance.dataObject.data.uid, reward.winner);
+                    Assert.Equal(10, reward.lose_gold);
+                    Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/rewardGold") == "30", 30));
+                    Assert.Empty(EngineHost.Errors);
+                }
             }
         }
     }

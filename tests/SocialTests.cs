@@ -30,7 +30,7 @@ namespace Tests
         const float Wait = 20; // game seconds for a server round trip
 
         /// <summary>Another player on the server's wire: NetService's framing, requests answered in order, pushes kept.</summary>
-        sealed class OtherPlayer : IDisposable
+        internal sealed class OtherPlayer : IDisposable
         {
             static readonly gen_serializer_proj Model = new gen_serializer_proj();
             readonly TcpClient client;
