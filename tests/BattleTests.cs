@@ -205,15 +205,15 @@ namespace Tests
         }
 
         [Fact]
-        public void TwoPlayersWaitingForOneModeArePairedSeeEachOthersEmoteAndASurrenderWinsTheOther()
+        public void TwoPlayersWaitingForOneModeArePairedSeeEachOthersEmoteAndASurrenderWinsTheOtherCups()
         {
             using (Harness h = new Harness())
             {
                 LoginToHub(h);
                 using (SocialTests.OtherPlayer other = new SocialTests.OtherPlayer("tester2", "tester234"))
                 {
-                    other.Notify("Game.MatchingNotify", new match_request { game_mode = Game_Mode.GAME_MODEL_RELAXED });
-                    h.Tap(Main + "commonScene");
+                    other.Notify("Game.MatchingNotify", new match_request { game_mode = Game_Mode.GAME_MODEL_LADDER });
+                    h.Tap(Main + "highLadderScene");
                     Assert.True(h.RunUntil(() => other.Pushes<enter_battle_push>("EnterBattlePush").Length == 1, 20));
                     long id = other.Pushes<enter_battle_push>("EnterBattlePush")[0].battle_id;
                     Assert.Equal(Camp.RED, other.Request<enter_battle_response>("BattleService.EnterBattle", new enter_battle_request { battle_id = id }).battle_data.my_camp);
@@ -227,8 +227,9 @@ namespace Tests
                     battle_reward_push reward = other.Request<battle_opt_response>("BattleService.OptRequest",
                         new battle_opt_request { battle_id = id, data = new opt_data { opt = opt_data.opt_type.FAIL } }).eff_data.reward;
                     Assert.Equal(Game.instance.dataObject.data.uid, reward.winner);
-                    Assert.Equal(10, reward.lose_gold);
-                    Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/rewardGold") == "30", 30));
+                    Assert.Equal(20, reward.lose_deduct);
+                    Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/obtainCup") == "30", 30));
+                    Assert.Equal("60", h.Label("Battle/BattleResultPage/rewardGold"));
                     Assert.Empty(EngineHost.Errors);
                 }
             }

@@ -198,7 +198,7 @@ namespace GameServer
         // client answers with NextTurnNotifyAI.
         IExtensible NextTurn(Fight fight)
         {
-            next_turn_push push = new next_turn_push { current_energy = Energy, timeout = 60 };
+            next_turn_push push = new next_turn_push { current_energy = Energy, timeout = Rows.Battle("RoundTime") };
             lock (fight)
             {
                 push.effs_end_round.AddRange(EndTurn(fight));

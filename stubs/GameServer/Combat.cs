@@ -100,7 +100,7 @@ namespace GameServer
             if (lost != null)
             {
                 fight.over = true;
-                eff.reward = new battle_reward_push { winner = fight.teams.First(t => t != lost).player.uid };
+                eff.reward = Reward(fight, fight.teams.First(t => t != lost).player.uid);
                 eff.mvp = new mvp_data { mvp_uid = opt.hero_uid };
             }
             return eff;

@@ -20,16 +20,16 @@ namespace GameServer
     partial class Session
     {
         const int MatchWaitMs = 3000;
-        // The DefaultValue of a one-row table (BattleConfig rows by PropName).
-        static JsonElement Prop(string table, string propName = null)
+        // The DefaultValue of a one-row table.
+        static JsonElement Prop(string table)
         {
-            return Config.Rows(table).First(v => propName == null || v.GetProperty("PropName").GetString() == propName).GetProperty("DefaultValue");
+            return Config.Rows(table).First().GetProperty("DefaultValue");
         }
 
         // Seconds left of the running turn (BattleConfig RoundTime from the turn's start).
         static int TurnLeft(Fight fight)
         {
-            return Math.Max(0, Prop("BattleConfig", "RoundTime").GetInt32() - (int)((Environment.TickCount64 - fight.turnStart) / 1000));
+            return Math.Max(0, Rows.Battle("RoundTime") - (int)((Environment.TickCount64 - fight.turnStart) / 1000));
         }
 
         static Fight Turned(Fight fight)
