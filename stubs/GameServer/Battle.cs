@@ -143,9 +143,14 @@ namespace GameServer
             return team;
         }
 
+        // During the AI's turn the AI ends it again, since the client that would have answered it left.
         IExtensible Reconnection(battle_reconnection_request r)
         {
             Fight fight = store.fights[r.battle_id];
+            if (fight.turn == Camp.BLUE && fight.blue.uid < 0)
+            {
+                Push("BattleOptPush", new battle_opt_push { data = new opt_data { opt = opt_data.opt_type.AIENDROUND } });
+            }
             return new battle_reconnection_response { current_energy = Energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = TurnLeft(fight), game_mode = fight.mode };
         }
 
@@ -193,7 +198,7 @@ namespace GameServer
         // client answers with NextTurnNotifyAI.
         IExtensible NextTurn(Fight fight)
         {
-            next_turn_push push = new next_turn_push { current_energy = Energy, timeout = 60 };
+            next_turn_push push = new next_turn_push { current_energy = Energy, timeout = Rows.Battle("RoundTime") };
             lock (fight)
             {
                 push.effs_end_round.AddRange(EndTurn(fight));
