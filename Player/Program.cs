@@ -79,7 +79,7 @@ public static class Program
         }
     }
 
-    // The path and text of every active label, and the sprite name of every active sprite.
+    // The path and text of every active label and floating HUD text, and the sprite name of every active sprite.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -88,6 +88,8 @@ public static class Program
                 Console.WriteLine("label  " + EngineHost.PathOf(label.transform) + " = " + label.text);
             foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>())
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
+            foreach (View.MeshTextComponent text in root.GetComponentsInChildren<View.MeshTextComponent>())
+                Console.WriteLine("hud    " + EngineHost.PathOf(text.transform) + " = " + text.Text);
         }
         Console.WriteLine("end of screen");
     }
