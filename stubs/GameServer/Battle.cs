@@ -45,8 +45,8 @@ namespace GameServer
 
         Fight NewFight(Game_Mode mode, player_info red, player_info blue)
         {
-            // against the AI a stronghold battle (revives allowed), between players a duel
-            Fight fight = new Fight { id = store.NewId(), mode = mode, red = red, blue = blue, model = blue.uid < 0 ? battle.battle_model.HOLD_MODEL : battle.battle_model.DUEL_MODEL };
+            // between players a stronghold battle (revives allowed), against the AI a duel
+            Fight fight = new Fight { id = store.NewId(), mode = mode, red = red, blue = blue, model = blue.uid < 0 ? battle.battle_model.DUEL_MODEL : battle.battle_model.HOLD_MODEL };
             store.fights[fight.id] = fight;
             PushFight(fight, "EnterBattlePush", new enter_battle_push { battle_id = fight.id });
             return fight;
