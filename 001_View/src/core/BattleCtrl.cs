@@ -867,14 +867,15 @@ namespace core {
       _TryShowDefendBlock();
       _DefendBlockHurt(data.defend_block_effs);
       _BeginRound(data.effs_begin_round);
+      // Energy for the new turn comes only from the server and is applied to the team now acting,
+      // before control is enabled, so each hero's can-act check sees it.
+      _pageUI.RoundMax = (int)data.current_energy;
+      curTeam.SetCurrentSteps(data.current_energy, true);
       if (isMyTurn) {
         _OnMyTurn();
       } else {
         _OnOtherTurn();
       }
-      // Energy for the new turn comes only from the server and is applied to the team now acting.
-      _pageUI.RoundMax = (int)data.current_energy;
-      curTeam.SetCurrentSteps(data.current_energy, true);
       redTeam.data.scoring = data.redScore;
       blueTeam.data.scoring = data.blueScore;
       _pageUI.RefreshHoldScoreInfo();
