@@ -71,6 +71,7 @@ public static class Program
                     Screen();
                     break;
                 case "quit":
+                    EngineHost.Reset(); // as Unity does on quit: every object is destroyed (OnDestroy runs)
                     return;
                 default:
                     Console.WriteLine("unknown command: " + command);
@@ -79,7 +80,8 @@ public static class Program
         }
     }
 
-    // The path and text of every active label and floating HUD text, and the sprite name of every active sprite.
+    // The path and text of every active label and floating HUD number, the sprite name of every active sprite, and each
+    // sound playing.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -90,6 +92,8 @@ public static class Program
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
             foreach (View.MeshTextComponent text in root.GetComponentsInChildren<View.MeshTextComponent>())
                 Console.WriteLine("hud    " + EngineHost.PathOf(text.transform) + " = " + text.Text);
+            foreach (string sound in EngineHost.Sounds(root))
+                Console.WriteLine("sound  " + sound);
         }
         Console.WriteLine("end of screen");
     }

@@ -39,9 +39,15 @@ namespace Tests
         /// <summary>A fresh player on the same persistent data (a relaunch of the app).</summary>
         public void Launch()
         {
-            EngineHost.Reset();
+            Close();
             Program.Launch(dataPath);
             RunFrames(1);
+        }
+
+        /// <summary>A line of the server's operator console (its GM tools).</summary>
+        public void Operate(string line)
+        {
+            GameServer.Server.Operate(server, line);
         }
 
         public void RunFrames(int count)
@@ -97,9 +103,17 @@ namespace Tests
 
         public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 60); }
 
+        // The app ends: a new process would also start with UIManager's static page list empty.
+        static void Close()
+        {
+            if (Game.instance)
+                View.UIManager.ImmediatelyCloseAll();
+            EngineHost.Reset();
+        }
+
         public void Dispose()
         {
-            EngineHost.Reset();
+            Close();
             server.Dispose();
             try { Directory.Delete(dataPath, true); } catch (IOException) { }
         }
