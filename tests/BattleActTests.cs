@@ -66,7 +66,7 @@ namespace Tests
 
         static Index At(long uid) { return Hero(uid).mapUnit.leftBottom.index; }
 
-        // Hero 2 (slot 1) walks up to row 6 over two turns; its skill hits row 7, columns 0-2, for 50.
+        // Hero 2 (slot 1, level 1, ap 50) walks up to row 6 over two turns; its skill (a row ahead) hits all of row 7.
         static void Hero2InFront(Harness h)
         {
             Drag(h, Own(2), Grid(4, 1));
@@ -90,7 +90,8 @@ namespace Tests
                 Assert.Contains("-50", EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<View.MeshTextComponent>()).Select(t => t.Text));
                 Settle(h);
                 Assert.Equal(new Index { row = 6, col = 1 }, At(2));
-                Assert.Equal(new[] { "50", "50", "50", "100", "100" }, Enumerable.Range(1, 5).Select(i => h.Label(Enemy(i) + "/View/HP/HPLabel")));
+                // the AI's hero 3 is level 3 (hp 160)
+                Assert.Equal(new[] { "50", "50", "110", "50", "50" }, Enumerable.Range(1, 5).Select(i => h.Label(Enemy(i) + "/View/HP/HPLabel")));
                 Assert.Equal("2/5", h.Label(Page + "energyLabel"));
                 Assert.Empty(EngineHost.Errors);
             }
@@ -107,7 +108,8 @@ namespace Tests
                 h.Tap(Own(2));
                 Settle(h);
                 Assert.Equal(new Index { row = 6, col = 1 }, At(2));
-                Assert.All(new long[] { -1, -2, -3 }, uid => Assert.Null(Hero(uid)));
+                Assert.All(new long[] { -1, -2, -4, -5 }, uid => Assert.Null(Hero(uid)));
+                Assert.Equal(60, Hero(-3).battleHeroData.current_property.hp);
                 Assert.True(h.RunUntil(() => !h.Active(Enemy(1)), 10));
                 Assert.Equal("4/5", h.Label(Page + "energyLabel"));
                 Assert.Empty(EngineHost.Errors);
@@ -154,8 +156,8 @@ namespace Tests
                 h.RunFrames(45);
                 Assert.True(h.Active(Page + "heroInfoParent"));
                 Assert.Equal("Hero 3", h.Label(Page + "heroName"));
-                Assert.Equal("100", h.Label(Page + "heroHP"));
-                Assert.Equal("50", h.Label(Page + "heroAttack"));
+                Assert.Equal("160", h.Label(Page + "heroHP"));
+                Assert.Equal("60", h.Label(Page + "heroAttack"));
                 Assert.Equal("Buff 1", h.Label(Page + "heroInfoParent/buffColumn/0/buffName"));
                 UICamera.Release();
                 h.RunFrames(1);
@@ -177,12 +179,10 @@ namespace Tests
                 h.Tap(Own(2));
                 h.Tap(Own(2));
                 Settle(h);
-                Drag(h, Own(3), Grid(3, 4));
+                Drag(h, Own(3), Grid(5, 2));
                 EndTurn(h);
-                Drag(h, Own(3), Grid(6, 4));
-                EndTurn(h);
-                h.Tap(Own(3));
-                h.Tap(Own(3));
+                // hero 3 (level 3, ap 60) finishes the AI's hero 3 (60 left)
+                Assert.True(UICamera.Drag(EngineHost.Find(Own(3)), EngineHost.Find(Grid(6, 2))));
                 Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage"), 20));
                 Assert.Equal(BattleCtrl.BattleState.Finished, Battle.state);
                 Assert.Equal("win_bg1", EngineHost.Find("Battle/BattleResultPage/cupBG").GetComponent<UISprite>().spriteName);
