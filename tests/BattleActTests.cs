@@ -1,5 +1,7 @@
 using System.Linq;
+using common;
 using core;
+using slg_message;
 using UnityEngine;
 using Xunit;
 
@@ -22,20 +24,27 @@ namespace Tests
 
         static BattleCtrl Battle { get { return EngineHost.Find("Battle").GetComponent<BattleCtrl>(); } }
 
-        // Logged in as the seed player, a casual match (against the AI), on the first own turn.
-        static Harness InBattle()
+        const string Casual = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/commonScene";
+
+        // The seed player logged in, on the hub with the casual match button ready.
+        static void Login(Harness h)
         {
-            Harness h = new Harness();
-            Assert.True(h.AtStart());
             h.Tap(Harness.Page + "startArea");
             h.Tap(Harness.Page + "chooseLoginPage/registerButton");
             h.Type(Harness.Page + "loginPage/username", "tester");
             h.Type(Harness.Page + "loginPage/password", "tester123");
             h.Tap(Harness.Page + "loginPage/login");
             Assert.True(h.AtHub());
-            const string casual = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/commonScene";
-            Assert.True(h.RunUntil(() => EngineHost.Find(casual).GetComponent<UIEventListener>() != null, 20));
-            h.Tap(casual);
+            Assert.True(h.RunUntil(() => EngineHost.Find(Casual).GetComponent<UIEventListener>() != null, 20));
+        }
+
+        // Logged in as the seed player, a casual match (against the AI), on the first own turn.
+        static Harness InBattle()
+        {
+            Harness h = new Harness();
+            Assert.True(h.AtStart());
+            Login(h);
+            h.Tap(Casual);
             Assert.True(h.RunUntil(() => EngineHost.Find("Battle") && Battle.isFighting && Battle.isMyTurn && Battle.optEnable, 60));
             return h;
         }
@@ -54,10 +63,12 @@ namespace Tests
             h.RunFrames(30);
         }
 
-        static void EndTurn(Harness h)
+        // The other side plays its turn (the AI ends it; a rival does what it is told).
+        static void EndTurn(Harness h, System.Action other = null)
         {
             h.Tap(Page + "bottom/roundUnlock");
             Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
+            other?.Invoke();
             Assert.True(h.RunUntil(() => Battle.isMyTurn && Battle.optEnable, 30));
             h.RunFrames(5);
         }
@@ -186,6 +197,91 @@ namespace Tests
                 Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage"), 20));
                 Assert.Equal(BattleCtrl.BattleState.Finished, Battle.state);
                 Assert.Equal("win_bg1", EngineHost.Find("Battle/BattleResultPage/cupBG").GetComponent<UISprite>().spriteName);
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        /// <summary>
+        /// The other player of a casual match between two: the seed's second account on a NetService of its own (the
+        /// game's net class). It plays BLUE on the server's real cells (row 7 at the start) and ends its own turns.
+        /// </summary>
+        sealed class Rival
+        {
+            readonly net.NetService net;
+            long battle;
+            public player_info player;
+
+            public Rival()
+            {
+                GameObject go = new GameObject("Rival");
+                Object.DontDestroyOnLoad(go);
+                net = go.AddComponent<net.NetService>();
+                net.ip = "127.0.0.1";
+                net.port = Game.instance.netObject.port;
+                net.Register<enter_battle_push>("EnterBattlePush", push =>
+                {
+                    battle = ((enter_battle_push)push).battle_id;
+                    net.Request<enter_battle_response>("BattleService.EnterBattle", new enter_battle_request { battle_id = battle },
+                        res => net.Notify("BattleService.BattleReadyNotify", new battle_ready_notify { battle_id = battle }));
+                });
+                net.StartCoroutine(Login());
+            }
+
+            System.Collections.IEnumerator Login()
+            {
+                yield return net.Connect();
+                auth_request auth = new auth_request { account = "tester2", pwd = View.MD5Code.code("tester234"), version = net.netVersion };
+                net.Request<auth_response>("Auth.VerifyAccount", auth, res =>
+                    net.Request<login_response>("Game.Login", new login_request { player_id = ((auth_response)res).info.player_id },
+                        login => player = ((login_response)login).info));
+            }
+
+            public void Match() { net.Notify("Game.MatchingNotify", new match_request { game_mode = common.Game_Mode.GAME_MODEL_RELAXED }); }
+
+            // A move of its hero in the active team's slot along real cells (one cell: in place); then the turn ends.
+            public void Move(int slot, params (int row, int col)[] path)
+            {
+                opt_data opt = new opt_data { opt = opt_data.opt_type.MOVE, hero_uid = player.select_teams[player.active_team].select_heros[slot] };
+                opt.to_indexes.AddRange(path.Select(c => new index { to_index_r = c.row, to_index_c = c.col }));
+                net.Request<battle_opt_response>("BattleService.OptRequest", new battle_opt_request { battle_id = battle, data = opt },
+                    res => net.Notify("BattleService.NextTurnNotify", new next_turn_notify { battle_id = battle }));
+            }
+        }
+
+        [Fact]
+        public void J38_ReviveDragsADeadHeroBackOntoAFreeCellInAStrongholdBattle()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Login(h);
+                Rival rival = new Rival();
+                Assert.True(h.RunUntil(() => rival.player != null, 20));
+                h.Tap(Casual);
+                rival.Match();
+                Assert.True(h.RunUntil(() => EngineHost.Find("Battle") && Battle.isFighting && Battle.isMyTurn && Battle.optEnable, 60));
+                Assert.True(Battle.canReviveHero);
+
+                // the rival's hero in slot 1 comes down column 1 and hits row 0 twice: the level-1 heroes die
+                EndTurn(h, () => rival.Move(1, (7, 1), (6, 1), (5, 1), (4, 1), (3, 1)));
+                EndTurn(h, () => rival.Move(1, (3, 1), (2, 1), (1, 1)));
+                Assert.True(h.RunUntil(() => h.Label(Own(1) + "/View/HP/HPLabel") == "50", 10));
+                EndTurn(h, () => rival.Move(1, (1, 1)));
+                Assert.True(h.RunUntil(() => Hero(1) == null, 10));
+
+                h.Tap(Page + "reviveButton");
+                Assert.True(h.Active(Page + "reviveHeros/0"));
+                // a drop beyond the first two rows sends nothing
+                Assert.True(UICamera.Drag(EngineHost.Find(Page + "reviveHeros/0"), EngineHost.Find(Grid(3, 0))));
+                h.RunFrames(30);
+                Assert.Null(Hero(1));
+                Drag(h, Page + "reviveHeros/0", Grid(0, 0));
+                Assert.True(h.RunUntil(() => Hero(1) != null && Hero(1).alive, 10));
+                Assert.Equal(new Index { row = 0, col = 0 }, At(1));
+                Assert.Equal("100", h.Label(Own(1) + "/View/HP/HPLabel"));
+                Assert.Equal("1/5", h.Label(Page + "energyLabel"));
+                // too little energy left for another revive: the slot takes no touch
+                Assert.False(UICamera.Drag(EngineHost.Find(Page + "reviveHeros/1"), EngineHost.Find(Grid(0, 1))));
                 Assert.Empty(EngineHost.Errors);
             }
         }
