@@ -66,7 +66,7 @@ namespace Tests
         // The other side plays its turn (the AI ends it; a rival does what it is told).
         static void EndTurn(Harness h, System.Action other = null)
         {
-            h.Tap(Page + "bottom/roundUnlock");
+            h.Tap(Page + "bottom/roundComponent/roundUnlock");
             Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
             other?.Invoke();
             Assert.True(h.RunUntil(() => Battle.isMyTurn && Battle.optEnable, 30));
@@ -314,7 +314,7 @@ namespace Tests
                 Assert.Equal(new Index { row = 2, col = 0 }, At(1));
 
                 // the other side's turn: no move, no extra energy
-                h.Tap(Page + "bottom/roundUnlock");
+                h.Tap(Page + "bottom/roundComponent/roundUnlock");
                 Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
                 UICamera.Drag(EngineHost.Find(Own(3)), EngineHost.Find(Grid(1, 2)));
                 UICamera.Tap(EngineHost.Find(Page + "energyButton"));

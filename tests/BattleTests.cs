@@ -1,6 +1,7 @@
 using System.Linq;
 using common;
 using core;
+using slg_message;
 using UnityEngine;
 using View;
 using Xunit;
@@ -12,6 +13,7 @@ namespace Tests
     {
         const string P = Harness.Page;
         const string Main = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/";
+        const string RoundUnlock = "BattlePVEPage/bottom/roundComponent/roundUnlock";
 
         static void LoginToHub(Harness h)
         {
@@ -33,6 +35,13 @@ namespace Tests
         static bool Fighting(Harness h)
         {
             return h.RunUntil(() => Battle != null && Battle.isFighting, 90);
+        }
+
+        // The round button shows once the turn's reminder has played.
+        static void EndTurn(Harness h)
+        {
+            Assert.True(h.RunUntil(() => h.Active(RoundUnlock), 10));
+            h.Tap(RoundUnlock);
         }
 
         static float MatchAlpha
@@ -160,8 +169,10 @@ namespace Tests
                 h.Tap("BattlePVEPage/shortcutDialogParent/1");
                 Assert.Equal("BattlePage_100011", h.Label("BattlePVEPage/myInteractionAnimation/myInteractionInfo"));
 
-                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                EndTurn(h);
                 Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
+                h.RunFrames(15);
+                Assert.False(h.Active(RoundUnlock));
                 Assert.True(h.RunUntil(() => Battle.isMyTurn, 30));
                 Assert.Equal(2, Battle.roundNumber);
                 Assert.True(h.RunUntil(() => BattlePVEPage.instance.IsMyInteraction, 10));
@@ -179,7 +190,7 @@ namespace Tests
                 LoginToHub(h);
                 h.Tap(Main + "commonScene");
                 Assert.True(Fighting(h));
-                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                EndTurn(h);
                 Assert.True(h.RunUntil(() => Battle.roundNumber == 2 && Battle.isMyTurn, 30));
 
                 h.Launch();
@@ -190,6 +201,36 @@ namespace Tests
                 Assert.True(Battle.isMyTurn);
                 Assert.Equal("5/5", h.Label("BattlePVEPage/energyLabel"));
                 Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void TwoPlayersWaitingForOneModeArePairedSeeEachOthersEmoteAndASurrenderWinsTheOther()
+        {
+            using (Harness h = new Harness())
+            {
+                LoginToHub(h);
+                using (SocialTests.OtherPlayer other = new SocialTests.OtherPlayer("tester2", "tester234"))
+                {
+                    other.Notify("Game.MatchingNotify", new match_request { game_mode = Game_Mode.GAME_MODEL_RELAXED });
+                    h.Tap(Main + "commonScene");
+                    Assert.True(h.RunUntil(() => other.Pushes<enter_battle_push>("EnterBattlePush").Length == 1, 20));
+                    long id = other.Pushes<enter_battle_push>("EnterBattlePush")[0].battle_id;
+                    Assert.Equal(Camp.RED, other.Request<enter_battle_response>("BattleService.EnterBattle", new enter_battle_request { battle_id = id }).battle_data.my_camp);
+                    other.Notify("BattleService.BattleReadyNotify", new battle_ready_notify { battle_id = id });
+                    Assert.True(Fighting(h));
+                    Assert.Equal("tester2", h.Label("BattlePVEPage/otherNickname"));
+                    Assert.False(Battle.isMyTurn);
+
+                    other.Notify("BattleService.QuickContent", new quick_content_notify { battle_id = id, content_id = 2 });
+                    Assert.True(h.RunUntil(() => h.Label("BattlePVEPage/otherInteractionAnimation/otherInteractionInfo") == "BattlePage_100012", 20));
+                    battle_reward_push reward = other.Request<battle_opt_response>("BattleService.OptRequest",
+                        new battle_opt_request { battle_id = id, data = new opt_data { opt = opt_data.opt_type.FAIL } }).eff_data.reward;
+                    Assert.Equal(Game.instance.dataObject.data.uid, reward.winner);
+                    Assert.Equal(10, reward.lose_gold);
+                    Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/rewardGold") == "30", 30));
+                    Assert.Empty(EngineHost.Errors);
+                }
             }
         }
     }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using common;
+using slg_message;
 
 namespace GameServer
 {
@@ -36,6 +37,7 @@ namespace GameServer
         public readonly Dictionary<long, List<long>> friendRequests = new Dictionary<long, List<long>>();
         public readonly Dictionary<long, List<slg_message.friend_chat_push>> offlineMsgs = new Dictionary<long, List<slg_message.friend_chat_push>>();
         public readonly Dictionary<long, Fight> fights = new Dictionary<long, Fight>();
+        public readonly Dictionary<long, invite_push> invites = new Dictionary<long, invite_push>();
         public readonly List<Waiting> waiting = new List<Waiting>();
 
         public Store(string path)
