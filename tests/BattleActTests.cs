@@ -66,6 +66,7 @@ namespace Tests
         // The other side plays its turn (the AI ends it; a rival does what it is told).
         static void EndTurn(Harness h, System.Action other = null)
         {
+            Assert.True(h.RunUntil(() => h.Active(Page + "bottom/roundComponent/roundUnlock"), 10));
             h.Tap(Page + "bottom/roundComponent/roundUnlock");
             Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
             other?.Invoke();
