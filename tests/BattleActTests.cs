@@ -167,9 +167,9 @@ namespace Tests
                 Assert.True(UICamera.Press(EngineHost.Find(Enemy(3))));
                 h.RunFrames(45);
                 Assert.True(h.Active(Page + "heroInfoParent"));
-                Assert.Equal("Hero 3", h.Label(Page + "heroName"));
-                Assert.Equal("160", h.Label(Page + "heroHP"));
-                Assert.Equal("60", h.Label(Page + "heroAttack"));
+                Assert.Equal("Hero 3", h.Label(Page + "heroInfoParent/heroName"));
+                Assert.Equal("160", h.Label(Page + "heroInfoParent/heroHP"));
+                Assert.Equal("60", h.Label(Page + "heroInfoParent/heroAttack"));
                 Assert.Equal("Buff 1", h.Label(Page + "heroInfoParent/buffColumn/0/buffName"));
                 UICamera.Release();
                 h.RunFrames(1);
