@@ -147,11 +147,11 @@ namespace Tests
         {
             using (Harness h = InBattle())
             {
-                Assert.True(h.Active(Page + "energyButton"));
-                h.Tap(Page + "energyButton");
+                Assert.True(h.Active(Page + "bottom/energyButton"));
+                h.Tap(Page + "bottom/energyButton");
                 Settle(h);
                 Assert.Equal("7/5", h.Label(Page + "energyLabel"));
-                UICamera.Tap(EngineHost.Find(Page + "energyButton"));
+                UICamera.Tap(EngineHost.Find(Page + "bottom/energyButton"));
                 Settle(h);
                 Assert.Equal("7/5", h.Label(Page + "energyLabel"));
                 Assert.Empty(EngineHost.Errors);
@@ -184,7 +184,7 @@ namespace Tests
             using (Harness h = InBattle())
             {
                 Hero2InFront(h);
-                h.Tap(Page + "energyButton");
+                h.Tap(Page + "bottom/energyButton");
                 Settle(h);
                 Drag(h, Own(3), Grid(3, 2));
                 EndTurn(h);
@@ -318,7 +318,7 @@ namespace Tests
                 h.Tap(Page + "bottom/roundComponent/roundUnlock");
                 Assert.True(h.RunUntil(() => !Battle.isMyTurn, 10));
                 UICamera.Drag(EngineHost.Find(Own(3)), EngineHost.Find(Grid(1, 2)));
-                UICamera.Tap(EngineHost.Find(Page + "energyButton"));
+                UICamera.Tap(EngineHost.Find(Page + "bottom/energyButton"));
                 Assert.True(h.RunUntil(() => Battle.isMyTurn && Battle.optEnable, 30));
                 h.RunFrames(10);
                 Assert.Equal(new Index { row = 0, col = 2 }, At(3));
