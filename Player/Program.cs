@@ -86,8 +86,8 @@ public static class Program
         }
     }
 
-    // The path and text of every active label, the sprite name of every active sprite (NGUI's or a renderer's), and
-    // each sound playing.
+    // The path and text of every active label and floating HUD number, the sprite name of every active sprite (NGUI's
+    // or a renderer's), and each sound playing.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -96,6 +96,8 @@ public static class Program
                 Console.WriteLine("label  " + EngineHost.PathOf(label.transform) + " = " + label.text);
             foreach (UISprite sprite in root.GetComponentsInChildren<UISprite>())
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
+            foreach (View.MeshTextComponent text in root.GetComponentsInChildren<View.MeshTextComponent>())
+                Console.WriteLine("hud    " + EngineHost.PathOf(text.transform) + " = " + text.Text);
             foreach (SpriteRenderer renderer in root.GetComponentsInChildren<SpriteRenderer>())
                 if (renderer.sprite != null) Console.WriteLine("sprite " + EngineHost.PathOf(renderer.transform) + " = " + renderer.sprite.name);
             foreach (string sound in EngineHost.Sounds(root))

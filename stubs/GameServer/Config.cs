@@ -24,6 +24,12 @@ namespace GameServer
             return rows.ValueKind == JsonValueKind.Array ? rows.EnumerateArray().ToList() : rows.EnumerateObject().Select(p => p.Value);
         }
 
+        // A table kept as a list of rows (HerosLevel).
+        public static IEnumerable<JsonElement> List(string table)
+        {
+            return Tables.GetProperty(table).EnumerateArray();
+        }
+
         public static int Int(this JsonElement row, string name)
         {
             return row.GetProperty(name).GetInt32();

@@ -1,9 +1,9 @@
 // Stand-in for NGUI's UICamera: the event camera of the UI. The host delivers the player's hand through it:
 // Tap sends OnPress(true), OnPress(false) and OnClick to the tapped object, Type enters text into a UIInput
-// (or sets a UISlider, or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard. Press/Release (a hold) and Drag
-// send NGUI's OnPress/OnDragStart/OnDrag/OnDragEnd with Input.mousePosition at the pointer. A touch on an object of
-// the main camera's world (not under a UIPanel) also reaches Unity's EventSystem at its screen point, and NGUI's
-// hoveredObject is then the world object under the pointer; a touch on a UI widget stops at the widget.
+// (or sets a UISlider, or picks an item of a UIPopupList), as NGUI does for a touch or the keyboard. Press/Release
+// (a hold) and Drag send NGUI's OnPress/OnDragStart/OnDrag/OnDragEnd with Input.mousePosition at the pointer. A touch
+// on an object of the main camera's world (not under a UIPanel) also reaches Unity's EventSystem at its screen point,
+// and NGUI's hoveredObject is then the world object under the pointer; a touch on a UI widget stops at the widget.
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
