@@ -1,6 +1,7 @@
 // Stand-in for the game server's matchmaking and battle service: no matchmaking and no combat rules.
 // A match is against an AI copy of the player; a move is accepted as sent, a turn passes, a surrender loses.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using common;
 using ProtoBuf;
@@ -17,6 +18,8 @@ namespace GameServer
         public int round = 1;
         public int ready;
         public bool started, over;
+        // player uid -> what the server sent that player in this fight (Game.Replay answers it)
+        public readonly Dictionary<long, List<replay_data>> records = new Dictionary<long, List<replay_data>>();
     }
 
     partial class Session
@@ -37,6 +40,7 @@ namespace GameServer
             On<next_turn_notify>("BattleService.NextTurnNotify", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
             On<next_turn_notify_ai>("BattleService.NextTurnNotifyAI", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
             On<quick_content_notify>("BattleService.QuickContent", (s, r) => s.QuickContent(r));
+            On<replay_request>("Game.Replay", (s, r) => s.Replay(r));
         }
 
         Fight NewFight(Game_Mode mode, player_info red, player_info blue)
@@ -77,6 +81,12 @@ namespace GameServer
             return null;
         }
 
+        static readonly Dictionary<string, replay_data.net_type> Recorded = new Dictionary<string, replay_data.net_type>
+        {
+            { "ReadyTOFightPush", replay_data.net_type.READY }, { "BattleOptPush", replay_data.net_type.OPT }, { "NextTurnPush", replay_data.net_type.NEXT },
+        };
+
+        // A recorded push is recorded for every player, the sender too: its own move's response carries the same opt and effects.
         void PushFight(Fight fight, string command, IExtensible msg, bool toSelf = true)
         {
             foreach (player_info p in new[] { fight.red, fight.blue })
@@ -85,7 +95,39 @@ namespace GameServer
                 {
                     PushTo(p.uid, command, msg);
                 }
+                if (p.uid > 0 && Recorded.ContainsKey(command))
+                {
+                    Record(fight, p.uid, Recorded[command], msg);
+                }
             }
+        }
+
+        // The body as net.Buffer.ProtoBufBodyDynamic reads it: the message's type name (BinaryWriter string), then its bytes.
+        static void Record(Fight fight, long playerId, replay_data.net_type type, IExtensible msg)
+        {
+            MemoryStream body = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(body);
+            writer.Write(msg.GetType().FullName);
+            writer.Write(Wire.ToBytes(msg));
+            writer.Flush();
+            if (!fight.records.ContainsKey(playerId))
+            {
+                fight.records[playerId] = new List<replay_data>();
+            }
+            fight.records[playerId].Add(new replay_data { cmd = type.ToString(), stamp = Now, data = body.ToArray() });
+        }
+
+        // The player's last finished fight as recorded, closed by a "Finish" record; empty if there is none.
+        IExtensible Replay(replay_request r)
+        {
+            replay_response res = new replay_response { err_code = Code(true) };
+            Fight fight = store.fights.Values.Where(f => f.over && f.records.ContainsKey(_player.uid)).OrderBy(f => f.id).LastOrDefault();
+            if (fight != null)
+            {
+                res.data.AddRange(fight.records[_player.uid]);
+                res.data.Add(new replay_data { cmd = "Finish", stamp = Now, data = new byte[0] });
+            }
+            return res;
         }
 
         // The snapshot as this player sees it: RED heroes on row 0, BLUE on row 7, one column per team slot.
@@ -104,7 +146,9 @@ namespace GameServer
             data.game_mode = fight.mode;
             data.team_data.Add(Team(Camp.RED, fight.red, 0));
             data.team_data.Add(Team(Camp.BLUE, fight.blue, 7));
-            return new enter_battle_response { err_code = Code(true), battle_data = data };
+            enter_battle_response res = new enter_battle_response { err_code = Code(true), battle_data = data };
+            Record(fight, _player.uid, replay_data.net_type.ENTER_RESP, res);
+            return res;
         }
 
         static battle_team Team(Camp camp, player_info p, int row)
@@ -160,9 +204,13 @@ namespace GameServer
         }
 
         // The turn passes to the other camp; on the AI's turn the AI ends it at once (AIENDROUND), and the
-        // client answers with NextTurnNotifyAI.
+        // client answers with NextTurnNotifyAI. A finished fight has no turns (a replay's AI turn end sends one).
         IExtensible NextTurn(Fight fight)
         {
+            if (fight.over)
+            {
+                return null;
+            }
             fight.turn = fight.turn == Camp.RED ? Camp.BLUE : Camp.RED;
             if (fight.turn == Camp.RED)
             {

@@ -47,7 +47,7 @@ namespace GameServer
             On<friend_challenge_request>("Friend.Challenge", (s, r) => s.Challenge(r));
             On<cancel_challenge_request>("Friend.CancelChallenge", (s, r) => s.CancelChallenge(r));
             On<online_list_request>("Game.OnlineList", (s, r) => s.OnlineList(r));
-            On<replay_request>("Game.Replay", (s, r) => new replay_response { err_code = Code(true) });
+            On<guide_finish_request>("Game.GuideFinish", (s, r) => s.GuideFinish(r));
             RegisterBattle();
         }
 
@@ -103,6 +103,13 @@ namespace GameServer
                 PushStatus(friend_online_status.ONLINE_STATUS);
             }
             return res;
+        }
+
+        // Marks the guide step guide_<id> done.
+        IExtensible GuideFinish(guide_finish_request r)
+        {
+            typeof(guide).GetProperty("guide_" + r.id).SetValue(_player.guide, true);
+            return new guide_finish_response { err_code = Code(true) };
         }
 
         IExtensible FriendLogin(player_friend_login_request r)

@@ -54,7 +54,7 @@ namespace GameServer
             return ++_nextId;
         }
 
-        // A new account plays a copy of the seed player under its own ids and name.
+        // A new account plays a copy of the seed player under its own ids and name, with no guide step done.
         public Account Register(string account, string pwd)
         {
             if (accounts.ContainsKey(account))
@@ -65,6 +65,7 @@ namespace GameServer
             player.uid = NewId();
             player.show_id = player.uid.ToString();
             player.nick_name = account;
+            player.guide = new guide();
             foreach (hero h in player.heros)
             {
                 long uid = NewId();

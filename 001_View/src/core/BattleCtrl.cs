@@ -1325,9 +1325,9 @@ namespace core {
 
     /// <summary>
     /// Feeds a recorded battle through the same paths as live traffic. Only the first ENTER_RESP
-    /// loads the scene. OPT and NEXT records go into the AI queue with AddFirst, so the consumer
-    /// takes the newest record first. Waiting a frame between records spreads the decoding across
-    /// frames.
+    /// loads the scene, and the records after it wait until it is loaded. OPT and NEXT records go
+    /// into the AI queue in recorded order. Waiting a frame between records spreads the decoding
+    /// across frames.
     /// </summary>
     private IEnumerator _Replay(replay_response data) {
       bool firstEnter = true;
@@ -1339,7 +1339,7 @@ namespace core {
           var message = (enter_battle_response)b.ProtoBufBodyDynamic;
           if (firstEnter) {
             firstEnter = false;
-            StartCoroutine(Load(message.battle_data));
+            yield return Load(message.battle_data);
           }
         }
           break;
@@ -1350,12 +1350,12 @@ namespace core {
           break;
         case replay_data.net_type.OPT: {
           var message = (battle_opt_push)b.ProtoBufBodyDynamic;
-          _cachedAIOpt.AddFirst(_GetFreeNode(optBattleOptPush, message, ""));
+          _cachedAIOpt.AddLast(_GetFreeNode(optBattleOptPush, message, ""));
         }
           break;
         case replay_data.net_type.NEXT: {
           var message = (next_turn_push)b.ProtoBufBodyDynamic;
-          _cachedAIOpt.AddFirst(_GetFreeNode(optNextTurnPush, message, ""));
+          _cachedAIOpt.AddLast(_GetFreeNode(optNextTurnPush, message, ""));
         }
           break;
         }

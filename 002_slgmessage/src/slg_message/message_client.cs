@@ -2673,7 +2673,8 @@ namespace slg_message {
       ENTER_RESP = 0,
       READY = 1,
       OPT = 2,
-      NEXT = 3
+      NEXT = 3,
+      Finish = 4
     }
     public net_type NetType
     {
