@@ -23,6 +23,7 @@ public static class Program
         foreach (string scene in Scenes)
             EngineHost.RegisterScene(scene, "Scene/" + scene);
         EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
+        EngineHost.RegisterScene("TestPVEBattle", "Scene/Battle"); // the replay plays in the Battle scene's view
         SceneManager.LoadScene(Scenes[0]);
     }
 
