@@ -10,6 +10,25 @@ namespace View
         public static GuideUI instance = new GuideUI();
 
         /// <summary>
+        /// The name step after the tutorial battle: the guide layout of the name page; a confirmed
+        /// name marks step 2 done, here and on the server.
+        /// </summary>
+        public void Guide_2()
+        {
+            UIManager.CreateUI("NicknamePage", false, false);
+            NicknamePage.instance.Init(true);
+            NicknamePage.instance.renameSuccess += () =>
+            {
+                slg_message.guide_finish_request req = new slg_message.guide_finish_request();
+                req.id = 2;
+                SingletonObject<Game>.instance.netObject.Request<slg_message.guide_finish_response>("Game.GuideFinish", req, res =>
+                {
+                    SingletonObject<Game>.instance.dataObject.data.guide.guide_2 = net.NetService.CheckSuccess((res as slg_message.guide_finish_response).err_code);
+                }, true);
+            };
+        }
+
+        /// <summary>
         /// The ladder-match guide: marks step 5 done, then goes on with the match.
         /// </summary>
         public void Guide_5(functional finished)

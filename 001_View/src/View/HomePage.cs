@@ -72,6 +72,10 @@ namespace View
             util.SingletonObject<Game>.instance.uiPoolMgr.PoolDespawnAll();
             util.SingletonObject<Game>.instance.chatPoolMgr.PoolDespawnAll();
             util.SingletonObject<Game>.instance.effectPoolMgr.PoolDespawnAll();
+            if (!util.SingletonObject<Game>.instance.dataObject.data.guide.guide_2)
+            {
+                GuideUI.instance.Guide_2();
+            }
         }
 
 

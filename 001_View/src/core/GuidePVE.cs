@@ -6,7 +6,8 @@ using util;
 namespace core
 {
     /// <summary>
-    /// Tutorial hints in a guided PVE battle; present only in a guided battle scene.
+    /// Tutorial hints in a guided PVE battle; present only in a guided battle scene. A hint is the
+    /// hero's or skill's text in the tip label; a tap on it closes it.
     /// </summary>
     public class GuidePVE : MonoBehaviour
     {
@@ -17,12 +18,16 @@ namespace core
         /// True while a hint is on screen; MoveOperate then ignores the player's input.
         /// </summary>
         public bool showing;
+        public UILabel tip;
 
         private List<int> _tippedHeros = new List<int>();
+        private functional _closed;
 
         void Awake()
         {
             instance = this;
+            UIEventListener.Get(tip.gameObject).onClick = _Close;
+            NGUITools.SetActive(tip.gameObject, false);
         }
 
         /// <summary>
@@ -36,15 +41,20 @@ namespace core
         public void TipHero(int heroID, functional finished)
         {
             _tippedHeros.Add(heroID);
-            finished();
+            config.Heros hero = Game.instance.configObject.Heros[heroID];
+            _Show(hero.Name, hero.HeroDes, finished);
         }
 
         /// <summary>
-        /// The skill hint at the start of a turn.
+        /// The skill hint at the start of a turn: the team's first outside skill.
         /// </summary>
         public IEnumerator ShowSkillContent()
         {
-            yield break;
+            _ShowOutsideSkill(GetComponentInChildren<BattleCtrl>().myTeam.skillID_1);
+            while (showing)
+            {
+                yield return null;
+            }
         }
 
         /// <summary>
@@ -52,12 +62,47 @@ namespace core
         /// </summary>
         public void CastShell()
         {
-            DebugInfo.instance.Log("guide: cast the outside skill");
+            _ShowOutsideSkill(GetComponentInChildren<BattleCtrl>().myTeam.skillID_2);
         }
 
+        /// <summary>
+        /// The tutorial battle is over: its guide step is done, here and on the server.
+        /// </summary>
         public void FinishGuidePVE()
         {
             needGuide = false;
+            slg_message.guide_finish_request req = new slg_message.guide_finish_request();
+            req.id = 1;
+            Game.instance.netObject.Request<slg_message.guide_finish_response>("Game.GuideFinish", req, res =>
+            {
+                Game.instance.dataObject.data.guide.guide_1 = net.NetService.CheckSuccess((res as slg_message.guide_finish_response).err_code);
+            }, true);
+        }
+
+        private void _ShowOutsideSkill(int skillID)
+        {
+            config.OutSideSkill skill = Game.instance.configObject.OutSideSkill[skillID];
+            _Show(skill.Name, skill.Des, null);
+        }
+
+        private void _Show(string name, string text, functional closed)
+        {
+            tip.text = Localization.Get(name) + "\n" + Localization.Get(text);
+            NGUITools.SetActive(tip.gameObject, true);
+            showing = true;
+            _closed = closed;
+        }
+
+        private void _Close(GameObject obj)
+        {
+            NGUITools.SetActive(tip.gameObject, false);
+            showing = false;
+            if (_closed != null)
+            {
+                functional closed = _closed;
+                _closed = null;
+                closed();
+            }
         }
     }
 }
