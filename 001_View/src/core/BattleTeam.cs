@@ -249,7 +249,8 @@ namespace core
         /// </summary>
         public void OnOptEnabled(bool enabled)
         {
-            if (isPlayerTeam)
+            // A replay gives no hero a MoveOperate (BattleHero.isPlayerCtrlHero).
+            if (isPlayerTeam && !_battle.replayModel)
             {
                 foreach(var h in _heros)
                 {
