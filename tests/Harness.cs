@@ -97,6 +97,8 @@ namespace Tests
 
         public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 60); }
 
+        public bool AtGuide() { return RunUntil(() => Active("Guide/tip"), 60); }
+
         // The app ends: a new process would also start with UIManager's static page list empty.
         static void Close()
         {

@@ -54,7 +54,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J3_RegisterNewAccountReachesHub()
+        public void J3_RegisterNewAccountStartsTheTutorial()
         {
             using (Harness h = new Harness())
             {
@@ -66,8 +66,8 @@ namespace Tests
                 h.Type(P + "registerPage/registerPassword", "secret12");
                 h.Type(P + "registerPage/registerConfirmPassword", "secret12");
                 h.Tap(P + "registerPage/register");
-                Assert.True(h.AtHub());
-                Assert.Equal("newcomer", h.Label("HomePage/nickname"));
+                Assert.True(h.AtGuide()); // a new account starts with the tutorial
+                Assert.Equal("newcomer", Game.instance.dataObject.data.nick_name);
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -84,15 +84,15 @@ namespace Tests
                 string account = h.Label(P + "visitorPage/guestUsername");
                 Assert.NotEmpty(h.Label(P + "visitorPage/guestPassword"));
                 h.Tap(P + "visitorPage/guestConfirmButton");
-                Assert.True(h.AtHub());
-                Assert.Equal(account, h.Label("HomePage/nickname"));
+                Assert.True(h.AtGuide());
+                Assert.Equal(account, Game.instance.dataObject.data.nick_name);
                 Assert.Equal(account, PlayerPrefs.GetString("Username"));
                 Assert.Empty(EngineHost.Errors);
             }
         }
 
         [Fact]
-        public void J5_FacebookSignInReachesHubAndResetSignsOut()
+        public void J5_FacebookSignInStartsTheTutorialAndResetSignsOut()
         {
             using (Harness h = new Harness())
             {
@@ -100,7 +100,7 @@ namespace Tests
                 Assert.True(Game.instance.enableFaceBook);
                 h.Tap(P + "startArea");
                 h.Tap(P + "chooseLoginPage/facebookButton");
-                Assert.True(h.AtHub());
+                Assert.True(h.AtGuide());
                 Assert.Equal((int)common.game_channel.FACEBOOK, PlayerPrefs.GetInt("chanel"));
                 Assert.Contains("access_token", PlayerPrefs.GetString("token"));
 

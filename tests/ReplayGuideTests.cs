@@ -1,0 +1,112 @@
+using core;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 14's jobs: the replay of a finished battle (J40) and the tutorial battle of the Guide scene.</summary>
+    public class ReplayGuideTests
+    {
+        const string P = Harness.Page;
+        const string Main = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/";
+        const string Map = "Guide/Battle/Map10002(Clone)/";
+
+        static BattleCtrl Battle(string root)
+        {
+            GameObject go = EngineHost.Find(root);
+            return go ? go.GetComponentInChildren<BattleCtrl>() : null;
+        }
+
+        [Fact]
+        public void J40_ReplayPlaysTheLastFinishedFightInOrderToItsResult()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/registerButton");
+                h.Type(P + "loginPage/username", "tester");
+                h.Type(P + "loginPage/password", "tester123");
+                h.Tap(P + "loginPage/login");
+                Assert.True(h.AtHub());
+                h.RunFrames(30);
+                h.Tap(Main + "replayButton"); // no finished fight yet: the answer is empty and no scene loads
+                h.RunFrames(60);
+                Assert.Null(Battle("Battle"));
+
+                h.Tap(Main + "commonScene");
+                Assert.True(h.RunUntil(() => Battle("Battle") != null && Battle("Battle").isFighting, 90));
+                h.Tap("BattlePVEPage/bottom/roundUnlock"); // to the AI and back: round 2
+                Assert.True(h.RunUntil(() => Battle("Battle").roundNumber == 2 && Battle("Battle").isMyTurn, 30));
+                h.Tap("BattlePVEPage/top/failButton");
+                Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage/rewardParent"), 30));
+                h.RunFrames(150);
+                h.Tap("Battle/BattleResultPage/blockArea");
+                Assert.True(h.AtHub());
+                h.RunFrames(30);
+
+                h.Tap(Main + "replayButton");
+                Assert.True(h.RunUntil(() => Battle("Battle") != null && Battle("Battle").replayModel, 30));
+                Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage/rewardParent"), 60));
+                Assert.Equal(2, Battle("Battle").roundNumber); // the turns came before the surrender
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void Guide_NewGuestWinsTheTutorialNamesThePlayerAndLogsInStraightToTheHub()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/guestButton");
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(P + "visitorPage/guestUsername")), 20));
+                h.Tap(P + "visitorPage/guestConfirmButton");
+                Assert.True(h.RunUntil(() => h.Label("Guide/tip") == "Team Skill 1\nTeam Skill 1 description", 60));
+                BattleCtrl battle = Battle("Guide");
+                Assert.True(battle.guideModel && battle.isFighting);
+                h.Tap("Guide/tip");
+
+                // out of reach: no hit; the turn goes to the enemy and back at once, and the second skill's hint shows
+                Assert.True(UICamera.Drag(EngineHost.Find(Map + "units/Hero_100001_back(Clone)"), EngineHost.Find(Map + "grids/grid_1_0")));
+                h.RunFrames(90);
+                Assert.Equal("10", h.Label(Map + "units/Hero_100003_front(Clone)/View/HP/HPLabel"));
+                Assert.False(h.Active("Guide/tip"));
+                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                Assert.True(battle.isMyTurn);
+                Assert.Equal(2, battle.roundNumber);
+                Assert.True(h.RunUntil(() => h.Label("Guide/tip") == "Team Skill 2\nTeam Skill 2 description", 10));
+                h.Tap("Guide/tip");
+
+                // both enemies within the three-cell radius: the enemy has no hero left, the hero's hint, then the win
+                Assert.True(UICamera.Drag(EngineHost.Find(Map + "units/Hero_100002_back(Clone)"), EngineHost.Find(Map + "grids/grid_2_1")));
+                Assert.True(h.RunUntil(() => h.Label("Guide/tip") == "Hero 2\nHero 2 description", 30));
+                Assert.True(battle.otherTeam.AllMemberDie());
+                h.Tap("Guide/tip");
+                Assert.True(h.RunUntil(() => h.Active("Guide/Battle/BattleResultPage/myNickname"), 30));
+                Assert.True(h.RunUntil(() => Game.instance.dataObject.data.guide.guide_1, 10));
+                h.RunFrames(150);
+                h.Tap("Guide/Battle/BattleResultPage/blockArea");
+
+                const string N = "Game/UIPool/NicknamePage/guideParent/";
+                Assert.True(h.RunUntil(() => h.Active(N + "guideConfirm"), 60));
+                h.RunFrames(60); // the hub's own requests are answered first (one request at a time)
+                h.Tap(N + "guideDice");
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(N + "guideNickName")), 10));
+                string name = h.Label(N + "guideNickName");
+                h.Tap(N + "guideConfirm");
+                Assert.True(h.RunUntil(() => h.Label("HomePage/nickname") == name && Game.instance.dataObject.data.guide.guide_2, 10));
+
+                h.Launch();
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                Assert.True(h.AtHub());
+                Assert.Equal(name, h.Label("HomePage/nickname"));
+                Assert.Null(EngineHost.Find("Guide"));
+                Assert.False(h.Active(N + "guideConfirm"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+    }
+}
