@@ -81,7 +81,8 @@ public static class Program
         }
     }
 
-    // The path and text of every active label and floating HUD text, and the sprite name of every active sprite.
+    // The path and text of every active label and floating HUD text, the sprite name of every active sprite, and each
+    // sound playing.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -92,6 +93,8 @@ public static class Program
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
             foreach (View.MeshTextComponent text in root.GetComponentsInChildren<View.MeshTextComponent>())
                 Console.WriteLine("hud    " + EngineHost.PathOf(text.transform) + " = " + text.Text);
+            foreach (string sound in EngineHost.Sounds(root))
+                Console.WriteLine("sound  " + sound);
         }
         Console.WriteLine("end of screen");
     }

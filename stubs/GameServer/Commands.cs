@@ -49,6 +49,7 @@ namespace GameServer
             On<online_list_request>("Game.OnlineList", (s, r) => s.OnlineList(r));
             On<guide_finish_request>("Game.GuideFinish", (s, r) => s.GuideFinish(r));
             RegisterBattle();
+            RegisterNotices();
         }
 
         // Account login; a social login (token set) names its account by the token's user id and creates it on first use.
