@@ -43,8 +43,12 @@ namespace Tests
                 h.RunFrames(150);
                 h.Tap("Battle/BattleResultPage/blockArea");
                 Assert.True(h.AtHub());
-                h.RunFrames(30);
 
+                h.Launch(); // a new session: the server keeps the record, the replay brings its game mode
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                Assert.True(h.AtHub());
+                h.RunFrames(30);
                 h.Tap(Main + "replayButton");
                 Assert.True(h.RunUntil(() => Battle("Battle") != null && Battle("Battle").replayModel, 30));
                 Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage/rewardParent"), 60));

@@ -1326,9 +1326,9 @@ namespace core {
 
     /// <summary>
     /// Feeds a recorded battle through the same paths as live traffic. Only the first ENTER_RESP
-    /// loads the scene, and the records after it wait until it is loaded. OPT and NEXT records go
-    /// into the AI queue in recorded order. Waiting a frame between records spreads the decoding
-    /// across frames.
+    /// loads the scene (with its game mode, as a live enter does), and the records after it wait
+    /// until it is loaded. OPT and NEXT records go into the AI queue in recorded order. Waiting a
+    /// frame between records spreads the decoding across frames.
     /// </summary>
     private IEnumerator _Replay(replay_response data) {
       bool firstEnter = true;
@@ -1340,6 +1340,7 @@ namespace core {
           var message = (enter_battle_response)b.ProtoBufBodyDynamic;
           if (firstEnter) {
             firstEnter = false;
+            Game.instance.GameMode = message.battle_data.game_mode;
             yield return Load(message.battle_data);
           }
         }
