@@ -12,10 +12,11 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     const float FrameTime = 1f / 30f;
-    static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle" };
+    static readonly string[] Scenes = { "StartGame_Android", "Loading", "Main", "Battle", "Guide", "TestPVEBattle",
+        "OutConfig", "TestLobby", "TestFindPath", "TestAnimation" }; // the last four: the makers' developer scenes
 
     // What the player does at launch: data folder, platform, scene table, the start scene (loaded at the next frame).
-    public static void Launch(string persistentDataPath)
+    public static void Launch(string persistentDataPath, string startScene = "StartGame_Android")
     {
         EngineHost.persistentDataPath = persistentDataPath;
         Directory.CreateDirectory(persistentDataPath);
@@ -25,12 +26,17 @@ public static class Program
             EngineHost.RegisterScene(scene, "Scene/" + scene);
         EngineHost.RegisterScene(Scenes[0], "Scene/Game", "Scene/" + Scenes[0]); // the Game object lives on from here
         EngineHost.RegisterScene("TestPVEBattle", "Scene/Battle"); // the replay plays in the Battle scene's view
-        SceneManager.LoadScene(Scenes[0]);
+        if (startScene == "TestLobby" || startScene == "TestAnimation") // they need the signed-in game: they open in Main's place
+        {
+            EngineHost.RegisterScene("Main", "Scene/" + startScene);
+            startScene = Scenes[0];
+        }
+        SceneManager.LoadScene(startScene);
     }
 
     static void Main(string[] args)
     {
-        Launch(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData"));
+        Launch(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "PersistentData"), args.Length > 1 ? args[1] : Scenes[0]);
 
         var hand = new BlockingCollection<string>();
         new Thread(() => { string line; while ((line = Console.ReadLine()) != null) hand.Add(line); }) { IsBackground = true }.Start();
@@ -81,8 +87,8 @@ public static class Program
         }
     }
 
-    // The path and text of every active label and floating HUD text, the sprite name of every active sprite, and each
-    // sound playing.
+    // The path and text of every active label and floating HUD text, the sprite name of every active sprite (NGUI's or a
+    // renderer's), and each sound playing.
     static void Screen()
     {
         foreach (GameObject root in EngineHost.Roots)
@@ -93,6 +99,8 @@ public static class Program
                 Console.WriteLine("sprite " + EngineHost.PathOf(sprite.transform) + " = " + sprite.spriteName);
             foreach (View.MeshTextComponent text in root.GetComponentsInChildren<View.MeshTextComponent>())
                 Console.WriteLine("hud    " + EngineHost.PathOf(text.transform) + " = " + text.Text);
+            foreach (SpriteRenderer renderer in root.GetComponentsInChildren<SpriteRenderer>())
+                if (renderer.sprite != null) Console.WriteLine("sprite " + EngineHost.PathOf(renderer.transform) + " = " + renderer.sprite.name);
             foreach (string sound in EngineHost.Sounds(root))
                 Console.WriteLine("sound  " + sound);
         }
