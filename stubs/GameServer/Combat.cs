@@ -7,43 +7,36 @@
 // revive slot's cost; the side with no hero left loses.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using common;
 using slg_message;
 
 namespace GameServer
 {
-    // The shipped config (001_View/Resources/Common/config.json, copied beside the server): rows by table and id.
+    // The config rows the combat rules read (Config.cs holds the tables).
     static class Rows
     {
-        static readonly JsonElement root = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "config.json"))).RootElement;
-
         public static int Int(string table, long id, string field)
         {
-            return root.GetProperty(table).GetProperty(id.ToString()).GetProperty(field).GetInt32();
+            return Config.Row(table, (int)id).Int(field);
         }
 
         // The cells of an AttackRadius row as (row, col) offsets.
         public static IEnumerable<(int row, int col)> Radius(int id)
         {
-            return root.GetProperty("AttackRadius").GetProperty(id.ToString()).GetProperty("Coordinate").EnumerateArray()
-                .Select(c => (c.GetProperty("row").GetInt32(), c.GetProperty("col").GetInt32()));
+            return Config.Row("AttackRadius", id).GetProperty("Coordinate").EnumerateArray().Select(c => (c.Int("row"), c.Int("col")));
         }
 
         // A hero's HerosLevel row field at its level.
         public static int Level(int heroId, int level, string field)
         {
-            return root.GetProperty("HerosLevel").EnumerateArray()
-                .First(l => l.GetProperty("HerosId").GetInt32() == heroId && l.GetProperty("Level").GetInt32() == level).GetProperty(field).GetInt32();
+            return Config.List("HerosLevel").First(l => l.Int("HerosId") == heroId && l.Int("Level") == level).Int(field);
         }
 
         // A BattleConfig value by PropName.
         public static int Battle(string propName)
         {
-            return root.GetProperty("BattleConfig").EnumerateObject().Select(p => p.Value)
-                .First(v => v.GetProperty("PropName").GetString() == propName).GetProperty("DefaultValue").GetInt32();
+            return Config.Rows("BattleConfig").First(v => v.GetProperty("PropName").GetString() == propName).Int("DefaultValue");
         }
     }
 
