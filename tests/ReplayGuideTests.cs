@@ -36,7 +36,8 @@ namespace Tests
 
                 h.Tap(Main + "commonScene");
                 Assert.True(h.RunUntil(() => Battle("Battle") != null && Battle("Battle").isFighting, 90));
-                h.Tap("BattlePVEPage/bottom/roundUnlock"); // to the AI and back: round 2
+                Assert.True(h.RunUntil(() => h.Active("BattlePVEPage/bottom/roundComponent/roundUnlock"), 10));
+                h.Tap("BattlePVEPage/bottom/roundComponent/roundUnlock"); // to the AI and back: round 2
                 Assert.True(h.RunUntil(() => Battle("Battle").roundNumber == 2 && Battle("Battle").isMyTurn, 30));
                 h.Tap("BattlePVEPage/top/failButton");
                 Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage/rewardParent"), 30));
@@ -77,7 +78,8 @@ namespace Tests
                 h.RunFrames(90);
                 Assert.Equal("10", h.Label(Map + "units/Hero_100003_front(Clone)/View/HP/HPLabel"));
                 Assert.False(h.Active("Guide/tip"));
-                h.Tap("BattlePVEPage/bottom/roundUnlock");
+                Assert.True(h.RunUntil(() => h.Active("BattlePVEPage/bottom/roundComponent/roundUnlock"), 10));
+                h.Tap("BattlePVEPage/bottom/roundComponent/roundUnlock");
                 Assert.True(battle.isMyTurn);
                 Assert.Equal(2, battle.roundNumber);
                 Assert.True(h.RunUntil(() => h.Label("Guide/tip") == "Team Skill 2\nTeam Skill 2 description", 10));
