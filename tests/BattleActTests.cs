@@ -29,11 +29,7 @@ namespace Tests
         // The seed player logged in, on the hub with the casual match button ready.
         static void Login(Harness h)
         {
-            h.Tap(Harness.Page + "startArea");
-            h.Tap(Harness.Page + "chooseLoginPage/registerButton");
-            h.Type(Harness.Page + "loginPage/username", "tester");
-            h.Type(Harness.Page + "loginPage/password", "tester123");
-            h.Tap(Harness.Page + "loginPage/login");
+            h.Login();
             Assert.True(h.AtHub());
             Assert.True(h.RunUntil(() => EngineHost.Find(Casual).GetComponent<UIEventListener>() != null, 20));
         }

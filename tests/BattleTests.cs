@@ -18,11 +18,7 @@ namespace Tests
         static void LoginToHub(Harness h)
         {
             Assert.True(h.AtStart());
-            h.Tap(P + "startArea");
-            h.Tap(P + "chooseLoginPage/registerButton");
-            h.Type(P + "loginPage/username", "tester");
-            h.Type(P + "loginPage/password", "tester123");
-            h.Tap(P + "loginPage/login");
+            h.Login();
             Assert.True(h.AtHub());
             h.RunFrames(30); // the hub's pages wire their buttons at Start
         }

@@ -101,6 +101,16 @@ namespace Tests
             get { return EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<HUDText>()).SelectMany(h => h.GetComponentsInChildren<UILabel>()).Select(l => l.text); }
         }
 
+        /// <summary>Taps to start and logs in on the login page with the account.</summary>
+        public void Login(string name = "tester", string password = "tester123")
+        {
+            Tap(Page + "startArea");
+            Tap(Page + "chooseLoginPage/registerButton");
+            Type(Page + "loginPage/username", name);
+            Type(Page + "loginPage/password", password);
+            Tap(Page + "loginPage/login");
+        }
+
         public bool AtStart() { return RunUntil(() => Active(Page + "startArea"), 30); }
 
         public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 60); }

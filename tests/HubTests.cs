@@ -17,11 +17,7 @@ namespace Tests
         static void LoginToHub(Harness h)
         {
             Assert.True(h.AtStart());
-            h.Tap(Harness.Page + "startArea");
-            h.Tap(Harness.Page + "chooseLoginPage/registerButton");
-            h.Type(Harness.Page + "loginPage/username", "tester");
-            h.Type(Harness.Page + "loginPage/password", "tester123");
-            h.Tap(Harness.Page + "loginPage/login");
+            h.Login();
             Assert.True(h.AtHub());
         }
 

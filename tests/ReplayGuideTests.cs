@@ -23,11 +23,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/registerButton");
-                h.Type(P + "loginPage/username", "tester");
-                h.Type(P + "loginPage/password", "tester123");
-                h.Tap(P + "loginPage/login");
+                h.Login();
                 Assert.True(h.AtHub());
                 h.RunFrames(30);
                 h.Tap(Main + "replayButton"); // no finished fight yet: the answer is empty and no scene loads

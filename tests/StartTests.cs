@@ -11,15 +11,6 @@ namespace Tests
     {
         const string P = Harness.Page;
 
-        static void Login(Harness h, string name, string password)
-        {
-            h.Tap(P + "startArea");
-            h.Tap(P + "chooseLoginPage/registerButton");
-            h.Type(P + "loginPage/username", name);
-            h.Type(P + "loginPage/password", password);
-            h.Tap(P + "loginPage/login");
-        }
-
         [Fact]
         public void J1_LaunchUpdatesResourcesThenShowsTapToStart()
         {
@@ -39,7 +30,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                Login(h, "tester", "tester123");
+                h.Login();
                 Assert.True(h.AtHub());
                 Assert.Equal("tester", PlayerPrefs.GetString("Username"));
 
@@ -118,7 +109,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                Login(h, "tester", "tester123");
+                h.Login();
                 Assert.True(h.AtHub());
                 h.Launch();
                 string chat = Path.Combine(h.dataPath, "chatMessage.dat");
@@ -142,7 +133,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                Login(h, "tester", "tester123");
+                h.Login();
                 Assert.True(h.AtHub());
                 Game old = Game.instance;
 
@@ -166,7 +157,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                Login(h, "tester", "tester123");
+                h.Login();
                 Assert.True(h.AtHub());
                 Assert.Equal("Tester", h.Label("HomePage/nickname"));
                 Assert.Equal("5000", h.Label("HomePage/gold"));

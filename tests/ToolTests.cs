@@ -68,11 +68,7 @@ namespace Tests
         static void SignIn(Harness game)
         {
             Assert.True(game.AtStart());
-            game.Tap(Harness.Page + "startArea");
-            game.Tap(Harness.Page + "chooseLoginPage/registerButton");
-            game.Type(Harness.Page + "loginPage/username", "tester");
-            game.Type(Harness.Page + "loginPage/password", "tester123");
-            game.Tap(Harness.Page + "loginPage/login");
+            game.Login();
         }
 
         [Fact]
