@@ -288,6 +288,43 @@ namespace Tests
         }
 
         [Fact]
+        public void J38_AMineLaidByHero24GoesOffUnderTheEnemyHeroThatStopsOnIt()
+        {
+            using (Harness h = new Harness())
+            {
+                Assert.True(h.AtStart());
+                Login(h);
+                // the third team has hero 100024 (uid 8) in slot 4
+                h.Tap("HomePage/menuButtons/1");
+                h.RunFrames(30);
+                h.Tap("HomePage/menuInfoScrollView/menuInfosGrid/1/HeroPage/tabs/2");
+                Assert.True(h.RunUntil(() => Game.instance.dataObject.data.active_team == 2, 20));
+                h.Tap("HomePage/menuButtons/2");
+                h.RunFrames(30);
+                Rival rival = new Rival();
+                Assert.True(h.RunUntil(() => rival.player != null, 20));
+                h.Tap(Casual);
+                rival.Match();
+                Assert.True(h.RunUntil(() => EngineHost.Find("Battle") && Battle.isFighting && Battle.isMyTurn && Battle.optEnable, 60));
+
+                // its skill (a row ahead) lays a mine there: the mine view with its script
+                Drag(h, Units + "Hero_100024_back(Clone)", Grid(2, 4));
+                Assert.True(h.RunUntil(() => EngineHost.Find(Units + "Attachment_3(Clone)") != null, 10));
+                Attachment mine = EngineHost.Find(Units + "Attachment_3(Clone)").GetComponent<Attachment>();
+                Assert.Equal("AttachmentMine", mine.skillClassName);
+                Assert.Same(mine, Battle.GetAttachment(mine.UID));
+
+                // the rival's healer (slot 4, hp 100) comes down column 4 and stops on it: 50 off, the mine is gone
+                EndTurn(h, () => rival.Move(4, (7, 4), (6, 4), (5, 4), (4, 4), (3, 4)));
+                Assert.True(h.RunUntil(() => h.Label(Enemy(5) + "/View/HP/HPLabel") == "50", 10));
+                Assert.Contains("-50", EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<View.MeshTextComponent>()).Select(t => t.Text));
+                Assert.Null(Battle.GetAttachment(mine.UID));
+                Assert.Null(EngineHost.Find(Units + "Attachment_3(Clone)"));
+                Assert.Empty(EngineHost.Errors);
+            }
+        }
+
+        [Fact]
         public void CanActChecksSendNothing()
         {
             using (Harness h = InBattle())

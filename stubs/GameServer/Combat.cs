@@ -3,7 +3,8 @@
 // the skill's AttackRadius of the cell where it stops: the hero's ap comes off the target's hp and the skill's
 // SkillBuff is added for its Buff row's Round turns of the holder; an outside skill does the same with its own
 // OutSideSkill row (no damage field, so its buff) on the cells around the one it was dropped on; a hero at 0 hp is
-// dead; the extra energy adds its amount once; a revive brings a dead hero back on the cell with full hp for the
+// dead; hero 100024's skill lays a mine instead (no hit), which an enemy hero stopping on it sets off with the layer's
+// ap; the extra energy adds its amount once; a revive brings a dead hero back on the cell with full hp for the
 // revive slot's cost; the side with no hero left loses.
 using System;
 using System.Collections.Generic;
@@ -44,6 +45,8 @@ namespace GameServer
     {
         const string PuTong = "0";  // common.DamageType.PuTong: the scripts read the damage type as str_data's last field
         const int ReviveCost = 4;   // what a revive slot costs (core.ReviveHero.needEnergy)
+        const int MineSkill = 100024; // its script (outScript.Skill100024) lays a mine from an "addHero" entry (LSkillBase.CreateMineData)
+        const int MapRows = 8, MapColumns = 6; // Map10002, the map of every fight
 
         static bool Alive(battle_hero h) { return h.current_property.hp > 0; }
 
@@ -61,8 +64,11 @@ namespace GameServer
                     team.current_energy -= opt.to_indexes.Count - 1 + hero.current_property.energy;
                     hero.unit_data.index_r = to.to_index_r;
                     hero.unit_data.index_c = to.to_index_c;
+                    eff.effs_after_opt.AddRange(StepOnMine(fight, team, hero));
+                    if (!Alive(hero)) break;
                     int skill = Rows.Int("Heros", hero.hero_data.ID, "Skill");
-                    eff.effs.AddRange(Hit(fight, team, to, Rows.Int("Skill", skill, "Radius"), 1, hero.current_property.ap, Rows.Int("Skill", skill, "SkillBuff"), hero.unit_data.uid));
+                    if (skill == MineSkill) eff.effs.AddRange(LayMine(fight, team, hero, Rows.Int("Skill", skill, "Radius")));
+                    else eff.effs.AddRange(Hit(fight, team, to, Rows.Int("Skill", skill, "Radius"), 1, hero.current_property.ap, Rows.Int("Skill", skill, "SkillBuff"), hero.unit_data.uid));
                     break;
                 case opt_data.opt_type.SKILL:
                     int slot = opt.outside_skill == team.skill_1 ? 1 : opt.outside_skill == team.skill_2 ? 2 : 0;
@@ -115,6 +121,44 @@ namespace GameServer
                 }
                 h.buffs.RemoveAll(b => b.leftTurn <= 0);
                 effs.Add(e);
+            }
+            return effs;
+        }
+
+        // Skill 100024 lays a mine, with the caster's ap, on the first cell of its radius (forward, as Hit) that is on the
+        // map and holds no hero or other mine; the mine stays with the caster's team (its battle_assist_unit).
+        List<opt_effected> LayMine(Fight fight, battle_team caster, battle_hero hero, int radius)
+        {
+            int sign = caster.camp == Camp.RED ? 1 : -1;
+            foreach ((int row, int col) in Rows.Radius(radius))
+            {
+                int r = hero.unit_data.index_r + sign * row, c = hero.unit_data.index_c + sign * col;
+                if (r < 0 || r >= MapRows || c < 0 || c >= MapColumns || fight.teams.Any(t => t.battle_heros.Any(h => Alive(h) && h.unit_data.index_r == r && h.unit_data.index_c == c)
+                    || t.battle_assist_unit.Any(a => a.unit_data.index_r == r && a.unit_data.index_c == c))) continue;
+                battle_assist_unit mine = new battle_assist_unit { changeType = battle_assist_unit.AssistChangeType.ASISTADD, assist_property = new hero_property { ap = hero.current_property.ap } };
+                mine.unit_data = new battle_unit { uid = fight.nextUid++, my_type = battle_unit.unit_type.Mine, index_r = r, index_c = c };
+                caster.battle_assist_unit.Add(Wire.Clone(mine));
+                return new List<opt_effected> { new opt_effected { hero_uid = hero.unit_data.uid, str_data = "addHero", delta_assist = mine } };
+            }
+            return new List<opt_effected>();
+        }
+
+        // A hero stopping on a mine of the other camp sets it off: a "mine0" entry names the mine, then its hit on the
+        // hero (the mine's ap off hp), as the attachment scripts read them; the mine is gone.
+        static List<opt_effected> StepOnMine(Fight fight, battle_team team, battle_hero hero)
+        {
+            List<opt_effected> effs = new List<opt_effected>();
+            foreach (battle_team t in fight.teams.Where(t => t != team))
+            {
+                battle_assist_unit mine = t.battle_assist_unit.Find(a => a.unit_data.my_type == battle_unit.unit_type.Mine
+                    && a.unit_data.index_r == hero.unit_data.index_r && a.unit_data.index_c == hero.unit_data.index_c);
+                if (mine == null) continue;
+                t.battle_assist_unit.Remove(mine);
+                int damage = Math.Min(mine.assist_property.ap, hero.current_property.hp);
+                hero.current_property.hp -= damage;
+                effs.Add(new opt_effected { hero_uid = mine.unit_data.uid, str_data = "mine0" });
+                effs.Add(new opt_effected { hero_uid = hero.unit_data.uid, str_data = "mine1," + PuTong,
+                    skill_delta_hero = new battle_hero { current_property = new hero_property { hp = -damage } } });
             }
             return effs;
         }

@@ -72,14 +72,14 @@ namespace outScript.attachment
 					// Same-tile hits play at the target unit; other hits, or no targets, play at
 					// the mine.
 					if (mineList[0].hero.mapUnit.leftBottom.index == base._attachment.Unit.leftBottom.index){
-						base._on_hit_effect(base._effectDatas[0].hero.transform.position);
+						this._on_hit_effect(base._effectDatas[0].hero.transform.position);
 					}
 					else
-						base._on_hit_effect(base._attachment.transform.position);
+						this._on_hit_effect(base._attachment.transform.position);
 				}
 				else
 				{
-					base._on_hit_effect(base._attachment.transform.position);
+					this._on_hit_effect(base._attachment.transform.position);
 				}
 
 				
