@@ -88,6 +88,13 @@ namespace UnityEngine
         public static GameObject Find(string path)
         {
             string[] parts = path.Split('/');
+            int open = parts[0].LastIndexOf('[');
+            if (open > 0 && parts[0].EndsWith("]") && int.TryParse(parts[0].Substring(open + 1, parts[0].Length - open - 2), out int n))
+            {
+                // "name[n]": the n-th root of that name (clones share one name)
+                GameObject root = Loop.roots.Where(g => g.name == parts[0].Substring(0, open)).ElementAtOrDefault(n);
+                return root != null ? Find(root.transform, parts, 1) : null;
+            }
             foreach (GameObject root in Loop.roots.OrderBy(g => g.activeInHierarchy ? 0 : 1).ToArray())
                 if (root.name == parts[0])
                 {
