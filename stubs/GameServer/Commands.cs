@@ -394,9 +394,8 @@ namespace GameServer
             hero h = _player.heros.Find(x => x.UID == r.hero_uid);
             h.Level += 1;
             // HerosLevel's Cost and Piece are totals: a level costs the difference from the last one, as HeroDetailsPage charges it
-            List<System.Text.Json.JsonElement> rows = Config.Rows("HerosLevel").Where(x => x.Int("HerosId") == h.ID && x.Int("Level") >= h.Level - 1 && x.Int("Level") <= h.Level).OrderBy(x => x.Int("Level")).ToList();
-            _player.Coin -= rows[^1].Int("Cost") - (rows.Count > 1 ? rows[0].Int("Cost") : 0);
-            h.Piece -= rows[^1].Int("Piece") - (rows.Count > 1 ? rows[0].Int("Piece") : 0);
+            _player.Coin -= Rows.Level(h.ID, h.Level, "Cost") - Rows.Level(h.ID, h.Level - 1, "Cost");
+            h.Piece -= Rows.Level(h.ID, h.Level, "Piece") - Rows.Level(h.ID, h.Level - 1, "Piece");
             return new upgrade_hero_response { err_code = Code(true), hero = h };
         }
 
@@ -420,7 +419,7 @@ namespace GameServer
         // coins and material.
         IExtensible Forge(forge_opt_request r)
         {
-            System.Text.Json.JsonElement row = Config.Row("Forge", r.forge_id);
+            JsonElement row = Config.Row("Forge", r.forge_id);
             _player.Coin -= row.Int("Cost");
             _player.material.amount -= row.Int("NormalMater");
             if (!_player.equipments.Exists(e => e.ID == r.forge_id))

@@ -20,8 +20,7 @@ namespace GameServer
 
         public static IEnumerable<JsonElement> Rows(string table)
         {
-            JsonElement rows = Tables.GetProperty(table); // a table keyed by id, or a list (HerosLevel)
-            return rows.ValueKind == JsonValueKind.Array ? rows.EnumerateArray().ToList() : rows.EnumerateObject().Select(p => p.Value);
+            return Tables.GetProperty(table).EnumerateObject().Select(p => p.Value);
         }
 
         // A table kept as a list of rows (HerosLevel).

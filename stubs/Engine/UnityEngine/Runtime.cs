@@ -87,40 +87,30 @@ namespace UnityEngine
         // or "name[n]" for the n-th of them.
         public static GameObject Find(string path)
         {
-            string[] parts = path.Split('/');
-            int open = parts[0].LastIndexOf('[');
-            if (open > 0 && parts[0].EndsWith("]") && int.TryParse(parts[0].Substring(open + 1, parts[0].Length - open - 2), out int n))
+            return Find(Loop.roots.Select(g => g.transform), path.Split('/'), 0);
+        }
+
+        // The object at parts[i..] among these candidates: "name[n]" is the n-th of that name (clones share one name).
+        static GameObject Find(IEnumerable<Transform> candidates, string[] parts, int i)
+        {
+            int open = parts[i].LastIndexOf('[');
+            if (open > 0 && parts[i].EndsWith("]") && int.TryParse(parts[i].Substring(open + 1, parts[i].Length - open - 2), out int n))
             {
-                // "name[n]": the n-th root of that name (clones share one name)
-                GameObject root = Loop.roots.Where(g => g.name == parts[0].Substring(0, open)).ElementAtOrDefault(n);
-                return root != null ? Find(root.transform, parts, 1) : null;
+                Transform c = candidates.Where(x => x.name == parts[i].Substring(0, open)).ElementAtOrDefault(n);
+                return c != null ? Below(c, parts, i + 1) : null;
             }
-            foreach (GameObject root in Loop.roots.OrderBy(g => g.activeInHierarchy ? 0 : 1).ToArray())
-                if (root.name == parts[0])
+            foreach (Transform c in candidates.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray())
+                if (c.name == parts[i])
                 {
-                    GameObject found = Find(root.transform, parts, 1);
+                    GameObject found = Below(c, parts, i + 1);
                     if (found != null) return found;
                 }
             return null;
         }
 
-        static GameObject Find(Transform t, string[] parts, int i)
+        static GameObject Below(Transform t, string[] parts, int i)
         {
-            if (i == parts.Length) return t.gameObject;
-            int open = parts[i].LastIndexOf('[');
-            if (open > 0 && parts[i].EndsWith("]") && int.TryParse(parts[i].Substring(open + 1, parts[i].Length - open - 2), out int n))
-            {
-                // "name[n]": the n-th child of that name (clones share one name)
-                Transform c = t.children.Where(x => x.name == parts[i].Substring(0, open)).ElementAtOrDefault(n);
-                return c != null ? Find(c, parts, i + 1) : null;
-            }
-            foreach (Transform c in t.children.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).ToArray())
-                if (c.name == parts[i])
-                {
-                    GameObject found = Find(c, parts, i + 1);
-                    if (found != null) return found;
-                }
-            return null;
+            return i == parts.Length ? t.gameObject : Find(t.children, parts, i);
         }
 
         // Each sound now playing under the root: "path = clip volume v loop b" (a one-shot: "once").
