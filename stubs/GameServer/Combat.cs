@@ -98,7 +98,6 @@ namespace GameServer
             battle_team lost = fight.teams.FirstOrDefault(t => !t.battle_heros.Any(Alive));
             if (lost != null)
             {
-                fight.over = true;
                 eff.reward = Reward(fight, fight.teams.First(t => t != lost).player.uid);
                 eff.mvp = new mvp_data { mvp_uid = opt.hero_uid };
             }

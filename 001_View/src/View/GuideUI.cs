@@ -17,15 +17,20 @@ namespace View
         {
             UIManager.CreateUI("NicknamePage", false, false);
             NicknamePage.instance.Init(true);
-            NicknamePage.instance.renameSuccess += () =>
+            NicknamePage.instance.renameSuccess += () => FinishStep(2, done => SingletonObject<Game>.instance.dataObject.data.guide.guide_2 = done);
+        }
+
+        /// <summary>
+        /// Tells the server that guide step id is done; finished is told whether it was taken.
+        /// </summary>
+        public void FinishStep(int id, System.Action<bool> finished)
+        {
+            slg_message.guide_finish_request req = new slg_message.guide_finish_request();
+            req.id = id;
+            SingletonObject<Game>.instance.netObject.Request<slg_message.guide_finish_response>("Game.GuideFinish", req, res =>
             {
-                slg_message.guide_finish_request req = new slg_message.guide_finish_request();
-                req.id = 2;
-                SingletonObject<Game>.instance.netObject.Request<slg_message.guide_finish_response>("Game.GuideFinish", req, res =>
-                {
-                    SingletonObject<Game>.instance.dataObject.data.guide.guide_2 = net.NetService.CheckSuccess((res as slg_message.guide_finish_response).err_code);
-                }, true);
-            };
+                finished(net.NetService.CheckSuccess((res as slg_message.guide_finish_response).err_code));
+            }, true);
         }
 
         /// <summary>

@@ -71,12 +71,7 @@ namespace core
         public void FinishGuidePVE()
         {
             needGuide = false;
-            slg_message.guide_finish_request req = new slg_message.guide_finish_request();
-            req.id = 1;
-            Game.instance.netObject.Request<slg_message.guide_finish_response>("Game.GuideFinish", req, res =>
-            {
-                Game.instance.dataObject.data.guide.guide_1 = net.NetService.CheckSuccess((res as slg_message.guide_finish_response).err_code);
-            }, true);
+            View.GuideUI.instance.FinishStep(1, done => Game.instance.dataObject.data.guide.guide_1 = done);
         }
 
         private void _ShowOutsideSkill(int skillID)
