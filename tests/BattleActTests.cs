@@ -189,11 +189,17 @@ namespace Tests
                 Settle(h);
                 Drag(h, Own(3), Grid(5, 2));
                 EndTurn(h);
+                System.Threading.Thread.Sleep(1000); // a second of this side's time
                 // hero 3 (level 3, ap 60) finishes the AI's hero 3 (60 left)
                 Assert.True(UICamera.Drag(EngineHost.Find(Own(3)), EngineHost.Find(Grid(6, 2))));
                 Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage"), 20));
                 Assert.Equal(BattleCtrl.BattleState.Finished, Battle.state);
                 Assert.Equal("win_bg1", EngineHost.Find("Battle/BattleResultPage/cupBG").GetComponent<UISprite>().spriteName);
+                // the totals: hero 2 hit row 7 twice (250 each), hero 3 the last 60; the MVP is hero 2
+                Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/myAttackTotal") == "560", 10));
+                Assert.Equal("0", h.Label("Battle/BattleResultPage/otherAttackTotal"));
+                Assert.NotEqual("00:00", h.Label("Battle/BattleResultPage/myTimeTotal"));
+                Assert.Equal("hero_2", EngineHost.Find("Battle/BattleResultPage/myMVPIcon").GetComponent<UISprite>().spriteName);
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -263,6 +269,12 @@ namespace Tests
                 EndTurn(h, () => rival.Move(1, (7, 1), (6, 1), (5, 1), (4, 1), (3, 1)));
                 EndTurn(h, () => rival.Move(1, (3, 1), (2, 1), (1, 1)));
                 Assert.True(h.RunUntil(() => h.Label(Own(1) + "/View/HP/HPLabel") == "50", 10));
+                // the healer (hero 5, slot 4) heals in place: itself and its neighbour in slot 3, its cure 10 each
+                h.Tap(Own(5));
+                h.Tap(Own(5));
+                Settle(h);
+                Assert.Equal(new[] { "60", "60" }, new[] { h.Label(Own(4) + "/View/HP/HPLabel"), h.Label(Own(5) + "/View/HP/HPLabel") });
+                Assert.Contains("+10", EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<View.MeshTextComponent>()).Select(t => t.Text));
                 EndTurn(h, () => rival.Move(1, (1, 1)));
                 Assert.True(h.RunUntil(() => Hero(1) == null, 10));
 
@@ -279,6 +291,14 @@ namespace Tests
                 Assert.Equal("1/5", h.Label(Page + "energyLabel"));
                 // too little energy left for another revive: the slot takes no touch
                 Assert.False(UICamera.Drag(EngineHost.Find(Page + "reviveHeros/1"), EngineHost.Find(Grid(0, 1))));
+
+                // a surrender keeps the energy; the totals: the rival hit row 0 twice (250 each), the healer healed 20
+                h.Tap(Page + "top/failButton");
+                Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/otherAttackTotal") == "500", 30));
+                Assert.Equal("1/5", h.Label(Page + "energyLabel"));
+                Assert.Equal(new[] { "0", "20", "0" }, new[] { "myAttackTotal", "myTreatmentTotal", "otherTreatmentTotal" }.Select(l => h.Label("Battle/BattleResultPage/" + l)));
+                Assert.True(h.Active("Battle/BattleResultPage/otherMVPParent"));
+                Assert.False(h.Active("Battle/BattleResultPage/myMVPParent"));
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -310,9 +330,10 @@ namespace Tests
                 Assert.Equal("AttachmentMine", mine.skillClassName);
                 Assert.Same(mine, Battle.GetAttachment(mine.UID));
 
-                // the rival's healer (slot 4, hp 100) comes down column 4 and stops on it: 50 off, the mine is gone
+                // the rival's healer (slot 4, hp 100) comes down column 4 and stops on it: 50 off, the mine is gone; then
+                // its skill heals it by its cure (10)
                 EndTurn(h, () => rival.Move(4, (7, 4), (6, 4), (5, 4), (4, 4), (3, 4)));
-                Assert.True(h.RunUntil(() => h.Label(Enemy(5) + "/View/HP/HPLabel") == "50", 10));
+                Assert.True(h.RunUntil(() => h.Label(Enemy(5) + "/View/HP/HPLabel") == "60", 10));
                 Assert.Contains("-50", EngineHost.Roots.SelectMany(r => r.GetComponentsInChildren<View.MeshTextComponent>()).Select(t => t.Text));
                 Assert.Null(Battle.GetAttachment(mine.UID));
                 Assert.Null(EngineHost.Find(Units + "Attachment_3(Clone)"));

@@ -76,22 +76,46 @@ namespace Tests
         }
 
         [Fact]
-        public void J15_LadderMatchNeedsTheLadderMedalAndCostsCupsOnDefeat()
+        public void J15_LadderIsLockedForANewAccountUntilTheLadderMedalThenADefeatCostsCups()
         {
             using (Harness h = new Harness())
             {
-                LoginToHub(h);
+                // a new account, past its tutorial and naming (the guide's two requests), at the hub
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                h.Tap(P + "chooseLoginPage/registerButton");
+                h.Tap(P + "loginPage/registerPageButton");
+                h.Type(P + "registerPage/registerUsername", "climber");
+                h.Type(P + "registerPage/registerPassword", "secret12");
+                h.Type(P + "registerPage/registerConfirmPassword", "secret12");
+                h.Tap(P + "registerPage/register");
+                Assert.True(h.AtGuide());
+                h.Launch();
+                using (SocialTests.OtherPlayer guide = new SocialTests.OtherPlayer("climber", "secret12"))
+                {
+                    guide.Request<guide_finish_response>("Game.GuideFinish", new guide_finish_request { id = 1 });
+                    guide.Request<guide_finish_response>("Game.GuideFinish", new guide_finish_request { id = 2 });
+                }
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                Assert.True(h.AtHub());
+                h.RunFrames(30);
+
                 int ladderMedal = Game.instance.configObject.GetLadderMedalId();
-                Game.instance.dataObject.data.medals.Remove(ladderMedal);
-                MainPage.instance.InitUI();
+                Assert.DoesNotContain(ladderMedal, Game.instance.dataObject.data.medals);
                 Assert.True(h.Active(Main + "highLadderLock"));
                 h.Tap(Main + "highLadderScene");
                 Assert.Contains(Game.instance.configObject.Medal[ladderMedal].Des, h.Prompts);
                 h.RunFrames(100);
                 Assert.Null(Battle);
 
-                Game.instance.dataObject.data.medals.Add(ladderMedal);
-                MainPage.instance.InitUI();
+                h.Operate("GMPush medal " + ladderMedal);
+                Assert.True(h.RunUntil(() => Game.instance.dataObject.data.medals.Contains(ladderMedal), 10));
+                h.Launch();
+                Assert.True(h.AtStart());
+                h.Tap(P + "startArea");
+                Assert.True(h.AtHub());
+                h.RunFrames(30);
                 Assert.False(h.Active(Main + "highLadderLock"));
                 h.Tap(Main + "highLadderScene");
                 Assert.True(Fighting(h));
@@ -171,9 +195,14 @@ namespace Tests
                 Assert.False(h.Active(RoundUnlock));
                 Assert.True(h.RunUntil(() => Battle.isMyTurn, 30));
                 Assert.Equal(2, Battle.roundNumber);
+                Assert.Equal("Round 2", h.Label("BattlePVEPage/roundNumberLabel"));
                 Assert.True(h.RunUntil(() => BattlePVEPage.instance.IsMyInteraction, 10));
                 h.Tap("BattlePVEPage/shortcutDialogParent/1");
                 Assert.Equal("BattlePage_100012", h.Label("BattlePVEPage/myInteractionAnimation/myInteractionInfo"));
+
+                // an idle turn passes when its RoundTime (30 s) is up
+                Assert.True(h.RunUntil(() => !Battle.isMyTurn, 600));
+                Assert.True(h.RunUntil(() => Battle.isMyTurn && Battle.roundNumber == 3, 30));
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -188,6 +217,9 @@ namespace Tests
                 Assert.True(Fighting(h));
                 EndTurn(h);
                 Assert.True(h.RunUntil(() => Battle.roundNumber == 2 && Battle.isMyTurn, 30));
+                // hero 1 steps a cell: 1 + its energy 1
+                Assert.True(UICamera.Drag(EngineHost.Find("Battle/Map10002(Clone)/units/Hero_100001_back(Clone)"), EngineHost.Find("Battle/Map10002(Clone)/grids/grid_1_0")));
+                Assert.True(h.RunUntil(() => h.Label("BattlePVEPage/energyLabel") == "3/5", 20));
 
                 h.Launch();
                 Assert.True(h.AtStart());
@@ -195,7 +227,9 @@ namespace Tests
                 Assert.True(Fighting(h));
                 Assert.Equal(2, Battle.roundNumber);
                 Assert.True(Battle.isMyTurn);
-                Assert.Equal("5/5", h.Label("BattlePVEPage/energyLabel"));
+                // the energy it had (the page takes its count for the turn's full energy, RoundMax)
+                Assert.Equal(3, Battle.myTeam.currentSteps);
+                Assert.StartsWith("3/", h.Label("BattlePVEPage/energyLabel"));
                 Assert.Empty(EngineHost.Errors);
             }
         }

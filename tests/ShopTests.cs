@@ -62,7 +62,7 @@ namespace Tests
                 Assert.True(Shown(h, Pool + "ShopItemDetailsPage"));
                 Assert.Equal("100", h.Label(Pool + "ShopItemDetailsPage/heroParent/heroBuyButton/heroPriceLabel"));
                 h.Tap(Pool + "ShopItemDetailsPage/heroParent/heroBuyButton");
-                Assert.True(Prompted(h, "TipPage_100013"));
+                Assert.True(Prompted(h, "Got Hero 6 x1"));
                 Assert.Equal("4900", h.Label("HomePage/gold"));
                 Assert.Equal("200", h.Label(Shop + "dynamic/1/priceLabel"));
                 Assert.Equal(1, Data.heros.Single(x => x.ID == 100006).Piece);
@@ -100,7 +100,7 @@ namespace Tests
 
                 h.Tap(Shop + "gold/1");
                 h.Tap(Pool + "ShopOtherDetailsPage/goldParent/goldBuy");
-                Assert.True(Prompted(h, "TipPage_100014"));
+                Assert.True(Prompted(h, "Got 1000 gold"));
                 Assert.Equal("6100", h.Label("HomePage/gold"));
                 Assert.Equal("130", h.Label("HomePage/diamond"));
 
@@ -250,6 +250,8 @@ namespace Tests
                 Assert.True(h.RunUntil(() => h.Label(Ladder + "itemPanel/uiWrapContent/11/nickname") == "Tester", 10));
                 Assert.Equal("Copycat", h.Label(Ladder + "itemPanel/uiWrapContent/0/nickname"));
                 Assert.Equal("NO.12", h.Label(Ladder + "personalRanking/myRank/noLabel"));
+                Assert.Equal("Season 1", h.Label(Ladder + "personalRanking/localParent/localCompetitionLabel"));
+                Assert.Equal("Ends in 7d 00:00:00", h.Label(Ladder + "personalRanking/residualTime"));
 
                 h.Tap(Ladder + "personalRanking/rewardButton");
                 Assert.True(h.Active(Pool + "CompetitionRewardPage/rewards/2"));
@@ -312,8 +314,8 @@ namespace Tests
                 Assert.True(h.RunUntil(() => h.Label(Info + "uidLabel") == "ID:20002", 10));
                 h.Tap(Info + "copyButton");
                 h.Tap(Info + "selectGroup/0");
-                Assert.True(Prompted(h, "TipPage_100008"));
-                Assert.True(Prompted(h, "TipPage_100009"));
+                Assert.True(Prompted(h, "Hero 6 is not owned"));
+                Assert.True(Prompted(h, "Team Skill 3 is not owned"));
                 Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, Data.select_teams[0].select_heros);
                 h.Tap(Info + "closeButton");
                 Assert.True(h.RunUntil(() => !h.Active(Pool + "PlayerInfoPage"), 10));

@@ -240,6 +240,15 @@ namespace Tests
                     Assert.True(other.Request<register_response>("Auth.RegisterAccount", new register_request { area = area_code.CN, account = "tester3", pwd = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes("tester345"))) }).err_code.err_code == error_code.code.SUCCESS);
                     using (OtherPlayer third = new OtherPlayer("tester3", "tester345"))
                     {
+                        // the game's player has asked tester2 too
+                        h.Tap(S + "findFriendsButton");
+                        h.Type(Find + "queryContent", "tester2");
+                        h.Tap(Find + "queryButton");
+                        Assert.True(h.RunUntil(() => h.Label(Find + "friendInfoParent/nickname") == "tester2", Wait));
+                        Settle(h);
+                        h.Tap(Find + "friendInfoParent/sendButton");
+                        Assert.True(h.RunUntil(() => other.Pushes<add_friend_push>("FriendUpdatePush").Any(p => p.request?.player_id == Tester), Wait));
+                        h.Tap(Find + "blockArea");
                         other.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });
                         third.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });
                         Assert.True(h.RunUntil(() => Game.instance.dataObject.FriendRequests.Count == 2, Wait));
@@ -257,10 +266,18 @@ namespace Tests
                         Assert.Empty(Game.instance.dataObject.FriendRequests);
                         Assert.True(h.RunUntil(() => other.Pushes<add_friend_push>("FriendUpdatePush").Any(p => p.friend?.player_id == Tester), Wait));
 
-                        // the server's lists follow: the refused player is no friend, the accepted one is
+                        // the server's lists follow: the refused player is no friend, the accepted one is, once, and its
+                        // own request to the game's player is gone; accepting that again adds nothing
                         Assert.Empty(third.Request<player_friend_login_response>("Friend.Login", new player_friend_login_request { player_id = third.playerId }).friends);
-                        Assert.Equal(Tester, other.Request<player_friend_login_response>("Friend.Login", new player_friend_login_request { player_id = other.playerId }).friends.Single().player_id);
+                        player_friend_login_response lists = other.Request<player_friend_login_response>("Friend.Login", new player_friend_login_request { player_id = other.playerId });
+                        Assert.Equal(Tester, lists.friends.Single().player_id);
+                        Assert.Empty(lists.friend_requests);
+                        other.Notify("Friend.ConfirmAddFriendNotify", new confirm_add_friend_notify { target_id = Tester });
                         h.Tap("Game/UIPool/FriendRequestPage/closeButton");
+                        h.Launch();
+                        Login(h);
+                        Assert.True(h.RunUntil(() => h.Label(Row + "nickName") == "tester2", Wait));
+                        Assert.Equal("1/1", h.Label(S + "onlineNumberLabel"));
                     }
                 }
                 Assert.Empty(EngineHost.Errors);

@@ -1,6 +1,6 @@
 // Stand-in for the game server's matchmaking and battle service: no matchmaking. A match is against an AI copy of
 // the player; the fight's state (heroes, places, hp, buffs, energy) is kept here and changed by the combat rules
-// (Combat.cs); a turn passes, a surrender loses.
+// (Combat.cs); a turn passes when it is ended or its RoundTime is up, a surrender loses.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -23,6 +23,10 @@ namespace GameServer
         public battle.battle_model model;
         public List<battle_team> teams; // RED, BLUE: made when the first player enters, then changed by every action
         public int nextUid = 1;
+        // for the result page: camp -> damage dealt, healing, milliseconds its turns took; hero uid -> damage it dealt
+        public readonly Dictionary<Camp, int> damage = new Dictionary<Camp, int>(), cure = new Dictionary<Camp, int>();
+        public readonly Dictionary<Camp, long> used = new Dictionary<Camp, long>();
+        public readonly Dictionary<long, int> dealt = new Dictionary<long, int>();
         // player uid -> what the server sent that player in this fight (Game.Replay answers it)
         public readonly Dictionary<long, List<replay_data>> records = new Dictionary<long, List<replay_data>>();
     }
@@ -42,8 +46,8 @@ namespace GameServer
             On<battle_reconnection_request>("BattleService.BattleReconnection", (s, r) => s.Reconnection(r));
             On<battle_ready_notify>("BattleService.BattleReadyNotify", (s, r) => s.BattleReady(r));
             On<battle_opt_request>("BattleService.OptRequest", (s, r) => s.Opt(r));
-            On<next_turn_notify>("BattleService.NextTurnNotify", (s, r) => s.NextTurn(Turned(s.store.fights[r.battle_id])));
-            On<next_turn_notify_ai>("BattleService.NextTurnNotifyAI", (s, r) => s.NextTurn(Turned(s.store.fights[r.battle_id])));
+            On<next_turn_notify>("BattleService.NextTurnNotify", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
+            On<next_turn_notify_ai>("BattleService.NextTurnNotifyAI", (s, r) => s.NextTurn(s.store.fights[r.battle_id]));
             On<quick_content_notify>("BattleService.QuickContent", (s, r) => s.QuickContent(r));
             On<replay_request>("Game.Replay", (s, r) => s.Replay(r));
         }
@@ -195,7 +199,7 @@ namespace GameServer
             {
                 Push("BattleOptPush", new battle_opt_push { data = new opt_data { opt = opt_data.opt_type.AIENDROUND } });
             }
-            return new battle_reconnection_response { current_energy = Energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = TurnLeft(fight), game_mode = fight.mode };
+            return new battle_reconnection_response { current_energy = fight.teams.First(t => t.camp == fight.turn).current_energy, cur_camp = fight.turn, cur_turn = fight.round, leftTime = TurnLeft(fight), game_mode = fight.mode };
         }
 
         // ReadyTOFightPush once every player in the fight is ready.
@@ -217,7 +221,7 @@ namespace GameServer
         IExtensible Opt(battle_opt_request r)
         {
             Fight fight = store.fights[r.battle_id];
-            battle_eff_data eff = new battle_eff_data { remainsteps = Energy };
+            battle_eff_data eff = new battle_eff_data();
             if (r.data.opt != opt_data.opt_type.FAIL)
             {
                 lock (fight)
@@ -231,8 +235,9 @@ namespace GameServer
             }
             else
             {
+                eff.remainsteps = fight.teams.First(t => t.camp == fight.turn).current_energy;
                 eff.reward = Reward(fight, (fight.red.uid == _player.uid ? fight.blue : fight.red).uid);
-                eff.mvp = new mvp_data();
+                eff.mvp = Mvp(fight, eff.reward.winner);
             }
             PushFight(fight, "BattleOptPush", new battle_opt_push { data = r.data, eff_data = eff }, false);
             return new battle_opt_response { err_code = Code(true), eff_data = eff };
@@ -251,11 +256,13 @@ namespace GameServer
             {
                 push.effs_end_round.AddRange(EndTurn(fight));
             }
+            fight.used[fight.turn] = Used(fight, fight.turn);
             fight.turn = fight.turn == Camp.RED ? Camp.BLUE : Camp.RED;
             if (fight.turn == Camp.RED)
             {
                 fight.round += 1;
             }
+            Turned(fight);
             fight.teams?.ForEach(t => t.current_energy = t.camp == fight.turn ? Energy : t.current_energy);
             PushFight(fight, "NextTurnPush", push);
             if (fight.turn == Camp.BLUE && fight.blue.uid < 0)

@@ -1,11 +1,12 @@
 // Stand-in for the game server's combat rules: the plainest ones that let the client's battle code run, taken from
 // the shipped config rows. A hero's move or in-place attack casts its skill (Heros -> Skill) on each enemy hero within
 // the skill's AttackRadius of the cell where it stops: the hero's ap comes off the target's hp and the skill's
-// SkillBuff is added for its Buff row's Round turns of the holder; an outside skill does the same with its own
+// SkillBuff is added for its Buff row's Round turns of the holder; a heal skill (SkillType 2) gives its own side's
+// heroes within it the hero's cure instead, up to their full hp; an outside skill does the same with its own
 // OutSideSkill row (no damage field, so its buff) on the cells around the one it was dropped on; a hero at 0 hp is
 // dead; hero 100024's skill lays a mine instead (no hit), which an enemy hero stopping on it sets off with the layer's
 // ap; the extra energy adds its amount once; a revive brings a dead hero back on the cell with full hp for the
-// revive slot's cost; the side with no hero left loses.
+// revive slot's cost; the side with no hero left loses. The fight keeps each side's damage and healing for the result.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +45,7 @@ namespace GameServer
     partial class Session
     {
         const string PuTong = "0";  // common.DamageType.PuTong: the scripts read the damage type as str_data's last field
+        const string JiaXue = "3";  // common.DamageType.JiaXue: a heal
         const int ReviveCost = 4;   // what a revive slot costs (core.ReviveHero.needEnergy)
         const int MineSkill = 100024; // its script (outScript.Skill100024) lays a mine from an "addHero" entry (LSkillBase.CreateMineData)
         const int MapRows = 8, MapColumns = 6; // Map10002, the map of every fight
@@ -67,8 +69,10 @@ namespace GameServer
                     eff.effs_after_opt.AddRange(StepOnMine(fight, team, hero));
                     if (!Alive(hero)) break;
                     int skill = Rows.Int("Heros", hero.hero_data.ID, "Skill");
+                    bool heal = Rows.Int("Skill", skill, "SkillType") == 2;
                     if (skill == MineSkill) eff.effs.AddRange(LayMine(fight, team, hero, Rows.Int("Skill", skill, "Radius")));
-                    else eff.effs.AddRange(Hit(fight, team, to, Rows.Int("Skill", skill, "Radius"), 1, hero.current_property.ap, Rows.Int("Skill", skill, "SkillBuff"), hero.unit_data.uid));
+                    else eff.effs.AddRange(Hit(fight, team, to, Rows.Int("Skill", skill, "Radius"), heal ? 2 : 1, heal ? -hero.current_property.cure : hero.current_property.ap,
+                        Rows.Int("Skill", skill, "SkillBuff"), hero.unit_data.uid));
                     break;
                 case opt_data.opt_type.SKILL:
                     int slot = opt.outside_skill == team.skill_1 ? 1 : opt.outside_skill == team.skill_2 ? 2 : 0;
@@ -99,7 +103,7 @@ namespace GameServer
             if (lost != null)
             {
                 eff.reward = Reward(fight, fight.teams.First(t => t != lost).player.uid);
-                eff.mvp = new mvp_data { mvp_uid = opt.hero_uid };
+                eff.mvp = Mvp(fight, eff.reward.winner);
             }
             return eff;
         }
@@ -155,6 +159,7 @@ namespace GameServer
                 t.battle_assist_unit.Remove(mine);
                 int damage = Math.Min(mine.assist_property.ap, hero.current_property.hp);
                 hero.current_property.hp -= damage;
+                fight.damage[t.camp] = fight.damage.GetValueOrDefault(t.camp) + damage;
                 effs.Add(new opt_effected { hero_uid = mine.unit_data.uid, str_data = "mine0" });
                 effs.Add(new opt_effected { hero_uid = hero.unit_data.uid, str_data = "mine1," + PuTong,
                     skill_delta_hero = new battle_hero { current_property = new hero_property { hp = -damage } } });
@@ -163,8 +168,9 @@ namespace GameServer
         }
 
         // The heroes a skill reaches from a cell: the radius runs forward for the caster's camp (RED up the rows, BLUE
-        // down); targetType 1 = the other camp, 2 = the caster's own, else both. Each hit takes ap off hp (down to 0)
-        // and adds the buff (an update when the hero already has it), made by the creator (0: the team).
+        // down); targetType 1 = the other camp, 2 = the caster's own, else both. Each hit takes ap off hp (down to 0; a
+        // negative ap heals, up to full hp) and adds the buff (an update when the hero already has it), made by the
+        // creator (0: the team). The caster's side counts the damage or healing, the creator the damage.
         List<opt_effected> Hit(Fight fight, battle_team caster, index at, int radius, int targetType, int ap, int buffId, long creator)
         {
             int sign = caster.camp == Camp.RED ? 1 : -1;
@@ -175,9 +181,15 @@ namespace GameServer
                 {
                     foreach (battle_hero h in t.battle_heros.Where(h => Alive(h) && h.unit_data.index_r == at.to_index_r + sign * row && h.unit_data.index_c == at.to_index_c + sign * col))
                     {
-                        int damage = Math.Min(ap, h.current_property.hp);
+                        int damage = Math.Max(Math.Min(ap, h.current_property.hp), h.current_property.hp - h.max_property.hp);
                         h.current_property.hp -= damage;
-                        opt_effected e = new opt_effected { hero_uid = h.unit_data.uid, str_data = PuTong };
+                        if (ap > 0)
+                        {
+                            fight.damage[caster.camp] = fight.damage.GetValueOrDefault(caster.camp) + damage;
+                            fight.dealt[creator] = fight.dealt.GetValueOrDefault(creator) + damage;
+                        }
+                        else fight.cure[caster.camp] = fight.cure.GetValueOrDefault(caster.camp) - damage;
+                        opt_effected e = new opt_effected { hero_uid = h.unit_data.uid, str_data = ap < 0 ? JiaXue : PuTong };
                         e.skill_delta_hero = new battle_hero { current_property = new hero_property { hp = -damage } };
                         if (buffId > 0)
                         {

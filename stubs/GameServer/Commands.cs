@@ -331,10 +331,11 @@ namespace GameServer
             return new mail_opt_response { err_code = Code(true), reward = reward };
         }
 
-        // Every known player by cups, one season running for a week from now, its rewards shown.
+        // Every known player by cups, one season running for a week from now (close_time: the seconds left, as
+        // PersonalRanking shows it), its rewards shown.
         IExtensible Ladder(get_ladder_request r)
         {
-            get_ladder_response res = new get_ladder_response { err_code = Code(true), season_id = 1, close_time = Now + 7 * 86400, show_reward = true };
+            get_ladder_response res = new get_ladder_response { err_code = Code(true), season_id = 1, close_time = 7 * 86400, show_reward = true };
             int rank = 0;
             foreach (player_info p in store.players.Values.OrderByDescending(p => p.Cup))
             {
@@ -475,10 +476,12 @@ namespace GameServer
             return new add_friend_response { err_code = Code(ok) };
         }
 
+        // Accepting drops the reverse request too; a friend already is not added again.
         IExtensible ConfirmFriend(confirm_add_friend_notify r)
         {
-            if (store.friendRequests[_player.uid].Remove(r.target_id))
+            if (store.friendRequests[_player.uid].Remove(r.target_id) && !store.friends[_player.uid].Contains(r.target_id))
             {
+                store.friendRequests[r.target_id].Remove(_player.uid);
                 store.friends[_player.uid].Add(r.target_id);
                 store.friends[r.target_id].Add(_player.uid);
                 Push("FriendUpdatePush", new add_friend_push { friend = FriendInfo(r.target_id) });

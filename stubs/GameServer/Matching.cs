@@ -2,6 +2,7 @@
 // two players waiting for the same mode are paired, one still waiting then plays an AI copy of itself. A finished
 // fight's reward push carries what the config's battle-reward rows give for its mode, and the players keep it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -32,10 +33,42 @@ namespace GameServer
             return Math.Max(0, Rows.Battle("RoundTime") - (int)((Environment.TickCount64 - fight.turnStart) / 1000));
         }
 
-        static Fight Turned(Fight fight)
+        // The running turn starts now; when its RoundTime is up and it still runs, it passes as on NextTurnNotify.
+        Fight Turned(Fight fight)
         {
-            fight.turnStart = Environment.TickCount64;
+            long start = fight.turnStart = Environment.TickCount64;
+            Task.Delay(Rows.Battle("RoundTime") * 1000).ContinueWith(t =>
+            {
+                lock (_host.sync)
+                {
+                    if (fight.turnStart == start)
+                    {
+                        NextTurn(fight);
+                    }
+                }
+            });
             return fight;
+        }
+
+        // The milliseconds a camp's turns took, the running one's so far too.
+        static long Used(Fight fight, Camp camp)
+        {
+            return fight.used.GetValueOrDefault(camp) + (camp == fight.turn ? Environment.TickCount64 - fight.turnStart : 0);
+        }
+
+        // The result page's totals: each side's damage dealt, healing and seconds used; the MVP is the winner's hero
+        // that dealt the most (none when none dealt any).
+        static mvp_data Mvp(Fight fight, long winner)
+        {
+            Camp win = fight.red.uid == winner ? Camp.RED : Camp.BLUE, lose = win == Camp.RED ? Camp.BLUE : Camp.RED;
+            player_info winPlayer = win == Camp.RED ? fight.red : fight.blue;
+            mvp_data mvp = new mvp_data
+            {
+                winner_damage = fight.damage.GetValueOrDefault(win), winner_cure = fight.cure.GetValueOrDefault(win), winner_use_time = Used(fight, win) / 1000,
+                loser_damage = fight.damage.GetValueOrDefault(lose), loser_cure = fight.cure.GetValueOrDefault(lose), loser_use_time = Used(fight, lose) / 1000,
+            };
+            mvp.mvp_uid = fight.dealt.Where(d => d.Value > 0 && winPlayer.heros.Exists(h => h.UID == d.Key)).OrderByDescending(d => d.Value).Select(d => d.Key).FirstOrDefault();
+            return mvp;
         }
 
         IExtensible Matching(match_request r)

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -48,7 +49,7 @@ namespace GameServer
             _nextId = _seed.uid;
             Add(seed.account, Md5(seed.password), Wire.Clone(_seed));
             // more accounts play copies of the seed player
-            seed.accounts?.ForEach(other => Register(other.account, Md5(other.password)));
+            seed.accounts?.ForEach(other => Add(other.account, Md5(other.password), Copy(other.account)));
             seed.others?.ForEach(AddOther);
         }
 
@@ -88,18 +89,27 @@ namespace GameServer
             return ++_nextId;
         }
 
-        // A new account plays a copy of the seed player under its own ids and name, with no guide step done.
+        // A new account plays a copy of the seed player with no guide step done and without the ladder medal (a medal
+        // task or the console grants it).
         public Account Register(string account, string pwd)
         {
             if (accounts.ContainsKey(account))
             {
                 return null;
             }
+            player_info player = Copy(account);
+            player.guide = new guide();
+            player.medals.Remove(Config.Rows("LadderMedalId").First().Int("DefaultValue"));
+            return Add(account, pwd, player);
+        }
+
+        // A copy of the seed player under its own ids and the account's name.
+        player_info Copy(string account)
+        {
             player_info player = Wire.Clone(_seed);
             player.uid = NewId();
             player.show_id = player.uid.ToString();
             player.nick_name = account;
-            player.guide = new guide();
             foreach (hero h in player.heros)
             {
                 long uid = NewId();
@@ -112,7 +122,7 @@ namespace GameServer
                 }
                 h.UID = uid;
             }
-            return Add(account, pwd, player);
+            return player;
         }
 
         Account Add(string account, string pwd, player_info player)

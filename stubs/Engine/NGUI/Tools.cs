@@ -101,22 +101,13 @@ public static class Localization
 {
     static string[] mLanguages;
     static Dictionary<string, string[]> mDictionary;
-    static string mLanguage;
 
     public static string[] knownLanguages { get { Load(); return mLanguages; } }
 
     public static string language
     {
-        get
-        {
-            if (string.IsNullOrEmpty(mLanguage)) mLanguage = PlayerPrefs.GetString("Language");
-            return mLanguage;
-        }
-        set
-        {
-            mLanguage = value;
-            PlayerPrefs.SetString("Language", value);
-        }
+        get { return PlayerPrefs.GetString("Language"); }
+        set { PlayerPrefs.SetString("Language", value); }
     }
 
     // The key's text in the current language (the first language's when that is empty), else the key.
