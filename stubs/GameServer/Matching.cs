@@ -1,6 +1,7 @@
 // Stand-in for the game server's matchmaking and battle results. A player asking for a match waits a few seconds:
 // two players waiting for the same mode are paired, one still waiting then plays an AI copy of itself. A finished
-// fight's reward push carries what the config's battle-reward rows give for its mode, and the players keep it.
+// fight's reward push carries what the config's battle-reward rows give for its mode, and the players keep it; its
+// mvp_data the fight's totals. A turn ends by itself when its RoundTime is up.
 using System;
 using System.Collections.Generic;
 using System.Linq;
