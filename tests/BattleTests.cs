@@ -82,13 +82,7 @@ namespace Tests
             {
                 // a new account, past its tutorial and naming (the guide's two requests), at the hub
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/registerButton");
-                h.Tap(P + "loginPage/registerPageButton");
-                h.Type(P + "registerPage/registerUsername", "climber");
-                h.Type(P + "registerPage/registerPassword", "secret12");
-                h.Type(P + "registerPage/registerConfirmPassword", "secret12");
-                h.Tap(P + "registerPage/register");
+                h.Register("climber", "secret12");
                 Assert.True(h.AtGuide());
                 h.Launch();
                 using (SocialTests.OtherPlayer guide = new SocialTests.OtherPlayer("climber", "secret12"))

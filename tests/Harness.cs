@@ -111,6 +111,18 @@ namespace Tests
             Tap(Page + "loginPage/login");
         }
 
+        /// <summary>Taps to start and registers the account on the register page (confirmed with the same password unless given).</summary>
+        public void Register(string name, string password, string confirm = null)
+        {
+            Tap(Page + "startArea");
+            Tap(Page + "chooseLoginPage/registerButton");
+            Tap(Page + "loginPage/registerPageButton");
+            Type(Page + "registerPage/registerUsername", name);
+            Type(Page + "registerPage/registerPassword", password);
+            Type(Page + "registerPage/registerConfirmPassword", confirm ?? password);
+            Tap(Page + "registerPage/register");
+        }
+
         public bool AtStart() { return RunUntil(() => Active(Page + "startArea"), 30); }
 
         public bool AtHub() { return RunUntil(() => !string.IsNullOrEmpty(Label("HomePage/nickname")), 60); }

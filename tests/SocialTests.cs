@@ -129,6 +129,17 @@ namespace Tests
                 .Select(m => (m is chat.MyTextMessageItem ? "me: " : "other: ") + ((chat.TextData)m.data).content).ToArray();
         }
 
+        /// <summary>The game's player finds a player by name and sends it a friend request.</summary>
+        static void Ask(Harness h, string name)
+        {
+            h.Tap(S + "findFriendsButton");
+            h.Type(Find + "queryContent", name);
+            h.Tap(Find + "queryButton");
+            Assert.True(h.RunUntil(() => h.Label(Find + "friendInfoParent/nickname") == name, Wait));
+            Settle(h);
+            h.Tap(Find + "friendInfoParent/sendButton");
+        }
+
         /// <summary>The other player asks, the game's player accepts on its FriendRequestPage.</summary>
         static void Befriend(Harness h, OtherPlayer other)
         {
@@ -184,12 +195,7 @@ namespace Tests
                 Login(h);
                 using (OtherPlayer other = new OtherPlayer("tester2", "tester234"))
                 {
-                    h.Tap(S + "findFriendsButton");
-                    h.Type(Find + "queryContent", "tester2");
-                    h.Tap(Find + "queryButton");
-                    Assert.True(h.RunUntil(() => h.Label(Find + "friendInfoParent/nickname") == "tester2", Wait));
-                    Settle(h);
-                    h.Tap(Find + "friendInfoParent/sendButton");
+                    Ask(h, "tester2");
                     Assert.True(h.RunUntil(() => h.Prompts.Contains(Localization.Get("TipPage_100016")), Wait));
                     Assert.False(h.Active(Find + "friendInfoParent/sendButton"));
                     Assert.True(h.RunUntil(() => other.Pushes<add_friend_push>("FriendUpdatePush").Any(p => p.request?.player_id == Tester), Wait));
@@ -241,12 +247,7 @@ namespace Tests
                     using (OtherPlayer third = new OtherPlayer("tester3", "tester345"))
                     {
                         // the game's player has asked tester2 too
-                        h.Tap(S + "findFriendsButton");
-                        h.Type(Find + "queryContent", "tester2");
-                        h.Tap(Find + "queryButton");
-                        Assert.True(h.RunUntil(() => h.Label(Find + "friendInfoParent/nickname") == "tester2", Wait));
-                        Settle(h);
-                        h.Tap(Find + "friendInfoParent/sendButton");
+                        Ask(h, "tester2");
                         Assert.True(h.RunUntil(() => other.Pushes<add_friend_push>("FriendUpdatePush").Any(p => p.request?.player_id == Tester), Wait));
                         h.Tap(Find + "blockArea");
                         other.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });

@@ -50,13 +50,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/registerButton");
-                h.Tap(P + "loginPage/registerPageButton");
-                h.Type(P + "registerPage/registerUsername", "newcomer");
-                h.Type(P + "registerPage/registerPassword", "secret12");
-                h.Type(P + "registerPage/registerConfirmPassword", "secret12");
-                h.Tap(P + "registerPage/register");
+                h.Register("newcomer", "secret12");
                 Assert.True(h.AtGuide()); // a new account starts with the tutorial
                 Assert.Equal("newcomer", Game.instance.dataObject.data.nick_name);
                 Assert.Empty(EngineHost.Errors);
@@ -214,13 +208,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/registerButton");
-                h.Tap(P + "loginPage/registerPageButton");
-                h.Type(P + "registerPage/registerUsername", "tester");
-                h.Type(P + "registerPage/registerPassword", "secret12");
-                h.Type(P + "registerPage/registerConfirmPassword", "secret13");
-                h.Tap(P + "registerPage/register");
+                h.Register("tester", "secret12", "secret13");
                 Assert.Equal("TipPage_100038", h.Label(P + "registerPage/registerErrorLabel"));
 
                 h.Type(P + "registerPage/registerConfirmPassword", "secret12");

@@ -23,6 +23,12 @@ namespace GameServer
             return Tables.GetProperty(table).EnumerateObject().Select(p => p.Value);
         }
 
+        // The DefaultValue of a one-row table.
+        public static JsonElement Prop(string table)
+        {
+            return Rows(table).First().GetProperty("DefaultValue");
+        }
+
         // A table kept as a list of rows (HerosLevel).
         public static IEnumerable<JsonElement> List(string table)
         {

@@ -22,12 +22,6 @@ namespace GameServer
     partial class Session
     {
         const int MatchWaitMs = 3000;
-        // The DefaultValue of a one-row table.
-        static JsonElement Prop(string table)
-        {
-            return Config.Rows(table).First().GetProperty("DefaultValue");
-        }
-
         // Seconds left of the running turn (BattleConfig RoundTime from the turn's start).
         static int TurnLeft(Fight fight)
         {
@@ -132,15 +126,15 @@ namespace GameServer
             bool ladder = fight.mode == Game_Mode.GAME_MODEL_LADDER;
             if (ladder || fight.mode == Game_Mode.GAME_MODEL_RELAXED)
             {
-                reward.win_gold = Prop(ladder ? "LadderWinGold" : "WinGold").Int("min");
-                reward.lose_gold = Prop(ladder ? "LadderLoseGold" : "LoseGold").Int("min");
+                reward.win_gold = Config.Prop(ladder ? "LadderWinGold" : "WinGold").Int("min");
+                reward.lose_gold = Config.Prop(ladder ? "LadderLoseGold" : "LoseGold").Int("min");
                 win.Coin += reward.win_gold;
                 lose.Coin += reward.lose_gold;
                 reward.finish_first_win = !win.finish_first_win;
                 if (reward.finish_first_win)
                 {
                     win.finish_first_win = true;
-                    int count = Prop("FirstWinMaterial").GetInt32();
+                    int count = Config.Prop("FirstWinMaterial").GetInt32();
                     win.material.amount += count;
                     reward.reward = new chest_reward { material = new chest_reward_item { itemid = win.material.ID, count = count } };
                 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -99,7 +98,7 @@ namespace GameServer
             }
             player_info player = Copy(account);
             player.guide = new guide();
-            player.medals.Remove(Config.Rows("LadderMedalId").First().Int("DefaultValue"));
+            player.medals.Remove(Config.Prop("LadderMedalId").GetInt32());
             return Add(account, pwd, player);
         }
 
