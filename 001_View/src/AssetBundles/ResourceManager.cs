@@ -52,6 +52,8 @@ namespace AssetBundles
             if (!usingLocal)
             {
                 MyAsyncOperation bundleList = _LoadCommon<TextAsset>("bundleList");
+                if (bundleList == null)
+                    yield break;
                 yield return bundleList;
                 TextAsset bundleText = bundleList.GetAsset<TextAsset>();
                 if (bundleText == null)
@@ -109,7 +111,7 @@ namespace AssetBundles
             {
                 //determined by bundleName , which build by assetbundle editor
                 string assetBundleName = null;
-                if (_bundleList.mapToBundleName.TryGetValue(name, out assetBundleName))
+                if (_bundleList != null && _bundleList.mapToBundleName.TryGetValue(name, out assetBundleName))
                 {
                     return _LoadAssetAsync<T>(assetBundleName, name);
                 }
@@ -136,7 +138,7 @@ namespace AssetBundles
         /// </summary>
         public BunchBundleOperation UpdateBundle()
         {
-            if (usingLocal)
+            if (usingLocal || _bundleList == null)
                 return null;
             return _CachingAll(_bundleList.bundles);
         }
