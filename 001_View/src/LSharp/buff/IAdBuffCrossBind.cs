@@ -75,9 +75,9 @@ namespace LSharp.buff
 
                     if (name =="SetValue")
                     {
-                        // Looked up with a single object parameter, while the wrapper's SetValue
-                        // passes only the key and drops inValue.
-                        _SetValue = inst.type.GetMethod(name, MethodParamList.Make(context.environment.GetType(typeof(object))));
+                        // Resolved with (string, object), so a script SetValue must take exactly
+                        // these two parameters.
+                        _SetValue = inst.type.GetMethod(name, MethodParamList.Make(context.environment.GetType(typeof(string)), context.environment.GetType(typeof(object))));
                     }
 
                     if(name == "Init")
@@ -112,7 +112,7 @@ namespace LSharp.buff
 
             public void SetValue(string key,object inValue)
             {
-                _SetValue.Invoke(context, this.inst, key);
+                _SetValue.Invoke(context, this.inst, key, inValue);
             }
 
 
