@@ -232,7 +232,7 @@ namespace View
         }
 
         /// <summary>
-        /// Same as the win sequence, but the cup section is not shown here. The number is red, the
+        /// Same as the win sequence, except that the number is red, the
         /// arrow is rotated 180 degrees, and it moves down.
         /// </summary>
         IEnumerator ShowLose(common.player_info myInfo, common.player_info otherInfo, common.mvp_data mvp, int cupData, int obtainCupData, int gold)
@@ -242,6 +242,7 @@ namespace View
             SetInfo(myInfo, otherInfo, mvp, false);
             loseAnimation.Play(true);
 
+            NGUITools.SetActive(cupParent, true);
             int cupNumber = cupData;
             int obtainCupNumber = obtainCupData;
             cup.text = cupNumber.ToString();
