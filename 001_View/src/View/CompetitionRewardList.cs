@@ -34,8 +34,13 @@ namespace View
         {
             config.RewardPool pool_ = Game.instance.configObject.RewardPool[p];
             // Each added pool must have at least one reward, or Reward[0] throws.
+            NGUITools.SetActive(items[i].gameObject, true);
             items[i].SetItem(pool_.Reward[0]);
             i++;
+        }
+        for (; i < items.Count; i++)
+        {
+            NGUITools.SetActive(items[i].gameObject, false);
         }
 
 
