@@ -31,6 +31,7 @@ namespace View
 
             if (!string.IsNullOrEmpty(username) && !string.IsNullOrEmpty(password))
             {
+                loginPage.Play(true);
                 loadingPage.SetActive(true);
                 this.username.value = username;
                 this.password.value = password;
