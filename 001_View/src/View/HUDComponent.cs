@@ -156,8 +156,6 @@ namespace View
 				for (int i = mList.Count; i > 0; )
 				{
 					Entry ent = mList[--i];
-					ent.text.color1 = startColor;
-					ent.text.color2 = endColor;
 
 					if (ent.time + 1f < time)
 						continue;
@@ -167,12 +165,16 @@ namespace View
 
 					if (ent.val < 0 && val < 0)
 					{
+						ent.text.color1 = startColor;
+						ent.text.color2 = endColor;
 						ent.val += val;
 						ent.text.Text = Mathf.RoundToInt(ent.val).ToString();
 						return;
 					}
 					else if (ent.val > 0 && val > 0)
 					{
+						ent.text.color1 = startColor;
+						ent.text.color2 = endColor;
 						ent.val += val;
 						ent.text.Text = "+" + Mathf.RoundToInt(ent.val);
 						return;
