@@ -97,7 +97,7 @@ namespace View
                 }
 
                 // At the highest configured level no entry matches, so max stays 0 and the label
-                // and slider keep whatever the card showed before.
+                // shows only the piece count with the slider full.
                 if (max != 0)
                 {
                     numberLabel.text = _heroData.Piece + " / " + max;
@@ -105,6 +105,11 @@ namespace View
                     // because more pieces can be held than the step needs.
                     float value2 = _heroData.Piece / max;
                     numberSlider.value = value2 > 1 ? 1 : value2;
+                }
+                else
+                {
+                    numberLabel.text = _heroData.Piece.ToString();
+                    numberSlider.value = 1;
                 }
                 // The ID text is filled in but kept hidden.
                 uidLabel.text = "UID:" + value.UID + "\nID:" + value.ID;
@@ -197,6 +202,7 @@ namespace View
             NGUITools.SetActive(lockIcon.gameObject, false);
             // Only in-team cards also send clicks to the replace-hero handler. Every other state
             // unsubscribes it.
+            UIEventListener.Get(this.gameObject).onClick -= SingletonObject<Game>.instance.mainPageService.ButtonOnClick_ReplaceHero;
             UIEventListener.Get(this.gameObject).onClick += SingletonObject<Game>.instance.mainPageService.ButtonOnClick_ReplaceHero;
         }
 
