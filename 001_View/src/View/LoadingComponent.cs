@@ -35,6 +35,7 @@ namespace View
 					SetLoadingPercentage(displayProgress);
 					yield return new WaitForEndOfFrame();
 				}
+				yield return null;
 			}
 			
 			toProgress = 100;
