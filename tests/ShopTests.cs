@@ -108,6 +108,19 @@ namespace Tests
                 Assert.True(h.RunUntil(() => !h.Active(Pool + "ShopOtherDetailsPage"), 10));
                 Assert.Contains("30", h.Label(Shop + "box/1/priceLabel"));
                 Assert.True(RedDot(PromptManager.DataType.SHOP));
+
+                // a chest page closed mid-reveal still opens the next chest
+                h.Tap(Shop + "box/1");
+                h.Tap(Pool + "ShopOtherDetailsPage/boxParent/boxBuy");
+                Assert.True(Shown(h, Pool + "OpenChestPage/chestButton"));
+                h.Tap(Pool + "OpenChestPage/chestButton");
+                h.Tap(Pool + "OpenChestPage/blockArea");
+                Assert.True(h.RunUntil(() => !h.Active(Pool + "OpenChestPage"), 10));
+                h.Tap(Shop + "box/1");
+                h.Tap(Pool + "ShopOtherDetailsPage/boxParent/boxBuy");
+                Assert.True(Shown(h, Pool + "OpenChestPage/chestButton"));
+                h.Tap(Pool + "OpenChestPage/chestButton");
+                Assert.True(h.RunUntil(() => h.Active(Pool + "OpenChestPage/itemPanel/itemTable/1"), 10));
                 Assert.Empty(EngineHost.Errors);
             }
         }

@@ -60,6 +60,7 @@ namespace View
             NGUITools.SetActive(rewardItem.gameObject, false);
             NGUITools.SetActive(openEffect, false);
             NGUITools.SetActive(flipEffect, false);
+            isShow = false;
             HiddenItems();
             util.SingletonObject<Game>.instance.audioObject.PlayBG("OpenChestBGMusic001");
         }
