@@ -264,6 +264,7 @@ namespace View
 				SingletonObject<Game>.instance.mainPageService.ButtonOnClick_GetHighLadderList(null);
 			}else if(HasData(length))
 			{
+				myRank.SetInfo();
 				for(int i=0;i<length;i++)
 				{
 					if(localDatas[i].player_id == SingletonObject<Game>.instance.dataObject.data.uid)
@@ -290,6 +291,7 @@ namespace View
 				SingletonObject<Game>.instance.mainPageService.ButtonOnClick_GetHighLadderList(null);
 			}else if(HasData(length))
 			{
+				myRank.SetInfo();
 				for(int i=0;i<length;i++)
 				{
 					if(globalDatas[i].player_id == SingletonObject<Game>.instance.dataObject.data.uid)
