@@ -102,6 +102,7 @@ namespace View
                 {
                     NGUITools.SetActive( this.taskParent, false );
                     NGUITools.SetActive( this.completedIcon.gameObject, true );
+                    _taskConfig = null;
                 }
                 else
                 {
@@ -199,7 +200,7 @@ namespace View
         private void UpdateTask( GameObject obj )
         {
             common.task taskData = _GetData();
-            if( this._replacable && taskData != null )
+            if( taskData != null && this._replacable )
             {
                 slg_message.replace_task_request requestData = new slg_message.replace_task_request();
                 requestData.uid = taskData.uid;
