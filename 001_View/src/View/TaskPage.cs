@@ -174,8 +174,8 @@ namespace View
                 return i.uid == data.uid;
             }) as common.task;
 
-            // A missing task means only unlock data is handled; that branch assumes
-            // BattleResultPage.instance exists.
+            // A missing task means only unlock data is handled; that branch flags
+            // BattleResultPage.instance only when it exists.
             if( taskData != null )
             {
                 // delete data;
@@ -230,7 +230,10 @@ namespace View
                         SingletonObject< Game >.instance.dataObject.RemoveTaskRewarduUnlockData( data.uid );
                     }
                 }
-               BattleResultPage.instance.CanReturn = true;
+               if ( BattleResultPage.instance != null)
+               {
+                   BattleResultPage.instance.CanReturn = true;
+               }
             }
         }
 
