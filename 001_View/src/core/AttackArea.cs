@@ -42,7 +42,7 @@ namespace core
 		public void OnPointerDown( PointerEventData eventData)
 		{
 			_EnsureAttackAreaInited();
-			// Touches over NGUI widgets are ignored, both on press and on release.
+			// Touches over NGUI widgets are ignored on press.
 			if (!UICamera.isOverUI)
 			{
 				_attackAreaShowed = true;
@@ -59,7 +59,7 @@ namespace core
 		public void OnPointerUp(PointerEventData eventData)
 		{
 			_EnsureAttackAreaInited();
-			if (!UICamera.isOverUI)
+			if (_attackAreaShowed)
 			{
 				_attackAreaShowed = false;
 				_attackArea.Hide();
