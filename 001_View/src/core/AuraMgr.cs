@@ -42,7 +42,7 @@ namespace core{
 		/// Unity only calls a method named OnDestroy, so the CleanUp call here depends on this
 		/// method's name matching that.
 		/// </summary>
-		void OnDestory()
+		void OnDestroy()
 		{
 			CleanUp();
 		}

@@ -80,11 +80,7 @@ namespace core
 
         }
 
-        /// <summary>
-        /// Spelled OnDestory, so Unity does not call it as the OnDestroy message and buffs are not
-        /// cleaned on destroy unless it is called directly.
-        /// </summary>
-        void OnDestory()
+        void OnDestroy()
         {
             CleanBuffs();
         }
