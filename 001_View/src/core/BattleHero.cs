@@ -414,7 +414,10 @@ namespace core
                     else
                     {
                         BattleHero hero = _battle.GetBattleHero(effData.hero_uid);
-                        hero.buffComponent.AfterMove(hero.team.isMyTurn, effData);
+                        if (hero != null)
+                        {
+                            hero.buffComponent.AfterMove(hero.team.isMyTurn, effData);
+                        }
                     }
                 }
                 if (effData.hero_uid == UID && effData.delta_aura != null)
@@ -581,7 +584,7 @@ namespace core
                 var buffs = data.buff_delta_data;
                 if (buffs == null || buffs.Count == 0) { continue; }
                 long heroUID = data.hero_uid;
-                if (heroUID == _heroConfig.getID()) { continue; }
+                if (heroUID == UID) { continue; }
 
                 var hero = battle.GetBattleHero(heroUID);
                 if (hero == null) { continue; }
