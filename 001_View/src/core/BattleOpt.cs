@@ -34,20 +34,21 @@ namespace core
         {
         }
 
-        /// <summary>
-        /// An empty effect list returns before BeginDispatch, and in that case onFinished is never
-        /// called.
-        /// </summary>
         public void Opt(slg_message.opt_data optData, slg_message.battle_eff_data effData, util.functional onFinished)
         {
             var battleOpt = effData.adEffs;
             if (battleOpt.effects.Count == 0)
             {
+                if (onFinished != null)
+                {
+                    onFinished();
+                }
                 return;
             }
             // Cleared per call so only this packet's outside-skill effects are replayed below.
             _battle.BeginDispatch();
             _outsideSkillDispatched.Clear();
+            _skillDispatched.Clear();
 
             foreach (var adEffect in battleOpt.effects)
             {
@@ -61,7 +62,7 @@ namespace core
                         _DispatchBuff(adEffect);
                         break;
                     case adeffectSource.effectSourceType.ES_SKILL:
-                        // Only this list collects skill effects; it is not cleared here and
+                        // Only this list collects skill effects; it is cleared per call and
                         // nothing in this file reads it back.
                         _skillDispatched.Add(adEffect);
                         break;
@@ -93,7 +94,12 @@ namespace core
                         effData.adEffs.effects.Clear();
                         effData.adEffs.effects.AddRange(_outsideSkillDispatched);
                         // GetOutsideSkill may return null when the ID matches neither team skill.
-                        outsideSkill.Opt(null, effData, onFinished);
+                        if (outsideSkill != null)
+                        {
+                            outsideSkill.Opt(null, effData, onFinished);
+                            return;
+                        }
+                        Debug.LogError(" Error [BattleOpt._DispatchOutsideSkill] can not found outside skill " + src.effectSource.ID);
                     }
                     else
                     {
@@ -104,6 +110,10 @@ namespace core
                 {
                     Debug.LogError(" Error [BattleOpt._DispatchOutsideSkill] buff need a source ");
                 }
+            }
+            if (onFinished != null)
+            {
+                onFinished();
             }
         }
 
