@@ -387,16 +387,15 @@ namespace core
         }
 
         /// <summary>
-        /// Reads _skillID from both slots without a null check, so both must be set when this is
-        /// called; a skill ID matching neither slot returns null.
+        /// Empty slots are skipped; a skill ID matching neither slot returns null.
         /// </summary>
         public BattleOutSideSkill GetOutsideSkill(int skillId)
         {
-            if (skillId == _skill_1._skillID)
+            if (_skill_1 != null && skillId == _skill_1._skillID)
             {
                 return _skill_1;
             }
-            else if (skillId == _skill_2._skillID)
+            else if (_skill_2 != null && skillId == _skill_2._skillID)
             {
                 return _skill_2;
             }
