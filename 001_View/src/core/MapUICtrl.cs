@@ -276,7 +276,7 @@ namespace core
 					PathNode round = openList.Find( node=>{return node.index == roundIndex; });
 					if (round != null)
 					{
-						float newG = _CalcG(current, round);
+						float newG = current.G + _CalcH(current.index, round.index);
 						if(newG < round.G)
 						{
 							round.parent = current;
