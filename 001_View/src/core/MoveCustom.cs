@@ -20,8 +20,8 @@ namespace core
 
         }
         /// <summary>
-        /// The effect loads asynchronously; a move started before loading finishes reaches _Move
-        /// with _effect still unset.
+        /// The effect loads asynchronously; a move started before loading finishes runs in _Move
+        /// without the effect.
         /// </summary>
         IEnumerator Start()
         {
@@ -60,7 +60,7 @@ namespace core
 
         IEnumerator _Move(List<Grid> path, util.functional onComplete)
         {
-             _effect.SetActive(true);
+             if (_effect != null) _effect.SetActive(true);
            
             // Each step between neighbouring anchors takes playsec seconds; for example 4 cells at
             // 0.5 s give 1.5 s.
@@ -78,7 +78,7 @@ namespace core
                     yield return 0;
                 }
             }
-            _effect.SetActive(false);
+            if (_effect != null) _effect.SetActive(false);
             if (onComplete != null)
             {
                 onComplete();
