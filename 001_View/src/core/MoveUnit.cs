@@ -99,10 +99,10 @@ namespace core {
 
 				//需要匀速运动
 				Vector3 speedV = new Vector3 ((endPoint.x - startPoint.x) / time, (endPoint.y - startPoint.y) / time, 0f);
-				// Stops within 0.1 of the target without snapping to it; a step longer than 0.2
-				// can skip past the window.
+				// Stops within 0.1 of the target without snapping to it; a step never passes the
+				// target.
 				while ((endPoint - transform.position).magnitude > 0.1) {
-					transform.Translate(speedV * Time.fixedDeltaTime);
+					transform.position = Vector3.MoveTowards(transform.position, endPoint, distance / time * Time.fixedDeltaTime);
 					yield return 0;
 				}
 
