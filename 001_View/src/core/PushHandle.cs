@@ -118,7 +118,10 @@ namespace core
 			{
 				Debug.LogError("enter battle failed");
 				string tex = Localization.Get("TipPage_100003");
-				View.PromptInfoPage.instance.ShowPromptInfo(tex,Color.white,0.0f);
+				if(View.PromptInfoPage.instance != null)
+				{
+					View.PromptInfoPage.instance.ShowPromptInfo(tex,Color.white,0.0f);
+				}
 				
 				if(View.HomePage.instance != null)
 				{
@@ -147,6 +150,10 @@ namespace core
 			Debug.Log("OnPushUpdateTask" + data.uid);
 			// Find returns null when no local task has this uid.
 			common.task task =  Game.instance.dataObject.data.tasks.Find( d => {return (data.uid == d.uid);} );
+			if(task == null)
+			{
+				return;
+			}
 			// The push carries a delta, not a total: progress 3 plus add_progress 2 gives 5.
 			task.progress += data.add_progress;
 			if(View.TaskPage.instance!=null)
