@@ -588,7 +588,7 @@ namespace core.service
 		/// <returns>The task.</returns>
 		private IEnumerator _RefreshTask()
 		{
-			long seconds = _data.TaskStamp - _data.SystemStamp;
+			long seconds = _data.TaskStamp - lastRefreshTaskTime;
 			
 			Debug.Log("[DataServiceObject._RefreshTask] left " + seconds + " seconds.");
 			yield return new WaitForSeconds(seconds);
