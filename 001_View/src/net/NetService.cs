@@ -161,6 +161,7 @@ namespace net
                             View.PromptInfoPage.instance.ShowPromptInfo(msgData.showInfo, Color.red, 2f);
                         }
                         Debug.Log(msgData.errorInfo);
+                        _onError(msgData.errorInfo);
                         break;
                     case net_proto.proto_type.HEARTBEAT:
                         break;
