@@ -65,9 +65,9 @@ namespace outScript
 
                     public void OnHurt(battle_buff data)
                     {
-                        // Any change type with a hero delta applies damage. It is not limited to
-                        // Refresh.
-                        if (data != null  && data.buff_delta_hero != null){
+                        // Any change type with a hero delta and its unit data applies damage. It is
+                        // not limited to Refresh.
+                        if (data != null  && data.buff_delta_hero != null && data.buff_delta_hero.unit_data != null){
 
                             // Looks the target up by the raw uid, unlike the string lookup used by
                             // other buffs.
