@@ -124,9 +124,8 @@ namespace outScript
         {
             ObjectPoolOperation eff = _spawn_effect(effectName);
             yield return eff;
-			// Translate moves the effect from where it spawned rather than setting its position,
-			// so the final place depends on the pooled object's start position.
-			eff.gameObject.transform.Translate(pos, Space.World);
+			// The effect is placed at the given world position, whatever the pooled object's start position.
+			eff.gameObject.transform.position = pos;
 			yield return _dispan_effect_delay(eff.gameObject, delaySecs);
         }
 
