@@ -31,6 +31,7 @@ namespace outScript
         public class RealObj : LSkillOutsideBase, ISkill
         {
 			private String _effectedName = "heidong02";
+			private int _pendingMoves = 0;
             public RealObj():base()
             {
                 _effectName = "heidong01";
@@ -60,15 +61,17 @@ namespace outScript
             {
                 base._show_skill_effect();
 				findOtherEffectList ();
-				// There is one check but one coroutine per moved unit, and each calls ready with
-				// the same name, so the first unit to finish can finish the whole skill.
+				// There is one check but one coroutine per moved unit; only the last unit to
+				// finish calls ready, so the skill ends after every unit is done.
 				_skill_state_check.add_check (_effectName);
+				_pendingMoves = 0;
 				for (int i = 0; i < _effectDataList.Count; i++)
 				{
 					EffectData ed = _effectDataList[i];
 					// Only entries that carry a new unit position are animated.
 					if (ed.data != null && ed.data.skill_delta_hero != null && ed.data.skill_delta_hero.unit_data != null)
 					{
+						_pendingMoves++;
 						_caster.StartCoroutine(show_xuanfeng(ed));
 					}
 				}
@@ -138,14 +141,17 @@ namespace outScript
 				_dispawn_effect (eff);
 				ed.hero.battle.myTeam.TryShowOptable ();
 
-				// After-move buffs are applied for every entry, not only the unit this coroutine
-				// moved.
-				foreach (EffectData ef in _effectDataList)
+				// After-move buffs are applied for every entry, once, by the last unit to finish.
+				_pendingMoves--;
+				if (_pendingMoves == 0)
 				{
-					if(ef.data.buff_delta_data != null && ef.data.buff_delta_data.Count > 0)
-						ef.hero.buffComponent.AfterMove(ef.hero.isPlayerCtrlHero, ef.data);
+					foreach (EffectData ef in _effectDataList)
+					{
+						if(ef.data.buff_delta_data != null && ef.data.buff_delta_data.Count > 0)
+							ef.hero.buffComponent.AfterMove(ef.hero.isPlayerCtrlHero, ef.data);
+					}
+					_skill_state_check.ready (_effectName);
 				}
-				_skill_state_check.ready (_effectName);
 					
 			}
         }
