@@ -111,14 +111,14 @@ namespace outScript
 
 				ed.hero.moveUnit.MoveToFlatSameTimeWraper (to, () => {
 					ed.hero.team.TryShowOptable ();
-					// After-move buffs run only when more than one entry came in, and they are all
-					// applied on the pushed unit's component.
+					// After-move buffs run only when more than one entry came in, and each is
+					// applied on its own entry's unit component.
 					if(_effectDataList.Count > 1)
 					{
 						foreach(EffectData ef in _myDataList)
 						{
 							if(ef.data.buff_delta_data.Count > 0)
-								ed.hero.buffComponent.AfterMove(ef.hero.isPlayerCtrlHero, ef.data);
+								ef.hero.buffComponent.AfterMove(ef.hero.isPlayerCtrlHero, ef.data);
 						}
 					}
 					follow = true;
