@@ -89,6 +89,7 @@ namespace  outScript
 				// then 2, so the inner ring is hit first.
 				tmpList = select_show_effect(1);
 				tmpList2 = select_show_effect(2);
+				tmpList2.RemoveAll(ed => tmpList.Contains(ed));
 				ObjectShakeController.instance.SetShake(Camera.main.transform,0.15f,0.5f);
 				// The outer ring is hit 0.3 s after the inner one; other targets are hit only
 				// after the effect has been removed at 1.0 s.
@@ -114,8 +115,8 @@ namespace  outScript
 				var effectedList = new List<EffectData>();
 				foreach (var cd in _caster.attackArea.Coordinate)
 				{
-					// A cell with |col|=1 and |row|=2 matches both rings, so a unit there is hit
-					// twice.
+					// A cell with |col|=1 and |row|=2 matches both rings; the caller keeps a unit
+					// there in the inner ring only.
 					if(Mathf.Abs(cd.col) == num || Mathf.Abs(cd.row) == num)
 					{
 						var grid = _caster.map.GetGridByDelta(_caster.mapUnit.leftBottom.index,cd.Convert(),_caster.camp);
