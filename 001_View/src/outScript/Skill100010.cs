@@ -211,6 +211,14 @@ namespace outScript
                 yield return 0;
                 _dispawn_effect(effectStart);
                 _on_hit_auto(target, ed, 0.6f);
+                for (int node = 1; node < _myDataList.Count; node++)
+                {
+                    _on_hit_auto(_myDataList[node].hero, _myDataList[node], 0.6f);
+                }
+                for (int node = 0; node < _otherDataList.Count; node++)
+                {
+                    _on_hit_auto(_otherDataList[node].hero, _otherDataList[node], 0.6f);
+                }
             }
 
             IEnumerator _show_Round(float playSec, float angle)
