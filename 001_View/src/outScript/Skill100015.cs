@@ -100,9 +100,9 @@ namespace outScript
                         ObjectShakeController.instance.SetShake(Camera.main.transform, 0.12f, 0.6f);
 
                         _caster.StartCoroutine(showEffect(_caster.headPoint.position, 0.5f));
-                        // If the target already stands on the destination cell, the move is
-                        // skipped and the follow-up runs right away.
-                        if (to.col == heroind.index.col && to.row == heroind.index.row)
+                        // If the target already stands on the destination cell or is dead, the
+                        // move is skipped and the follow-up runs right away.
+                        if ((to.col == heroind.index.col && to.row == heroind.index.row) || !ed.hero.alive)
                         {
                             _OnMove(dataList, dataMineList, ed, obj);
                         }
@@ -113,6 +113,8 @@ namespace outScript
                     }
                     else
                     {
+                        _dispawn_effect(obj);
+
                         for (var i = 0; i < dataList.Count; i++)
                         {
                             var data = dataList[i];
@@ -140,6 +142,10 @@ namespace outScript
                         }
                     }
                 }
+                else
+                {
+                    _dispawn_effect(obj);
+                }
 
                 #endregion
 
@@ -163,8 +169,8 @@ namespace outScript
             private void _OnMove(List<LSharp.skill.EffectData> dataList, List<LSharp.skill.EffectData> dataMineList,
                 EffectData ed, GameObject obj)
             {
-                // The cast effect is removed only when the move finishes, or immediately when
-                // there was no move.
+                // In the swap path, the cast effect is removed when the move finishes, or
+                // immediately when there was no move.
                 _dispawn_effect(obj);
 
                 _caster.StartCoroutine(showMoveEffect(ed, ed.hero.headPoint.position, 0.5f));
