@@ -57,7 +57,7 @@ namespace outScript.attachment
 			{
 					for (int i = 0; i < mineList.Count; i++)
 					{
-						EffectData data3 = base._effectDatas[i];
+						EffectData data3 = mineList[i];
 						if (data3.data.str_data.Contains("mine") && !data3.data.str_data.Contains("mine0"))
 						{
 							base._on_hit_data(data3.hero, data3);
