@@ -72,7 +72,7 @@ namespace outScript.attachment
 					// Same-tile hits play at the target unit; other hits, or no targets, play at
 					// the mine.
 					if (mineList[0].hero.mapUnit.leftBottom.index == base._attachment.Unit.leftBottom.index){
-						this._on_hit_effect(base._effectDatas[0].hero.transform.position);
+						this._on_hit_effect(mineList[0].hero.transform.position);
 					}
 					else
 						this._on_hit_effect(base._attachment.transform.position);
@@ -85,7 +85,7 @@ namespace outScript.attachment
 				
 				for (int i = 0; i < mineList.Count; i++)
 				{
-					EffectData data3 = base._effectDatas[i];
+					EffectData data3 = mineList[i];
 					if (data3.data.str_data.Contains("mine") && !data3.data.str_data.Contains("mine0"))
 					{
 						base._on_hit_data(data3.hero, data3);
