@@ -32,7 +32,7 @@ namespace outScript.aura
         protected UnityEngine.GameObject aura;
 
         /// <summary>
-        /// While this is false, _buffFollow reports true. Nothing in these files sets it to true.
+        /// While this is false, _buffFollow reports true. It is set to true when the aura is removed or disposed.
         /// </summary>
         protected bool _buffRemobeFlag;
 
@@ -59,6 +59,7 @@ namespace outScript.aura
         virtual protected void _OnRemove()
         {
             UnityEngine.Debug.Log(" _OnRemove in  LAuraBase");
+            _buffRemobeFlag = true;
         }
 
         virtual protected bool _buffFollow {
@@ -69,7 +70,7 @@ namespace outScript.aura
 
         /// <summary>
         /// Nothing spawns if the hero is null or dead. The effect is pinned to follow until the
-        /// hero dies and is not despawned when the loop ends.
+        /// hero dies or the aura is removed, and is not despawned when the loop ends.
         /// </summary>
         virtual protected System.Collections.IEnumerator _addAuraEffectToFollow(Transform follow)
         {
@@ -87,9 +88,8 @@ namespace outScript.aura
         protected System.Collections.IEnumerator _BuffFallow(GameObject _effectObj, Transform l)
         {
             Debug.Log("_BuffFallow(GameObject _effectObj, Transform l )");
-            // This loop stops only when the hero dies, not when the aura is removed; the despawn
-            // in OnRemove does not end it.
-            while (_hero.alive)
+            // This loop stops when the hero dies or when the aura is removed or disposed.
+            while (_hero != null && _hero.alive && _buffFollow)
             {
                 _effectObj.transform.position = l.position;
                 yield return 0;/*等待下一帧*/
@@ -124,6 +124,7 @@ namespace outScript.aura
         /// </summary>
         public void Dispose()
         {
+            _buffRemobeFlag = true;
             _auraMgr = null;
             _hero = null;
             _auraConfig = null;
