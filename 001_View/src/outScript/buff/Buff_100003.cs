@@ -76,7 +76,7 @@ namespace outScript.buff{
                 yield return asyncOpt;
                 _fromObj = asyncOpt.gameObject;
                _fromObj.transform.position = _hero.mapUnit.leftBottom.anchor;
-               _fromObj.transform.Translate(dir  / 2);
+               _fromObj.transform.Translate(dir  / 2, Space.World);
                 dir.Normalize();
                 _fromObj.transform.localRotation = Quaternion.FromToRotation(Vector3.right, dir); 
             }
