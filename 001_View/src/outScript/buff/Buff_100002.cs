@@ -59,7 +59,7 @@ namespace outScript.buff{
             {
                 // Only hurt data whose str_data contains "Attack" applies the change. A null
                 // str_data throws here.
-                if (data != null && data.str_data.Contains("Attack"))
+                if (data != null && data.buff_delta_hero != null && data.str_data.Contains("Attack"))
                 {
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 1.5f));
                     _hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);

@@ -43,11 +43,11 @@ namespace outScript.buff
                _onAdd(buffComponent, hero, buffConfig, data, isReconnect);
            }
            /// <summary>
-           /// Unlike AfterMove, this path checks only data, not data.buff_delta_hero, before
+           /// Like AfterMove, this path checks both data and data.buff_delta_hero before
            /// reading its ap.
            /// </summary>
            public void OnHurt (battle_buff data){
-               if(null != data) {
+               if(null != data && null != data.buff_delta_hero) {
                    // The effect spawns at the unit's position and lasts 0.5 seconds.
                    _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 0.5f));
                    _hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);
