@@ -43,8 +43,8 @@ namespace outScript.buff
                _onAdd(buffComponent, hero, buffConfig, data, isReconnect);
            }
            public void OnHurt (battle_buff data){
-               // This path checks only data, not buff_delta_hero, before reading its ap.
-               if(null != data) {
+               // This path checks data and buff_delta_hero before reading its ap.
+               if(null != data && null != data.buff_delta_hero) {
                    // The effect spawns at the unit's position and lasts 0.5 seconds.
                    _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.transform.position, 0.5f));
                    _hero.OnHurt(data.buff_delta_hero, null, DamageType.PuTong);
