@@ -33,15 +33,14 @@ namespace outScript.buff{
 					&& battle_buff.ChangeType.REMOVE == data.changeType)
 				{        
 					Debug.Log("AfterMoveRemove buff 100004");
-					// removeFlage makes the absorbed delta apply at most once, even when several
-					// hooks report EndTurn.
+					// removeFlage makes the absorbed delta apply and the buff end at most once, even
+					// when several hooks report EndTurn.
 					if (!removeFlage) {
 						Debug.Log("RemoveEffect(battle_buff data) buff 100004");
 						_hero.OnHurt(data.buff_delta_hero, null, common.DamageType.DiDang);
 						removeFlage = true;
+						removeBuff();
 					}
-					
-					removeBuff();
 				}
 			}
 			private bool removeFlage = false;
@@ -142,11 +141,13 @@ namespace outScript.buff{
 
 					Debug.Log("OnTurnEnd Remove buff 100004");
 					
-					// This path skips removeFlage, so the absorbed delta is applied here even if
-					// RemoveEffect already applied it.
-					_hero.OnHurt(data.buff_delta_hero, null, common.DamageType.DiDang);
-
-					removeBuff();
+					// removeFlage keeps the absorbed delta from being applied, and the buff from
+					// ending, again if RemoveEffect already did so.
+					if (!removeFlage) {
+						_hero.OnHurt(data.buff_delta_hero, null, common.DamageType.DiDang);
+						removeFlage = true;
+						removeBuff();
+					}
 				}
 			}
 			
