@@ -21,6 +21,8 @@ namespace outScript.buff
 
         class RealObj : LBuffBase, LSharp.buff.IBuff
         {
+            private bool _removeQueued;
+
             public RealObj()
             {
                 _buffEffectName = "buff17_dd02";
@@ -57,6 +59,7 @@ namespace outScript.buff
 
             public void OnAdd(core.BuffComponent buffComponent, core.BattleUnit hero, config.Buff buffConfig, bool isMyTurn, common.battle_buff data, bool isReconnect)
             {
+                _removeQueued = false;
                 _onAdd(buffComponent, hero, buffConfig, data, isReconnect);
                 _hero.StartCoroutine(_addBuffEffectToFollow(isMyTurn, _hero.transform));
             }
@@ -68,6 +71,8 @@ namespace outScript.buff
             protected IEnumerator _RemoveBuffEffect(string effname, Vector3 pos, float playSec)
 			{
 				yield return _spawn_effect_auto(effname, pos, playSec);
+				if (_removeQueued) yield break;
+				_removeQueued = true;
 				
 				_removeSelf();
 			}
@@ -77,8 +82,8 @@ namespace outScript.buff
                 if (data != null && data.changeType == common.battle_buff.ChangeType.REMOVE)
 				{
 					Debug.Log("OnHurt buff 300005");
-					// The two coroutines run in parallel, so each one calls _removeSelf about 2
-					// seconds later.
+					// The two coroutines run in parallel, so only the first one to finish calls
+					// _removeSelf about 2 seconds later.
 					_hero.StartCoroutine(_RemoveBuffEffect(_buffEffectName, _hero.transform.position, 2));
 					_hero.StartCoroutine(_RemoveBuffEffect("buff06_ddd", _hero.transform.position, 2));
 				}
@@ -106,8 +111,9 @@ namespace outScript.buff
 					Debug.Log("OnTurnEnd buff 300005");
 					_hero.StartCoroutine(_RemoveBuffEffect(_buffEffectName, _hero.transform.position, 2));
 					_hero.StartCoroutine(_RemoveBuffEffect("buff06_ddd", _hero.transform.position, 2));
-					// Here the buff is also removed at once, before the delayed removals from the
-					// two coroutines.
+					// Here the buff is also removed at once; the two coroutines then only play
+					// their effects.
+					_removeQueued = true;
 					_removeSelf();
 				}
             }
