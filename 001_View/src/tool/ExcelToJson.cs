@@ -350,7 +350,7 @@ namespace tool
             }
 
             FileInfo info = new FileInfo(fileName);
-            using (FileStream stream = new FileStream(fileName, FileMode.Open))
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 IExcelDataReader reader = null;
                 // The reader sets up a Windows code page (.xls text, the fallback for both
