@@ -237,6 +237,7 @@ namespace Tests
                 using (SocialTests.OtherPlayer other = new SocialTests.OtherPlayer("tester2", "tester234"))
                 {
                     other.Notify("Game.MatchingNotify", new match_request { game_mode = Game_Mode.GAME_MODEL_LADDER });
+                    h.RunFrames(10); // the server takes tester2's request first, so tester2 is RED
                     h.Tap(Main + "highLadderScene");
                     Assert.True(h.RunUntil(() => other.Pushes<enter_battle_push>("EnterBattlePush").Length == 1, 20));
                     long id = other.Pushes<enter_battle_push>("EnterBattlePush")[0].battle_id;
