@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 13's jobs (J38, J39): acting in a battle against the AI with the hand — drags, taps and holds reach the
+    /// Acting in a battle against the AI with the hand — drags, taps and holds reach the
     /// battle through NGUI and Unity's EventSystem; the server stand-in's combat rules decide the outcomes.
     /// The player is RED: own heroes (uids 1-5) on row 0, the AI's copies (uids -1..-5) on row 7, column = slot.
     /// </summary>
@@ -83,7 +83,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_MoveDragHeroWalksThePathAndItsSkillHitsWhereItStops()
+        public void MoveDragHeroWalksThePathAndItsSkillHitsWhereItStops()
         {
             using (Harness h = InBattle())
             {
@@ -106,7 +106,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_HoldPositionAttackDoubleTapCastsFromWhereItStandsAndKills()
+        public void HoldPositionAttackDoubleTapCastsFromWhereItStandsAndKills()
         {
             using (Harness h = InBattle())
             {
@@ -125,7 +125,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_OutsideSkillDroppedOnTheMapAddsItsBuffAndStartsItsCooldown()
+        public void OutsideSkillDroppedOnTheMapAddsItsBuffAndStartsItsCooldown()
         {
             using (Harness h = InBattle())
             {
@@ -139,7 +139,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_ExtraEnergyAddsItsAmountOnce()
+        public void ExtraEnergyAddsItsAmountOnce()
         {
             using (Harness h = InBattle())
             {
@@ -155,7 +155,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_InspectLongPressShowsTheHerosStatsAndBuffs()
+        public void InspectLongPressShowsTheHerosStatsAndBuffs()
         {
             using (Harness h = InBattle())
             {
@@ -175,7 +175,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J39_DefeatingEveryEnemyHeroWinsTheBattle()
+        public void DefeatingEveryEnemyHeroWinsTheBattle()
         {
             using (Harness h = InBattle())
             {
@@ -252,7 +252,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_ReviveDragsADeadHeroBackOntoAFreeCellInAStrongholdBattle()
+        public void ReviveDragsADeadHeroBackOntoAFreeCellInAStrongholdBattle()
         {
             using (Harness h = new Harness())
             {
@@ -304,7 +304,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_AMineLaidByHero24GoesOffUnderTheEnemyHeroThatStopsOnIt()
+        public void AMineLaidByHero24GoesOffUnderTheEnemyHeroThatStopsOnIt()
         {
             using (Harness h = new Harness())
             {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 12's jobs J14-J18, J37-J39: matchmaking, entering the battle, turns, surrender, result and return.</summary>
+    /// <summary>Matchmaking, entering the battle, turns, surrender, result and return.</summary>
     public class BattleTests
     {
         const string P = Harness.Page;
@@ -46,7 +46,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_J37_J39_CasualMatchWaitsLoadsFightsThenSurrenderShowsResultAndReturnsToHub()
+        public void CasualMatchWaitsLoadsFightsThenSurrenderShowsResultAndReturnsToHub()
         {
             using (Harness h = new Harness())
             {
@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J15_LadderIsLockedForANewAccountUntilTheLadderMedalThenADefeatCostsCups()
+        public void LadderIsLockedForANewAccountUntilTheLadderMedalThenADefeatCostsCups()
         {
             using (Harness h = new Harness())
             {
@@ -124,7 +124,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J16_CancelClosesTheMatchOverlayOnlyAfterGuideStep3()
+        public void CancelClosesTheMatchOverlayOnlyAfterGuideStep3()
         {
             using (Harness h = new Harness())
             {
@@ -147,7 +147,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J17_J18_PracticeAgainstTheAIHasNoCancelAndAthleticsOnlyTells()
+        public void PracticeAgainstTheAIHasNoCancelAndAthleticsOnlyTells()
         {
             using (Harness h = new Harness())
             {
@@ -167,7 +167,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J38_TurnsPassThroughTheAIAndEmotesWaitAndSurrenderOnlyWhileFighting()
+        public void TurnsPassThroughTheAIAndEmotesWaitAndSurrenderOnlyWhileFighting()
         {
             using (Harness h = new Harness())
             {
@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J37_RelaunchDuringAFightReconnectsIntoIt()
+        public void RelaunchDuringAFightReconnectsIntoIt()
         {
             using (Harness h = new Harness())
             {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 9's jobs J19-J23 (heroes and forge) played with the hand on the seeded player, and their checks.</summary>
+    /// <summary>Heroes and forge, played with the hand on the seeded player, and their checks.</summary>
     public class HeroTests
     {
         const string Hero = "HomePage/menuInfoScrollView/menuInfosGrid/1/HeroPage/";
@@ -69,7 +69,7 @@ namespace Tests
         static bool Collider(string path) { return EngineHost.Find(path).GetComponent<BoxCollider>().enabled; }
 
         [Fact]
-        public void J19_TeamTabShowsThatTeamAndReplaceSwapsTwoHeroes()
+        public void TeamTabShowsThatTeamAndReplaceSwapsTwoHeroes()
         {
             using (Harness h = new Harness())
             {
@@ -107,7 +107,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J20_UpgradeRaisesLevelAndSpendsCoinsAndPieces()
+        public void UpgradeRaisesLevelAndSpendsCoinsAndPieces()
         {
             using (Harness h = new Harness())
             {
@@ -190,7 +190,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J21_EquipThenRemoveFromTheWarehouseAndNoneOwnedShowsTip()
+        public void EquipThenRemoveFromTheWarehouseAndNoneOwnedShowsTip()
         {
             using (Harness h = new Harness())
             {
@@ -231,7 +231,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J22_ReplaceTeamSkillOnlyWithOneNotInTheTeam()
+        public void ReplaceTeamSkillOnlyWithOneNotInTheTeam()
         {
             using (Harness h = new Harness())
             {
@@ -260,7 +260,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J23_ForgeFromBlueprintSpendsMaterialAndCoinsAndOwnsTheItem()
+        public void ForgeFromBlueprintSpendsMaterialAndCoinsAndOwnsTheItem()
         {
             using (Harness h = new Harness())
             {

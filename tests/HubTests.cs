@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 8's jobs on the home hub: profile and badge, settings, language, nickname, pushes, red dots, audio.</summary>
+    /// <summary>The home hub: profile and badge, settings, language, nickname, pushes, red dots, audio.</summary>
     public class HubTests
     {
         const string Pool = "Game/UIPool/";
@@ -32,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J9_OwnProfileShowsTeamAndChangesBadge()
+        public void OwnProfileShowsTeamAndChangesBadge()
         {
             using (Harness h = new Harness())
             {
@@ -58,7 +58,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_SettingsOpenCreditsAndTurnMusicAndSoundOff()
+        public void SettingsOpenCreditsAndTurnMusicAndSoundOff()
         {
             using (Harness h = new Harness())
             {
@@ -88,7 +88,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_LanguageRowSetsLanguageAndMovesCheck()
+        public void LanguageRowSetsLanguageAndMovesCheck()
         {
             using (Harness h = new Harness())
             {
@@ -107,7 +107,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J13_DiceThenConfirmRenames()
+        public void DiceThenConfirmRenames()
         {
             using (Harness h = new Harness())
             {
@@ -160,7 +160,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J41_NoticesRunInBannerAndGMPushesGrant()
+        public void NoticesRunInBannerAndGMPushesGrant()
         {
             using (Harness h = new Harness())
             {
@@ -187,7 +187,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J42_GrantRedDotIsKeptAcrossRestartAndClearedWhenSeen()
+        public void GrantRedDotIsKeptAcrossRestartAndClearedWhenSeen()
         {
             using (Harness h = new Harness())
             {
@@ -213,7 +213,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J43_HubMusicAndPageSoundPlayAtChosenVolumes()
+        public void HubMusicAndPageSoundPlayAtChosenVolumes()
         {
             using (Harness h = new Harness())
             {

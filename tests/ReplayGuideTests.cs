@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 14's jobs: the replay of a finished battle (J40) and the tutorial battle of the Guide scene.</summary>
+    /// <summary>The replay of a finished battle and the tutorial battle of the Guide scene.</summary>
     public class ReplayGuideTests
     {
         const string P = Harness.Page;
@@ -18,7 +18,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J40_ReplayPlaysTheLastFinishedFightInOrderToItsResult()
+        public void ReplayPlaysTheLastFinishedFightInOrderToItsResult()
         {
             using (Harness h = new Harness())
             {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 10's jobs: shop, chests and diamonds, daily tasks and the forced re-login, mail, the ladder, copy team.</summary>
+    /// <summary>Shop, chests and diamonds, daily tasks and the forced re-login, mail, the ladder, copy team.</summary>
     public class ShopTests
     {
         const string Pool = "Game/UIPool/";
@@ -52,7 +52,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J24_ShelfItemIsBoughtAtItsScaledPriceAndTheTimerRefreshesTheShelves()
+        public void ShelfItemIsBoughtAtItsScaledPriceAndTheTimerRefreshesTheShelves()
         {
             using (Harness h = new Harness())
             {
@@ -78,7 +78,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J25_ChestRevealsItsRewardsGoldPackAddsCoinsAndADiscountRedrawsThePrice()
+        public void ChestRevealsItsRewardsGoldPackAddsCoinsAndADiscountRedrawsThePrice()
         {
             using (Harness h = new Harness())
             {
@@ -168,7 +168,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J27_TasksShowProgressReplaceCompleteAndRefresh()
+        public void TasksShowProgressReplaceCompleteAndRefresh()
         {
             using (Harness h = new Harness())
             {
@@ -203,7 +203,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J7_TaskRewardOfTwoItemsOpensTheFatalWindowWhichLogsInAgain()
+        public void TaskRewardOfTwoItemsOpensTheFatalWindowWhichLogsInAgain()
         {
             using (Harness h = new Harness())
             {
@@ -220,7 +220,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J28_MailNoticeShowsItsPictureAChestMailIsClaimedAndClosingReadsAll()
+        public void MailNoticeShowsItsPictureAChestMailIsClaimedAndClosingReadsAll()
         {
             using (Harness h = new Harness())
             {
@@ -253,7 +253,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J29_LadderListsTheRanksWithOwnRowRewardsRulesAndNewSeason()
+        public void LadderListsTheRanksWithOwnRowRewardsRulesAndNewSeason()
         {
             using (Harness h = new Harness())
             {
@@ -303,7 +303,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J10_AnotherPlayersTeamIsCopiedMissingHeroAndSkillRefusedOwnProfileHasNoCopy()
+        public void AnotherPlayersTeamIsCopiedMissingHeroAndSkillRefusedOwnProfileHasNoCopy()
         {
             using (Harness h = new Harness())
             {

@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 11's jobs J30-J36: the game's player is "tester" (10001) through the harness; the other side is a plain
+    /// Friends and chat: the game's player is "tester" (10001) through the harness; the other side is a plain
     /// client of the server's protocol.
     /// </summary>
     public class SocialTests
@@ -153,7 +153,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_FriendsListFollowsRequestsStatusAndUpdates()
+        public void FriendsListFollowsRequestsStatusAndUpdates()
         {
             using (Harness h = new Harness())
             {
@@ -188,7 +188,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J31_FindPlayerByNameAndSendRequest()
+        public void FindPlayerByNameAndSendRequest()
         {
             using (Harness h = new Harness())
             {
@@ -236,7 +236,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J32_AnswerRequestsRefuseOneAcceptOther()
+        public void AnswerRequestsRefuseOneAcceptOther()
         {
             using (Harness h = new Harness())
             {
@@ -286,7 +286,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J33_DeleteFriendRemovesRowsAndChatHistory()
+        public void DeleteFriendRemovesRowsAndChatHistory()
         {
             using (Harness h = new Harness())
             {
@@ -310,7 +310,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J34_PrivateChatBothWaysKeptAndOfflineMessageReplayedOnce()
+        public void PrivateChatBothWaysKeptAndOfflineMessageReplayedOnce()
         {
             using (Harness h = new Harness())
             {
@@ -374,7 +374,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J35_WorldChatShownOnBothSides()
+        public void WorldChatShownOnBothSides()
         {
             using (Harness h = new Harness())
             {
@@ -396,7 +396,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J36_ChallengeFriendCancelThenAcceptEntersBattle()
+        public void ChallengeFriendCancelThenAcceptEntersBattle()
         {
             using (Harness h = new Harness())
             {

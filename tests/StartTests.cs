@@ -6,13 +6,16 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 5's jobs J1-J8 and the login checks, played with the hand on the start scene and the hub.</summary>
+    /// <summary>
+    /// Launch, sign-in (account, register, guest, Facebook), reset, the fatal-error window, the hub's stats and the
+    /// login checks, played with the hand on the start scene and the hub.
+    /// </summary>
     public class StartTests
     {
         const string P = Harness.Page;
 
         [Fact]
-        public void J1_LaunchUpdatesResourcesThenShowsTapToStart()
+        public void LaunchUpdatesResourcesThenShowsTapToStart()
         {
             using (Harness h = new Harness())
             {
@@ -25,7 +28,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J2_AccountLoginReachesHubAndIsRememberedForAutoLogin()
+        public void AccountLoginReachesHubAndIsRememberedForAutoLogin()
         {
             using (Harness h = new Harness())
             {
@@ -45,7 +48,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J3_RegisterNewAccountStartsTheTutorial()
+        public void RegisterNewAccountStartsTheTutorial()
         {
             using (Harness h = new Harness())
             {
@@ -58,7 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J4_GuestAccountIsShownThenLogsIn()
+        public void GuestAccountIsShownThenLogsIn()
         {
             using (Harness h = new Harness())
             {
@@ -77,7 +80,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J5_FacebookSignInStartsTheTutorialAndResetSignsOut()
+        public void FacebookSignInStartsTheTutorialAndResetSignsOut()
         {
             using (Harness h = new Harness())
             {
@@ -98,7 +101,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J6_ResetClearsSavedLoginAndLocalData()
+        public void ResetClearsSavedLoginAndLocalData()
         {
             using (Harness h = new Harness())
             {
@@ -122,7 +125,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J7_FatalErrorWindowForcesFreshLogin()
+        public void FatalErrorWindowForcesFreshLogin()
         {
             using (Harness h = new Harness())
             {
@@ -146,7 +149,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J8_HubShowsPlayerStatsAndEachMenuButtonCentresItsSection()
+        public void HubShowsPlayerStatsAndEachMenuButtonCentresItsSection()
         {
             using (Harness h = new Harness())
             {
