@@ -11,7 +11,7 @@ namespace Tests
     /// <summary>Matchmaking, entering the battle, turns, surrender, result and return.</summary>
     public class BattleTests
     {
-        const string P = Harness.Page;
+        const string StartPage = Harness.Page;
         const string Main = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/";
         const string RoundUnlock = "BattlePVEPage/bottom/roundComponent/roundUnlock";
 
@@ -91,7 +91,7 @@ namespace Tests
                     guide.Request<guide_finish_response>("Game.GuideFinish", new guide_finish_request { id = 2 });
                 }
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 Assert.True(h.AtHub());
                 h.RunFrames(30);
 
@@ -107,7 +107,7 @@ namespace Tests
                 Assert.True(h.RunUntil(() => Game.instance.dataObject.data.medals.Contains(ladderMedal), 10));
                 h.Launch();
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 Assert.True(h.AtHub());
                 h.RunFrames(30);
                 Assert.False(h.Active(Main + "highLadderLock"));
@@ -217,7 +217,7 @@ namespace Tests
 
                 h.Launch();
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 Assert.True(Fighting(h));
                 Assert.Equal(2, Battle.roundNumber);
                 Assert.True(Battle.isMyTurn);

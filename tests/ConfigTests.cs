@@ -13,7 +13,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ShippedConfigLoadsIntoTheTablesTheJobsRead()
+        public void ShippedConfigLoadsIntoTheTablesTheGameReads()
         {
             ConfigData data = ConfigData.Create(ShippedConfig());
 

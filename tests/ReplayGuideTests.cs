@@ -7,7 +7,7 @@ namespace Tests
     /// <summary>The replay of a finished battle and the tutorial battle of the Guide scene.</summary>
     public class ReplayGuideTests
     {
-        const string P = Harness.Page;
+        const string StartPage = Harness.Page;
         const string Main = "HomePage/menuInfoScrollView/menuInfosGrid/2/MainPage/";
         const string Map = "Guide/Battle/Map10002(Clone)/";
 
@@ -43,7 +43,7 @@ namespace Tests
 
                 h.Launch(); // a new session: the server keeps the record, the replay brings its game mode
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 Assert.True(h.AtHub());
                 h.RunFrames(30);
                 h.Tap(Main + "replayButton");
@@ -60,10 +60,10 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/guestButton");
-                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(P + "visitorPage/guestUsername")), 20));
-                h.Tap(P + "visitorPage/guestConfirmButton");
+                h.Tap(StartPage + "startArea");
+                h.Tap(StartPage + "chooseLoginPage/guestButton");
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(StartPage + "visitorPage/guestUsername")), 20));
+                h.Tap(StartPage + "visitorPage/guestConfirmButton");
                 Assert.True(h.RunUntil(() => h.Label("Guide/tip") == "Team Skill 1\nTeam Skill 1 description", 60));
                 BattleCtrl battle = Battle("Guide");
                 Assert.True(battle.guideModel && battle.isFighting);
@@ -91,22 +91,22 @@ namespace Tests
                 h.RunFrames(150);
                 h.Tap("Guide/Battle/BattleResultPage/blockArea");
 
-                const string N = "Game/UIPool/NicknamePage/guideParent/";
-                Assert.True(h.RunUntil(() => h.Active(N + "guideConfirm"), 60));
+                const string GuideNickname = "Game/UIPool/NicknamePage/guideParent/";
+                Assert.True(h.RunUntil(() => h.Active(GuideNickname + "guideConfirm"), 60));
                 h.RunFrames(60); // the hub's own requests are answered first (one request at a time)
-                h.Tap(N + "guideDice");
-                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(N + "guideNickName")), 10));
-                string name = h.Label(N + "guideNickName");
-                h.Tap(N + "guideConfirm");
+                h.Tap(GuideNickname + "guideDice");
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(GuideNickname + "guideNickName")), 10));
+                string name = h.Label(GuideNickname + "guideNickName");
+                h.Tap(GuideNickname + "guideConfirm");
                 Assert.True(h.RunUntil(() => h.Label("HomePage/nickname") == name && Game.instance.dataObject.data.guide.guide_2, 10));
 
                 h.Launch();
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 Assert.True(h.AtHub());
                 Assert.Equal(name, h.Label("HomePage/nickname"));
                 Assert.Null(EngineHost.Find("Guide"));
-                Assert.False(h.Active(N + "guideConfirm"));
+                Assert.False(h.Active(GuideNickname + "guideConfirm"));
                 Assert.Empty(EngineHost.Errors);
             }
         }

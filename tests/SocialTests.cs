@@ -22,9 +22,9 @@ namespace Tests
     /// </summary>
     public class SocialTests
     {
-        const string S = "HomePage/menuInfoScrollView/menuInfosGrid/4/SocialityPage/";
-        const string Row = S + "friendsParent/friendListPanel/friendList/0/";
-        const string Chat = S + "friendChat/";
+        const string Social = "HomePage/menuInfoScrollView/menuInfosGrid/4/SocialityPage/";
+        const string Row = Social + "friendsParent/friendListPanel/friendList/0/";
+        const string Chat = Social + "friendChat/";
         const string Find = "Game/UIPool/FindFriendsPage/";
         const long Tester = 10001;
         const float Wait = 20; // game seconds for a server round trip
@@ -132,7 +132,7 @@ namespace Tests
         /// <summary>The game's player finds a player by name and sends it a friend request.</summary>
         static void Ask(Harness h, string name)
         {
-            h.Tap(S + "findFriendsButton");
+            h.Tap(Social + "findFriendsButton");
             h.Type(Find + "queryContent", name);
             h.Tap(Find + "queryButton");
             Assert.True(h.RunUntil(() => h.Label(Find + "friendInfoParent/nickname") == name, Wait));
@@ -145,7 +145,7 @@ namespace Tests
         {
             other.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });
             Assert.True(h.RunUntil(() => Game.instance.dataObject.FriendRequests.Count == 1, Wait));
-            h.Tap(S + "friendRequestButton");
+            h.Tap(Social + "friendRequestButton");
             h.Tap("Game/UIPool/FriendRequestPage/itemPanel/itemTable/FriendRequestItem/consentButton");
             Assert.True(h.RunUntil(() => h.Label(Row + "nickName") == "tester2", Wait));
             h.Tap("Game/UIPool/FriendRequestPage/closeButton");
@@ -158,29 +158,29 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Login(h);
-                Assert.Equal("0/0", h.Label(S + "onlineNumberLabel"));
+                Assert.Equal("0/0", h.Label(Social + "onlineNumberLabel"));
                 OtherPlayer other = new OtherPlayer("tester2", "tester234");
                 other.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });
                 Assert.True(h.RunUntil(() => h.Prompts.Contains(Localization.Get("TipPage_100033")), Wait));
-                Assert.True(h.Active(S + "friendPromptIcon"));
+                Assert.True(h.Active(Social + "friendPromptIcon"));
                 Assert.True(h.Active("HomePage/menuButtons/4/promptIcon"));
 
-                h.Tap(S + "friendRequestButton");
+                h.Tap(Social + "friendRequestButton");
                 h.Tap("Game/UIPool/FriendRequestPage/itemPanel/itemTable/FriendRequestItem/consentButton");
                 Assert.True(h.RunUntil(() => h.Label(Row + "nickName") == "tester2", Wait));
-                Assert.Equal("1/1", h.Label(S + "onlineNumberLabel"));
+                Assert.Equal("1/1", h.Label(Social + "onlineNumberLabel"));
                 Assert.Equal("bg50", Sprite(Row + "stateBg"));
-                Assert.False(h.Active(S + "friendPromptIcon"));
+                Assert.False(h.Active(Social + "friendPromptIcon"));
                 h.Tap("Game/UIPool/FriendRequestPage/closeButton");
 
                 other.Dispose();
-                Assert.True(h.RunUntil(() => h.Label(S + "onlineNumberLabel") == "0/1", Wait));
+                Assert.True(h.RunUntil(() => h.Label(Social + "onlineNumberLabel") == "0/1", Wait));
                 Assert.Equal("bg51", Sprite(Row + "stateBg"));
                 other = new OtherPlayer("tester2", "tester234");
-                Assert.True(h.RunUntil(() => h.Label(S + "onlineNumberLabel") == "1/1", Wait));
+                Assert.True(h.RunUntil(() => h.Label(Social + "onlineNumberLabel") == "1/1", Wait));
 
                 other.Notify("Friend.DeleteFriendNotify", new delete_friend_notify { target_id = Tester });
-                Assert.True(h.RunUntil(() => h.Label(S + "onlineNumberLabel") == "0/0", Wait));
+                Assert.True(h.RunUntil(() => h.Label(Social + "onlineNumberLabel") == "0/0", Wait));
                 Assert.False(h.Active(Row + "nickName"));
                 other.Dispose();
                 Assert.Empty(EngineHost.Errors);
@@ -211,7 +211,7 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Login(h);
-                h.Tap(S + "findFriendsButton");
+                h.Tap(Social + "findFriendsButton");
                 h.Tap(Find + "queryButton");
                 Assert.Equal(Localization.Get("FriendSearch_100002"), h.Label(Find + "prompt"));
                 Assert.True(Shaking(Find + "queryContent"));
@@ -253,7 +253,7 @@ namespace Tests
                         other.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });
                         third.Request<add_friend_response>("Friend.AddFriendReq", new add_friend_request { target_id = Tester });
                         Assert.True(h.RunUntil(() => Game.instance.dataObject.FriendRequests.Count == 2, Wait));
-                        h.Tap(S + "friendRequestButton");
+                        h.Tap(Social + "friendRequestButton");
                         FriendRequestItem[] items = EngineHost.Find("Game/UIPool/FriendRequestPage/itemPanel/itemTable").GetComponentsInChildren<FriendRequestItem>();
                         FriendRequestItem refused = items.Single(i => i.FriendId == third.playerId), accepted = items.Single(i => i.FriendId == other.playerId);
 
@@ -278,7 +278,7 @@ namespace Tests
                         h.Launch();
                         Login(h);
                         Assert.True(h.RunUntil(() => h.Label(Row + "nickName") == "tester2", Wait));
-                        Assert.Equal("1/1", h.Label(S + "onlineNumberLabel"));
+                        Assert.Equal("1/1", h.Label(Social + "onlineNumberLabel"));
                     }
                 }
                 Assert.Empty(EngineHost.Errors);
@@ -299,7 +299,7 @@ namespace Tests
 
                     h.Tap(Row + "deleteButton");
                     h.Tap("Game/UIPool/DeleteFriendsPage/deleteFriendButton");
-                    Assert.True(h.RunUntil(() => h.Label(S + "onlineNumberLabel") == "0/0", Wait));
+                    Assert.True(h.RunUntil(() => h.Label(Social + "onlineNumberLabel") == "0/0", Wait));
                     Assert.False(h.Active(Row + "nickName"));
                     Assert.True(h.RunUntil(() => other.Pushes<add_friend_push>("FriendUpdatePush").Any(p => p.delete?.player_id == Tester), Wait));
                 }
@@ -351,10 +351,10 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Login(h);
-                h.Type(S + "inputParent/chatInput", "[b][/b]");
-                h.Tap(S + "inputParent/chatSendButton");
+                h.Type(Social + "inputParent/chatInput", "[b][/b]");
+                h.Tap(Social + "inputParent/chatSendButton");
                 Assert.Contains(Localization.Get("TipPage_100018"), h.Prompts);
-                Assert.True(Shaking(S + "inputParent"));
+                Assert.True(Shaking(Social + "inputParent"));
 
                 using (OtherPlayer other = new OtherPlayer("tester2", "tester234"))
                 {
@@ -381,15 +381,15 @@ namespace Tests
                 Login(h);
                 using (OtherPlayer other = new OtherPlayer("tester2", "tester234"))
                 {
-                    h.Type(S + "inputParent/chatInput", "hello world");
-                    h.Tap(S + "inputParent/chatSendButton");
-                    Assert.True(h.RunUntil(() => h.Label(S + "textList").Contains("hello world"), Wait));
-                    Assert.Contains("Tester", h.Label(S + "textList"));
-                    Assert.Equal("", h.Label(S + "inputParent/chatInput"));
+                    h.Type(Social + "inputParent/chatInput", "hello world");
+                    h.Tap(Social + "inputParent/chatSendButton");
+                    Assert.True(h.RunUntil(() => h.Label(Social + "textList").Contains("hello world"), Wait));
+                    Assert.Contains("Tester", h.Label(Social + "textList"));
+                    Assert.Equal("", h.Label(Social + "inputParent/chatInput"));
                     Assert.True(h.RunUntil(() => other.Pushes<global_chat_push>("GlobalPush").Any(p => p.msg == "hello world" && p.name == "Tester"), Wait));
 
                     other.Request<global_chat_response>("Chat.Chat", new global_chat_request { msg = "hi all" });
-                    Assert.True(h.RunUntil(() => h.Label(S + "textList").Contains("tester2：[-]\n      hi all"), Wait));
+                    Assert.True(h.RunUntil(() => h.Label(Social + "textList").Contains("tester2：[-]\n      hi all"), Wait));
                 }
                 Assert.Empty(EngineHost.Errors);
             }

@@ -12,7 +12,7 @@ namespace Tests
     /// </summary>
     public class StartTests
     {
-        const string P = Harness.Page;
+        const string StartPage = Harness.Page;
 
         [Fact]
         public void LaunchUpdatesResourcesThenShowsTapToStart()
@@ -20,9 +20,9 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                Assert.True(h.Active(P + "markStart"));
-                Assert.False(h.Active(P + "versionUpdatePage"));
-                Assert.True(h.Active(P + "resetButton"));
+                Assert.True(h.Active(StartPage + "markStart"));
+                Assert.False(h.Active(StartPage + "versionUpdatePage"));
+                Assert.True(h.Active(StartPage + "resetButton"));
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -39,8 +39,8 @@ namespace Tests
 
                 h.Launch();
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                Assert.False(h.Active(P + "chooseLoginPage"));
+                h.Tap(StartPage + "startArea");
+                Assert.False(h.Active(StartPage + "chooseLoginPage"));
                 Assert.True(h.AtHub());
                 Assert.Equal("Tester", h.Label("HomePage/nickname"));
                 Assert.Empty(EngineHost.Errors);
@@ -66,12 +66,12 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/guestButton");
-                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(P + "visitorPage/guestUsername")), 20));
-                string account = h.Label(P + "visitorPage/guestUsername");
-                Assert.NotEmpty(h.Label(P + "visitorPage/guestPassword"));
-                h.Tap(P + "visitorPage/guestConfirmButton");
+                h.Tap(StartPage + "startArea");
+                h.Tap(StartPage + "chooseLoginPage/guestButton");
+                Assert.True(h.RunUntil(() => !string.IsNullOrEmpty(h.Label(StartPage + "visitorPage/guestUsername")), 20));
+                string account = h.Label(StartPage + "visitorPage/guestUsername");
+                Assert.NotEmpty(h.Label(StartPage + "visitorPage/guestPassword"));
+                h.Tap(StartPage + "visitorPage/guestConfirmButton");
                 Assert.True(h.AtGuide());
                 Assert.Equal(account, Game.instance.dataObject.data.nick_name);
                 Assert.Equal(account, PlayerPrefs.GetString("Username"));
@@ -86,15 +86,15 @@ namespace Tests
             {
                 Assert.True(h.AtStart());
                 Assert.True(Game.instance.enableFaceBook);
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/facebookButton");
+                h.Tap(StartPage + "startArea");
+                h.Tap(StartPage + "chooseLoginPage/facebookButton");
                 Assert.True(h.AtGuide());
                 Assert.Equal((int)common.game_channel.FACEBOOK, PlayerPrefs.GetInt("chanel"));
                 Assert.Contains("access_token", PlayerPrefs.GetString("token"));
 
                 h.Launch();
                 Assert.True(h.AtStart());
-                h.Tap(P + "resetButton");
+                h.Tap(StartPage + "resetButton");
                 Assert.False(Facebook.Unity.FB.IsLoggedIn);
                 Assert.Empty(EngineHost.Errors);
             }
@@ -113,13 +113,13 @@ namespace Tests
                 Assert.True(File.Exists(chat));
                 Assert.True(h.AtStart());
 
-                h.Tap(P + "resetButton");
+                h.Tap(StartPage + "resetButton");
                 Assert.Equal("", PlayerPrefs.GetString("Username"));
                 Assert.DoesNotContain("tester", File.ReadAllText(Path.Combine(h.dataPath, "PlayerPrefs.json")));
                 Assert.False(File.Exists(chat));
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 h.RunFrames(10);
-                Assert.True(h.Active(P + "chooseLoginPage"));
+                Assert.True(h.Active(StartPage + "chooseLoginPage"));
                 Assert.Empty(EngineHost.Errors);
             }
         }
@@ -142,7 +142,7 @@ namespace Tests
                 Assert.True(Game.instance);
                 Assert.Null(EngineHost.Find("HomePage"));
 
-                h.Tap(P + "startArea");
+                h.Tap(StartPage + "startArea");
                 Assert.True(h.AtHub());
                 Assert.Empty(EngineHost.Errors);
             }
@@ -183,22 +183,22 @@ namespace Tests
             using (Harness h = new Harness())
             {
                 Assert.True(h.AtStart());
-                h.Tap(P + "startArea");
-                h.Tap(P + "chooseLoginPage/registerButton");
+                h.Tap(StartPage + "startArea");
+                h.Tap(StartPage + "chooseLoginPage/registerButton");
                 foreach (var c in new[] { ("", "tester123", "TipPage_100035"), ("te$ter", "tester123", "TipPage_100036"), ("tester", "pass word", "TipPage_100037") })
                 {
-                    h.Type(P + "loginPage/username", c.Item1);
-                    h.Type(P + "loginPage/password", c.Item2);
-                    h.Tap(P + "loginPage/login");
-                    Assert.Equal(c.Item3, h.Label(P + "loginPage/errorLabel"));
-                    Assert.False(h.Active(P + "loadingPage"));
+                    h.Type(StartPage + "loginPage/username", c.Item1);
+                    h.Type(StartPage + "loginPage/password", c.Item2);
+                    h.Tap(StartPage + "loginPage/login");
+                    Assert.Equal(c.Item3, h.Label(StartPage + "loginPage/errorLabel"));
+                    Assert.False(h.Active(StartPage + "loadingPage"));
                 }
 
-                h.Type(P + "loginPage/username", "tester");
-                h.Type(P + "loginPage/password", "wrong123");
-                h.Tap(P + "loginPage/login");
+                h.Type(StartPage + "loginPage/username", "tester");
+                h.Type(StartPage + "loginPage/password", "wrong123");
+                h.Tap(StartPage + "loginPage/login");
                 Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100043"), 20));
-                Assert.False(h.Active(P + "loadingPage"));
+                Assert.False(h.Active(StartPage + "loadingPage"));
                 Assert.Equal("", PlayerPrefs.GetString("Password"));
                 Assert.Null(EngineHost.Find("HomePage"));
                 Assert.Empty(EngineHost.Errors);
@@ -212,12 +212,12 @@ namespace Tests
             {
                 Assert.True(h.AtStart());
                 h.Register("tester", "secret12", "secret13");
-                Assert.Equal("TipPage_100038", h.Label(P + "registerPage/registerErrorLabel"));
+                Assert.Equal("TipPage_100038", h.Label(StartPage + "registerPage/registerErrorLabel"));
 
-                h.Type(P + "registerPage/registerConfirmPassword", "secret12");
-                h.Tap(P + "registerPage/register");
+                h.Type(StartPage + "registerPage/registerConfirmPassword", "secret12");
+                h.Tap(StartPage + "registerPage/register");
                 Assert.True(h.RunUntil(() => h.Prompts.Contains("TipPage_100021"), 20));
-                Assert.False(h.Active(P + "loadingPage"));
+                Assert.False(h.Active(StartPage + "loadingPage"));
                 Assert.Null(EngineHost.Find("HomePage"));
                 Assert.Empty(EngineHost.Errors);
             }
