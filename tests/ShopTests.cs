@@ -291,8 +291,7 @@ namespace Tests
                 LoginToHub(h);
                 h.Tap(Main + "highLadderButton");
                 Assert.True(Shown(h, Ladder + "itemPanel/uiWrapContent"));
-                PersonalRanking ranking = HighLadderPage.instance.personalRanking;
-                ranking.LocalDatas = Enumerable.Range(1, 9).Select(i => new common.player_ladder { player_id = i, player_name = "p" + i, avatar = 1 }).ToList();
+                HighLadderPage.instance.personalRanking.LocalDatas = Enumerable.Range(1, 9).Select(i => new common.player_ladder { player_id = i, player_name = "p" + i, avatar = 1 }).ToList();
                 Assert.False(h.Active(Ladder + "itemPanel/uiWrapContent"));
                 Assert.True(Prompted(h, "TipPage_100025"));
                 h.Tap(Ladder + "personalRanking/rewardButton");

@@ -46,10 +46,10 @@ namespace Tests
                 client = new TcpClient("127.0.0.1", Game.instance.netObject.port + 1);
                 stream = client.GetStream();
                 stream.ReadExactly(new byte[8]);
-                des.Key = Encoding.ASCII.GetBytes("Original");
+                des.Key = Encoding.ASCII.GetBytes(Game.instance.netObject.desKey);
                 new Thread(Read) { IsBackground = true }.Start();
                 string pwd = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(password)));
-                playerId = Request<auth_response>("Auth.VerifyAccount", new auth_request { account = account, pwd = pwd, version = 100 }).info.player_id;
+                playerId = Request<auth_response>("Auth.VerifyAccount", new auth_request { account = account, pwd = pwd, version = Game.instance.netObject.netVersion }).info.player_id;
                 Request<login_response>("Game.Login", new login_request { player_id = playerId });
                 Request<player_friend_login_response>("Friend.Login", new player_friend_login_request { player_id = playerId });
             }
