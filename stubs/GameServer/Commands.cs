@@ -1,4 +1,4 @@
-// Stand-in for the game server's account, player and social commands (notes/jobs.md §3.1-3.3):
+// Stand-in for the game server's account, player and social commands:
 // plain answers that keep the player state in the Store; prices and rewards only as the config rows name them (Config).
 using System;
 using System.Collections.Generic;

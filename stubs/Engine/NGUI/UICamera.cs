@@ -90,7 +90,7 @@ public class UICamera : MonoBehaviour
             if (World(from)) EventSystem.Move(at);
             if (!dragged) from.SendMessage("OnDragStart");
             dragged = true;
-            from.SendMessage("OnDrag", (Vector2)((Vector3)at - (Vector3)a));
+            from.SendMessage("OnDrag", (Vector2)((Vector3)at - a));
             a = at;
         }
         Release();

@@ -253,13 +253,13 @@ namespace UnityEngine
                     if (c.stack.Count == 0) c.done = true;
                     continue;
                 }
-                object y = top.Current;
-                if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
-                if (y is WaitForSeconds w) { float until = Time.time + w.seconds; c.wait = () => Time.time >= until; }
-                else if (y is WaitForEndOfFrame) c.endOfFrame = true;
-                else if (y is Coroutine other) c.wait = () => other.done;
-                else if (y is AsyncOperation op) c.wait = () => op.isDone;
-                else if (y is WWW www) c.wait = () => www.isDone;
+                object yielded = top.Current;
+                if (yielded is IEnumerator nested) { c.stack.Push(nested); continue; }
+                if (yielded is WaitForSeconds w) { float until = Time.time + w.seconds; c.wait = () => Time.time >= until; }
+                else if (yielded is WaitForEndOfFrame) c.endOfFrame = true;
+                else if (yielded is Coroutine other) c.wait = () => other.done;
+                else if (yielded is AsyncOperation op) c.wait = () => op.isDone;
+                else if (yielded is WWW www) c.wait = () => www.isDone;
                 return;
             }
         }
