@@ -94,11 +94,9 @@ namespace core {
 				float distance = v.magnitude;
 				float time = 0.5f;
 
-				Vector3 startPoint = transform.position;
 				Vector3 endPoint = _battleHero.mapUnit.center;
 
 				//需要匀速运动
-				Vector3 speedV = new Vector3 ((endPoint.x - startPoint.x) / time, (endPoint.y - startPoint.y) / time, 0f);
 				// Stops within 0.1 of the target without snapping to it; a step never passes the
 				// target.
 				while ((endPoint - transform.position).magnitude > 0.1) {
