@@ -135,20 +135,7 @@ namespace outScript.buff{
 			
 			public void OnTurnEnd(bool myTurn ,battle_buff data)
 			{
-				if (null != data 
-					&& battle_buff.ChangeType.REMOVE == data.changeType)
-				{
-
-					Debug.Log("OnTurnEnd Remove buff 100004");
-					
-					// removeFlage keeps the absorbed delta from being applied, and the buff from
-					// ending, again if RemoveEffect already did so.
-					if (!removeFlage) {
-						_hero.OnHurt(data.buff_delta_hero, null, common.DamageType.DiDang);
-						removeFlage = true;
-						removeBuff();
-					}
-				}
+				RemoveEffect(data);
 			}
 			
 			public int CurrBuffTurn()
