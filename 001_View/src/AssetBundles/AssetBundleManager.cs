@@ -121,22 +121,22 @@ namespace AssetBundles
             _LoadAssetBundle(bundleName, (LoadedAssetBundle b, AssertError e) =>
             {
                 Debug.Log(bundleName + " load sucess. ");
-                boundleReady.Release();
                 if (e != null)
                 {
                     mc.errStore = e;
                 }
+                boundleReady.Release();
             }
             );
 
             var dependenciesReady = mc.create_check_obj();
             _LoadDependencies(bundleName, (e) => {
                 Debug.Log(bundleName + " dependencies load sucess. ");
-                dependenciesReady.Release();
                 if (e != null)
                 {
                     mc.errStore = e;
                 }
+                dependenciesReady.Release();
             });
             return opt;
         }
@@ -166,11 +166,11 @@ namespace AssetBundles
             {
                 var checkOjb = stateCheck.create_check_obj();           
                 _LoadAssetBundle(dependenceName, (LoadedAssetBundle b, AssertError e) => {
-                    checkOjb.Release();
                     if (e != null)
                     {
                         stateCheck.errStore = e;
                     }
+                    checkOjb.Release();
                 }
                 );
             }
