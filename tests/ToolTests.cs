@@ -101,6 +101,12 @@ namespace Tests
                 SignIn(lobby);
                 const string Row = "UIRoot/TestBattleRequest/uiTable/Info(Clone)/";
                 Assert.True(lobby.RunUntil(() => lobby.Label(Row + "info") == "[[66FA33]" + rivalInfo.uid + "[-]] " + rivalInfo.nick_name, 30));
+
+                // a match cancelled in the lobby is cancelled on the server: no fight against the AI comes
+                lobby.Tap("UIRoot/TestBattleRequest/match");
+                lobby.Tap("UIRoot/TestBattleRequest/matchCancelButton");
+                lobby.RunFrames(1000); // longer than the server's wait for a match
+                Assert.Null(EngineHost.Find("Battle"));
                 lobby.Tap(Row + "Panel/" + rivalInfo.uid);
                 Assert.True(lobby.RunUntil(() => invited != null && lobby.Active("UIRoot/TestBattleRequest/promptLabel"), 30));
                 Assert.Equal("Tester", invited.info.nick_name);

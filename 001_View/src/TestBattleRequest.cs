@@ -84,7 +84,9 @@ public class TestBattleRequest : MonoBehaviour
 
 	public void MatchCancel(GameObject obj)
 	{
-		// Only hides the panel; no message tells the server that matching has stopped.
+		match_request req = new match_request();
+		req.map_id = 0;
+		SingletonObject<Game>.instance.netObject.Notify ("Game.MatchCancelNotify", req);
 		matchPanel.SetActive (false);
 	}
 
