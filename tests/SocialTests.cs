@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using common;
+using Newtonsoft.Json.Linq;
 using ProtoBuf;
 using slg_message;
 using UnityEngine;
@@ -336,6 +337,8 @@ namespace Tests
                 Assert.Equal(new[] { "me: hello", "other: hi", "other: while away" }, Bubbles());
 
                 h.Launch();
+                // the message that came while its chat was closed is kept as delivered
+                Assert.All(JObject.Parse(File.ReadAllText(Path.Combine(h.dataPath, "chatMessage.dat")))["textData"], m => Assert.Equal((int)chat.MessageState.Done, (int)m["state"]));
                 Login(h);
                 Assert.Equal("bg41", Sprite(Row + "chatBG"));
                 h.Tap(Row + "chatButton");

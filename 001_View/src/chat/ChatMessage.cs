@@ -487,8 +487,8 @@ namespace chat
         }
         void _ChangeItemState(Data itemData, MessageState toState)
         {
-			// Only Init stores the message; the other states change the stored state only when the
-			// item is on screen.
+			// Only Init stores the message; the other states update the item only when it is on
+			// screen.
 			switch(toState)
             {
                 case MessageState.Init:
@@ -505,14 +505,12 @@ namespace chat
                 case MessageState.Sending:
                 case MessageState.Error:
                 case MessageState.Done:
+                    itemData.state = toState;
                     if (_NeedNotifiy(itemData))
                     {
                         MessageItem item = _currentShowMessage.Find((MessageItem i) => i.UID == itemData.UID);
                         if (null != item)
                         {
-                            // The state is set only inside this branch, so a message for a friend
-                            // not shown keeps its old state, including in the save file.
-                            itemData.state = toState;
                             item.OnState(toState);
                         }
                         else
