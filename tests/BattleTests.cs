@@ -255,6 +255,15 @@ namespace Tests
                     Assert.Equal(20, reward.lose_deduct);
                     Assert.True(h.RunUntil(() => h.Label("Battle/BattleResultPage/obtainCup") == "30", 30));
                     Assert.Equal("60", h.Label("Battle/BattleResultPage/rewardGold"));
+
+                    // the replay of a fight against a player plays its records to the result too
+                    h.RunFrames(150);
+                    h.Tap("Battle/BattleResultPage/blockArea");
+                    Assert.True(h.AtHub());
+                    h.RunFrames(30);
+                    h.Tap(Main + "replayButton");
+                    Assert.True(h.RunUntil(() => Battle != null && Battle.replayModel, 30));
+                    Assert.True(h.RunUntil(() => h.Active("Battle/BattleResultPage/rewardParent"), 60));
                     Assert.Empty(EngineHost.Errors);
                 }
             }

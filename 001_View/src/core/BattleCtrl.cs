@@ -1327,8 +1327,9 @@ namespace core {
     /// <summary>
     /// Feeds a recorded battle through the same paths as live traffic. Only the first ENTER_RESP
     /// loads the scene (with its game mode, as a live enter does), and the records after it wait
-    /// until it is loaded. OPT and NEXT records go into the AI queue in recorded order. Waiting a
-    /// frame between records spreads the decoding across frames.
+    /// until it is loaded. OPT and NEXT records go in recorded order into the queue that
+    /// _fightWithAI chooses, as OnOpt does. Waiting a frame between records spreads the decoding
+    /// across frames.
     /// </summary>
     private IEnumerator _Replay(replay_response data) {
       bool firstEnter = true;
@@ -1352,12 +1353,12 @@ namespace core {
           break;
         case replay_data.net_type.OPT: {
           var message = (battle_opt_push)b.ProtoBufBodyDynamic;
-          _cachedAIOpt.AddLast(_GetFreeNode(optBattleOptPush, message, ""));
+          (_fightWithAI ? _cachedAIOpt : _cachedPlayerOpt).AddLast(_GetFreeNode(optBattleOptPush, message, ""));
         }
           break;
         case replay_data.net_type.NEXT: {
           var message = (next_turn_push)b.ProtoBufBodyDynamic;
-          _cachedAIOpt.AddLast(_GetFreeNode(optNextTurnPush, message, ""));
+          (_fightWithAI ? _cachedAIOpt : _cachedPlayerOpt).AddLast(_GetFreeNode(optNextTurnPush, message, ""));
         }
           break;
         }
