@@ -90,13 +90,11 @@ namespace outScript.buff{
                     _hero.StartCoroutine(_spawn_effect_auto(_buffEffectName, _hero.hitPoint.transform.position,1));
                     _hero.iconAnimation.gameObject.SetActive(true);
                 }
-                // _removeSelf runs only when a sheep exists. If no sheep was created, the buff is
-                // not removed here.
                 if (sheep != null) {
                     sheep.transform.parent = null;
                     GameObject.Destroy(sheep);
-                    _removeSelf();
                 }
+                _removeSelf();
             }
 
             public void OnTurnBegin(bool myTurn, battle_buff data)
